@@ -1,0 +1,253 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using PelmevelDataProvider;
+using TaltaNix;
+using QuataRen.TemplateXml;
+using QuataRen.DataSourceConfig;
+using System.Text.RegularExpressions;
+
+
+namespace QuataRen.Data
+{
+    public static class DataSource
+    {
+        private static Dictionary<string, DataTable> DataTableList = new Dictionary<string, DataTable>();
+        public static Dictionary<string, DataTable> List()
+        {
+            return DataTableList;
+        }
+        public static void InsertDictionary(Config xmlConfig, bool IsUserDataSourceGlobalValue)
+        {
+            List<string> rows = new List<string>();
+            int bmCount = xmlConfig.Bookmarks.BookmarkS.Count;
+            for (int i = 0; i < bmCount; i++)
+            {
+                Bookmark bk = xmlConfig.Bookmarks.BookmarkS[i];
+                if (bk.ValueType == BookmarkValueType.Datasource)
+                {
+                    string DatasourceName = bk.BookmarkDatasource.SourceName;
+                    if (!rows.Contains(DatasourceName))
+                    {
+                        rows.Add(DatasourceName);
+                    }
+                }
+                ConditionAtts attss = bk.ConditionAtts;
+                for (int j = 0; j < attss.ConditionAttS.Count; j++)
+                {
+                    for (int k = 0; k < attss.ConditionAttS[j].ConditionS.Count; k++)
+                    {
+                        if (attss.ConditionAttS[j].ConditionS[k].ComparisonObjectType == ComparisonObjectValueType.Datasource)
+                        {
+                            string DatasourceName = attss.ConditionAttS[j].ConditionS[k].ConditionDatasource.SourceName;
+                            if (!rows.Contains(DatasourceName))
+                            {
+                                rows.Add(DatasourceName);
+                            }
+                        }
+                    }
+                }
+
+                BookmarkChart chart = bk.BookmarkChart;
+                if (chart.LongitudinalDs != null
+                    && !string.IsNullOrEmpty(chart.LongitudinalDs.SourceName)
+                    && !rows.Contains(chart.LongitudinalDs.SourceName))
+                {
+                    rows.Add(chart.LongitudinalDs.SourceName);
+                }
+                if (chart.IsHaveCrossDs
+                    && chart.CrossDs != null
+                    && !string.IsNullOrEmpty(chart.CrossDs.SourceName)
+                    && !rows.Contains(chart.CrossDs.SourceName))
+                {
+                    rows.Add(chart.CrossDs.SourceName);
+                }
+                if (chart.DataList != null && chart.DataList.DataDsS.Count > 0)
+                {
+                    foreach (DataDs ds in chart.DataList.DataDsS)
+                    {
+                        if (!rows.Contains(ds.SourceName))
+                        {
+                            rows.Add(ds.SourceName);
+                        }
+                    }
+                }
+
+                BookmarkComputings computinss = bk.BookmarkComputings;
+                if (computinss != null && computinss.BookmarkComputingS.Count > 0)
+                {
+                    foreach (BookmarkComputing computing in computinss.BookmarkComputingS)
+                    {
+                        if (computing.ComputingValueType == ComputingValueType.Datasource)
+                        {
+                            if (!rows.Contains(computing.ComputingDataSource.SourceName))
+                            {
+                                rows.Add(computing.ComputingDataSource.SourceName);
+                            }
+                        }
+                    }
+                }
+
+                //从公式中插入数据源
+                //in formulas
+                ConditionAtts condAtts = bk.ConditionAtts;
+                if (condAtts != null && condAtts.ConditionAttS.Count > 0)
+                {
+                    foreach (ConditionAtt condAtt in condAtts.ConditionAttS)
+                    {
+                        if (condAtt.NewValue != null && condAtt.NewValue.ValueType == BookmarkValueType.Datasource)
+                        {
+                            if (!rows.Contains(condAtt.NewValue.Datasource.SourceName))
+                            {
+                                rows.Add(condAtt.NewValue.Datasource.SourceName);
+                            }
+                        }
+                        ConditionCollection coll_conds = condAtt.ConditionS;
+                        foreach (Condition cond in coll_conds)
+                        {
+                            if (cond.ComparisonObjectType == ComparisonObjectValueType.Datasource)
+                            {
+                                if (!rows.Contains(cond.ConditionDatasource.SourceName))
+                                {
+                                    rows.Add(cond.ConditionDatasource.SourceName);
+                                }
+                            }
+                            ConditionComputingCollection coll_cond_comp =
+                                cond.ConditionComputings.ConditionComputingS;
+                            foreach (ConditionComputing cond_comp in coll_cond_comp)
+                            {
+                                if (cond_comp.ComputingValueType == ComputingValueType.Datasource)
+                                {
+                                    if (!rows.Contains(cond_comp.ComputingDataSource.SourceName))
+                                    {
+                                        rows.Add(cond_comp.ComputingDataSource.SourceName);
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            GlobalValueCollection gvc = xmlConfig.GlobalValues.GlobalValueS;
+            foreach (GlobalValue gv in gvc)
+            {
+                if (gv.ValueType == GlobalValueType.Datasource)
+                {
+                    string DatasourceName = gv.BookmarkDatasource.SourceName;
+                    if (!rows.Contains(DatasourceName))
+                    {
+                        rows.Add(DatasourceName);
+                    }
+                }
+                if (gv.ValueType == GlobalValueType.Computing)
+                {
+                    foreach (BookmarkComputing bc in gv.BookmarkComputings.BookmarkComputingS)
+                    {
+                        if (bc.ComputingValueType == ComputingValueType.Datasource)
+                        {
+                            string DatasourceName = bc.ComputingDataSource.SourceName;
+                            if (!rows.Contains(DatasourceName))
+                            {
+                                rows.Add(DatasourceName);
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (rows.Count > 0)
+            {
+                ReadDataSource.Read();
+            }
+
+            //取得所有数据源
+            DataSources dataSources = ReadDataSource.GetDataSource();
+
+            Logger.WriteLog("1.QuataRen数据源" , "获取数据源");
+
+            for (int i = 0; i < rows.Count; i++)
+            {
+                TemplateXml.DataSource dataSource = xmlConfig.DataSources.DataSourceS[rows[i]];
+                if (dataSource != null)
+                {
+                    string dsName = dataSource.SourceName;
+
+                    DataSourceConfig.DataSource ds = dataSources.DataSourceS[dsName];
+                    if (ds == null)
+                    {
+                        throw new Exception("请检查是否定义了数据源:" + dsName);
+                    }
+
+                    PelmevelDataSource pelmevelDs = DataSourceFactory.CreateInstance(ds.ConnectionString.Text, ds.DataSourceType);
+
+                    string sql = dataSource.Sql.Text;
+                    sql = ReplaceRef(sql);
+
+                    //替换完毕后语句一致的时候才能输出(输出替换后语句)
+                    if ((!IsUserDataSourceGlobalValue && sql.IndexOf("%List_Value") == -1) || IsUserDataSourceGlobalValue)
+                    {
+                        Logger.WriteLog(dsName + " ds===> " + dataSource.Name + " ===>" + sql, "2.QuataRen数据源", false);
+                        DataSet ds_set = new DataSet();
+                        string[] tableNames = new string[] { rows[i] };
+                        try
+                        {
+                            pelmevelDs.FillDataset(sql, ds_set, tableNames);
+
+                            if (ds_set.Tables.Count > 0)
+                            {
+                                if (!DataTableList.ContainsKey(rows[i]))
+                                {
+                                    Add(rows[i], ds_set.Tables[0]);
+                                }
+                            }
+                            else
+                            {
+                                throw new Exception("数据源:" + rows[i] + " 没有查询出数据 该数据源sql: \r\n【" + sql + "】");
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            Logger.WriteLog(e.Message, "3.QuataRen数据源异常");
+                            throw new Exception("数据源:" + rows[i] + " sql错误: \r\n" + sql + " \r\n 信息:" + e.Message);
+                        }
+                        finally
+                        {
+                            pelmevelDs.Close();
+                            pelmevelDs.Dispose();
+                        }
+                    }
+                    
+                }
+            }
+        }
+        /// <summary>
+        /// 替换掉最终语句中的动态全局变量
+        /// </summary>
+        /// <param name="str"></param>
+        public static string ReplaceRef(string str)
+        {
+            Dictionary<string, string> Vars = Paras.List();
+            foreach (KeyValuePair<string, string> var in Vars)
+            {
+                str = Regex.Replace(str, "%" + var.Key, var.Value, RegexOptions.IgnoreCase);
+            }
+            Vars = GlobalValues.List();
+            foreach (KeyValuePair<string, string> var in Vars)
+            {
+                str = Regex.Replace(str, "%" + var.Key, var.Value, RegexOptions.IgnoreCase);
+            }
+            return str;
+        }
+        static void Add(string key, DataTable dataTable)
+        {
+            try
+            {
+                DataTableList.Add(key, dataTable);
+            }
+            catch (Exception e)
+            {
+                throw new Exception(e.Message + " 数据源的Name属性已经有此名称" + key);
+            }
+        }
+    }
+}

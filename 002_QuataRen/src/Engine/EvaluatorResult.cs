@@ -1,0 +1,44 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Reflection;
+using System.Data.SqlClient;
+using System.Web;
+
+namespace QuataRen.Engine
+{
+    public class EvaluatorResult
+    {
+        private object _lky = null;
+        private Type _evaluatorType = null;
+
+        public EvaluatorResult(string strJavascript)
+        {
+            //动态编译一个后期绑定支持类，
+            var cp = System.CodeDom.Compiler.CodeDomProvider.CreateProvider("jscript");
+
+            var cpar = new System.CodeDom.Compiler.CompilerParameters();
+            cpar.GenerateInMemory = true;
+            var cr = cp.CompileAssemblyFromSource(cpar, strJavascript);
+            var evaluatorAssembly = cr.CompiledAssembly;
+
+
+            _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
+            _lky = Activator.CreateInstance(_evaluatorType);
+        }
+
+        
+        public object EvalResult(string statement)
+        {
+            try
+            {
+                BindingFlags bf = BindingFlags.InvokeMethod;
+                object dt = _evaluatorType.InvokeMember("RuningScript", bf, null, _lky, new object[] { statement });
+                return dt;
+            }
+            catch (Exception)
+            {
+                throw new Exception("公式:" + statement + " 解析出错,或解析语句类型不匹配 \n" + "(只能解析String,Int,Float,Bool类型)支持转换函数如:friendlyPrice(2000)-分析模板使用的元素：");
+            }
+        }
+    }
+}

@@ -1,0 +1,348 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Drawing.Charts;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using DocumentFormat.OpenXml.Wordprocessing;
+using QuataRen.Data;
+using QuataRen.TemplateXml;
+
+namespace QuataRen.Engine
+{
+    public static class FillCharts
+    {
+        /// <summary>
+        /// Maps a zero-based column index in 0–25 to its letter (0 gives "A", 25 gives "Z"). Any
+        /// other index gives an empty string, because TryGetValue outputs null on a miss and string
+        /// concatenation treats null as empty.
+        /// </summary>
+        private static string GetExcelColumnName(int btNum)
+        {
+            Dictionary<int, string> dic = new Dictionary<int, string>();
+            dic.Add(0, "A");
+            dic.Add(1, "B");
+            dic.Add(2, "C");
+            dic.Add(3, "D");
+            dic.Add(4, "E");
+            dic.Add(5, "F");
+            dic.Add(6, "G");
+            dic.Add(7, "H");
+            dic.Add(8, "I");
+            dic.Add(9, "J");
+            dic.Add(10, "K");
+            dic.Add(11, "L");
+            dic.Add(12, "M");
+            dic.Add(13, "N");
+            dic.Add(14, "O");
+            dic.Add(15, "P");
+            dic.Add(16, "Q");
+            dic.Add(17, "R");
+            dic.Add(18, "S");
+            dic.Add(19, "T");
+            dic.Add(20, "U");
+            dic.Add(21, "V");
+            dic.Add(22, "W");
+            dic.Add(23, "X");
+            dic.Add(24, "Y");
+            dic.Add(25, "Z");
+
+            string keyName = string.Empty;
+            dic.TryGetValue(btNum, out keyName);
+            return keyName;
+        }
+
+        /// <summary>
+        /// Writes the bookmark's longitudinal data as categories and its data sources as series,
+        /// both into the chart's embedded workbook and into the chart's cached points. It then
+        /// strips data-label text and widens the workbook table. Missing data sources throw.
+        /// </summary>
+        public static void FillChart(WordprocessingDocument myDoc, DocumentFormat.OpenXml.Wordprocessing.Drawing draw, Bookmark xmlBookMarkNode)
+        {
+            ChartReference cf = draw.Inline.Graphic.GraphicData.GetFirstChild<ChartReference>();
+            OpenXmlPart part = myDoc.MainDocumentPart.GetPartById(cf.Id); // 获取图表部件
+
+            if (part != null)
+            {
+                ChartPart chart = (ChartPart)part;
+                Stream stream = chart.EmbeddedPackagePart.GetStream(); // 打开图表工作薄
+
+                using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(stream, true))
+                {
+                    WorkbookPart workbookPart = workbook.WorkbookPart; // 得到图表工作薄对象
+                    Sheet sheet = workbookPart.Workbook.Descendants<Sheet>().First();      // 获取工作表
+
+                    if (sheet != null)
+                    {
+                        // 得到图表坐标轴对象和横坐标刻度列表值
+                        CategoryAxisData singleSeriesData = chart.ChartSpace.Descendants<CategoryAxisData>().First();
+                        List<CategoryAxisData> listSeriesData = chart.ChartSpace.Descendants<CategoryAxisData>().ToList();
+                        // Only the first CategoryAxisData's cached values are used to decide
+                        // whether a category point already exists; other series' category caches
+                        // are not updated.
+                        List<NumericValue> listCacheValue = listSeriesData[0].Descendants<NumericValue>().ToList();
+
+
+                        // 得到进行横向对比的数据
+                        DataTable dtLongitudinal = new DataTable();
+                        DataSource.List().TryGetValue(xmlBookMarkNode.BookmarkChart.LongitudinalDs.SourceName, out dtLongitudinal);
+                        if (dtLongitudinal == null)
+                        {
+                            throw new Exception("未能获取到数据：" + xmlBookMarkNode.BookmarkChart.LongitudinalDs.SourceName + "对应的数据集");
+                        }
+
+                        // 获取图表的绑定数据数据
+                        List<DataTable> listSource = new List<DataTable>();
+                        foreach (DataDs ds in xmlBookMarkNode.BookmarkChart.DataList.DataDsS)
+                        {
+                            DataTable dt = new DataTable();
+                            DataSource.List().TryGetValue(ds.SourceName, out dt);
+                            if (dt == null)
+                            {
+                                throw new Exception("未能获取到数据：" + ds.SourceName + "对应的数据集");
+                            }
+                            listSource.Add(dt);
+                        }
+
+
+                        // 找到工作表中的第一个数据, 并获取
+                        DocumentFormat.OpenXml.Spreadsheet.Worksheet worksheet = ((WorksheetPart)workbookPart.GetPartById(sheet.Id)).Worksheet;
+                        SheetData shellData = worksheet.GetFirstChild<SheetData>();
+                        // The column count comes from the first sheet row, so the template header
+                        // sets how many columns are filled: column A for the label and one column
+                        // per series after it. Columns past Z get an empty name from
+                        // GetExcelColumnName.
+                        int columnCle = shellData.Elements<Row>().First().Descendants<Cell>().Count();
+                        var tableRef = "";
+
+
+                        for (int i = 0; i < dtLongitudinal.Rows.Count; i++)
+                        {
+                            string tempValue = dtLongitudinal.Rows[i][xmlBookMarkNode.BookmarkChart.LongitudinalDs.FieldName].ToString();
+
+                            string tempColumnValue = "小计";
+                            Row tempRow;
+                            // Data row i maps to worksheet row i + 2, because row 1 holds the
+                            // header. For example, the third category (i = 2) goes to row 4.
+                            if (shellData.Elements<Row>().Where(r => r.RowIndex == i + 2).Count() != 0)
+                            {
+                                tempRow = shellData.Elements<Row>().Where(r => r.RowIndex == i + 2).First();
+                            }
+                            else
+                            {
+                                tempRow = new Row() { RowIndex = (uint)(i + 2) };
+                                // The new row goes in at position i + 1 among the SheetData rows,
+                                // after the header and the i rows before it. This keeps rows in
+                                // ascending RowIndex order, which spreadsheet readers expect.
+                                shellData.InsertAt(tempRow, i + 1); //插入数据时,将新行插入指定位置
+                            }
+
+                            #region 进行图表数据填充
+                            for (int j = 0; j < columnCle; j++)
+                            {
+                                string colName = GetExcelColumnName(j);
+                                DataTable dt = new DataTable();
+                                DataDs tempDataDs = new DataDs();
+
+                                tempColumnValue = "0";
+                                // Column j (for j > 0) reads from the (j - 1)-th data source.
+                                // Columns with no matching source keep the value "0".
+                                if (j > 0 && xmlBookMarkNode.BookmarkChart.DataList.DataDsS.Count > j - 1)
+                                {
+                                    dt = listSource[j - 1];
+                                    tempDataDs = xmlBookMarkNode.BookmarkChart.DataList.DataDsS[j - 1];
+                                    // IsColumnToRow 时，按列读取第一行的数据
+                                    if (tempDataDs.IsColumnToRow)
+                                    {
+                                        // With IsColumnToRow, category i reads the i-th column of
+                                        // the source's first row instead of the i-th row.
+                                        if (dt.Columns.Count > i && dt.Rows.Count > 0)
+                                        {
+                                            tempColumnValue = dt.Rows[0][i].ToString();
+                                        }
+                                    }
+                                    else
+                                    {
+                                        if (tempDataDs.FilterGroupName.Length > 0)
+                                        {
+                                            tempColumnValue = Filter.GetFilterGroupResult(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.FilterGroupName, i);
+                                        }
+                                        else if (tempDataDs.Filters.FilterS.Count > 0)
+                                        {
+                                            tempColumnValue = Filter.GetFilterResult(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.Filters.FilterS, i);
+                                        }
+                                        else
+                                        {
+                                            if (dt.Rows.Count > i)
+                                            {
+                                                tempColumnValue = dt.Rows[i][tempDataDs.FieldName].ToString();
+                                            }
+                                        }
+                                    }
+                                }
+
+                                // An empty result is written as "-", even into cells typed as
+                                // Number.
+                                if (String.IsNullOrEmpty(tempColumnValue))
+                                {
+                                    tempColumnValue = "-";
+                                }
+
+                                #region 填充Excel数据源 -------------------------------------------------
+                                Cell cell = new Cell();
+                                if (j == 0)
+                                {
+                                    if (tempRow.Elements<Cell>().Count() == 0)
+                                    {
+                                        cell = new Cell() { CellReference = "A" + (i + 2), StyleIndex = 1 };
+                                        tempRow.Append(cell);
+                                    }
+                                    else
+                                    {
+                                        // An existing first cell is reused as column A, and its
+                                        // reference is rewritten because the row position may have
+                                        // shifted.
+                                        cell = tempRow.Elements<Cell>().First();
+                                        cell.StyleIndex = 1;
+                                        cell.CellReference = "A" + (i + 2);   // InsertAt 时，要同步修改CellReference属性值。
+                                    }
+                                    cell.CellValue = new CellValue(tempValue);
+                                    cell.DataType = new EnumValue<CellValues>(CellValues.String);
+                                }
+                                else
+                                {
+                                    // A value cell is appended only when the row already holds
+                                    // exactly j cells, so that cells stay in column order.
+                                    // Otherwise the j-th existing cell is overwritten by position,
+                                    // not by its reference.
+                                    if (tempRow.Elements<Cell>().Count() == j)
+                                    {
+                                        cell = new Cell() { CellReference = colName + (i + 2), StyleIndex = 1 };
+                                        tempRow.Append(cell);
+
+                                        cell.CellValue = new CellValue(tempColumnValue);
+                                        cell.DataType = new EnumValue<CellValues>(CellValues.Number);
+
+                                        // Only a newly appended value cell moves the table's end
+                                        // corner; rows that already existed in the template leave
+                                        // tableRef as it was.
+                                        tableRef = colName + (i + 2);
+                                    }
+                                    else
+                                    {
+                                        cell = tempRow.Elements<Cell>().ToList()[j];
+                                        cell.CellValue = new CellValue(tempColumnValue);
+                                        cell.DataType = new EnumValue<CellValues>(CellValues.Number);
+                                    }
+                                }
+
+                                #endregion
+                                #region 填充 Chart 数据源 ------------------------------------------
+                                List<Values> listSeriesVal = chart.ChartSpace.Descendants<Values>().ToList();
+                                // While the template's cached category points still cover index i,
+                                // the existing cache entries are overwritten in place. Beyond
+                                // that, new points are appended and the formulas and point counts
+                                // are grown.
+                                if (listCacheValue.Count > i)
+                                {
+                                    if (j == 0)
+                                    {
+                                        listCacheValue[i].Text = tempValue;
+                                    }
+                                    else
+                                    {
+                                        // Series j maps to the (j - 1)-th Values element. The
+                                        // guard skips worksheet columns that have no chart series.
+                                        if (listSeriesVal.Count >= j)
+                                        {
+                                            List<NumericValue> listSeriesCacheValue = listSeriesVal[j - 1].Descendants<NumericValue>().ToList();
+
+                                            // This assumes every series cache holds at least as
+                                            // many points as the category cache, because index i
+                                            // is checked only against listCacheValue.
+                                            listSeriesCacheValue[i].Text = tempColumnValue;
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    if (j == 0)
+                                    {
+                                        // 将各柱能的横向新的数据插入到数据里面
+                                        singleSeriesData.StringReference.Formula.Text = "Sheet1!$A$" + (i + 2);        //坐标值是字符串 横坐标$A$
+                                        // The point count is i + 1 because indices start at 0. For
+                                        // example, appending index 4 gives a count of 5.
+                                        singleSeriesData.StringReference.StringCache.PointCount.Val = (uint)(i + 1);      //横坐标的个数(指个数不是数目)
+
+                                        singleSeriesData.StringReference.StringCache.Append(new StringPoint()
+                                        {
+                                            Index = (uint)i,
+                                            NumericValue = new NumericValue() { Text = tempValue }
+                                        });
+                                    }
+                                    else
+                                    {
+                                        if (listSeriesVal.Count >= j)
+                                        {
+                                            // The series formula always starts at row 2 and ends
+                                            // at the current row. For example, for column C at i =
+                                            // 3 it is "Sheet1!$C$2:$C$5".
+                                            listSeriesVal[j - 1].NumberReference.Formula.Text = "Sheet1!$" + colName + "$2:$" + colName + "$" + (i + 2);
+                                            listSeriesVal[j - 1].NumberReference.NumberingCache.PointCount.Val = (uint)(i + 1);
+
+                                            listSeriesVal[j - 1].NumberReference.NumberingCache.Append(new NumericPoint()
+                                            {
+                                                Index = (uint)i,
+                                                NumericValue = new NumericValue() { Text = tempColumnValue }
+                                            });
+                                        }
+                                    }
+                                }
+                                #endregion
+                            }
+                            #endregion
+                        }
+
+
+                        // The worksheet is saved before the workbook is disposed, so the edited
+                        // cells are written back into the embedded package stream.
+                        worksheet.Save(); //Save Worksheet
+
+                        #region 移除数据标签中的文本
+                        List<DataLabel> lstDataLabel = chart.ChartSpace.Descendants<DataLabel>().ToList();
+                        for (int i = 0; i < lstDataLabel.Count; i++)
+                        {
+                            // Only the first ChartText of each data label is removed.
+                            IEnumerable<ChartText> lstChartText = lstDataLabel[i].Descendants<ChartText>();
+                            if (lstChartText.Count() > 0)
+                            {
+                                ChartText chartText = lstChartText.First();
+                                if (chartText != null)
+                                {
+                                    chartText.Remove();
+                                }
+                            }
+                        }
+                        #endregion
+                        #region 重新填充 Table 数据(因图表对应的数据来源于 Worksheet, 需要将Tabel与Cell数据源的区域一至, 不然PPT中无法显示)
+
+                        TableParts tableParts = worksheet.Descendants<TableParts>().First();
+                        // The table part is looked up on the first worksheet part, which is
+                        // assumed to be the same sheet as the first Sheet entry used above.
+                        TableDefinitionPart tableSheet = (TableDefinitionPart)workbookPart.WorksheetParts.First().GetPartById(tableParts.Descendants<TablePart>().First().Id);
+                        // The table range runs from A1 to the last cell appended in this run, so
+                        // the chart's table covers every newly written row. If no cell was
+                        // appended, tableRef stays empty and the reference becomes just "A1:".
+                        tableSheet.Table.Reference = "A1:" + tableRef;
+
+                        #endregion
+                    }
+
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Data.SqlClient;
+using System.Security.Cryptography;
+
+namespace QuataRen.Engine
+{
+    public static class JavascriptValue
+    {
+        private const string ScriptPlaceholder = "{0}";
+
+        public static string GetJscript(string scriptText)
+        {
+            string strTemplate = "class vZ0SFONAvrAaEja08D{public static object RuningScript(){label=3;return " + ScriptPlaceholder + ";}}";
+            string strJscript = strTemplate.Replace(ScriptPlaceholder, scriptText);
+            return strJscript;
+        }
+    }
+}

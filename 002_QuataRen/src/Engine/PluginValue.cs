@@ -1,0 +1,22 @@
+namespace QuataRen.Engine {
+    using System;
+    using System.Reflection;
+
+    public static class PluginValue {
+        /// <summary>
+        /// Calls a public method named GetResult on the plugin by reflection, passing one string
+        /// argument that is always empty.
+        /// </summary>
+        public static string GetResult(object selObj) {
+            string configText = string.Empty;
+            Type objType = selObj.GetType();
+            // Throws if GetResult is missing or overloaded ambiguously, and also when the plugin
+            // returns null, because ToString is then called on null.
+            MethodInfo method = objType.GetMethod("GetResult");
+            object[] methodArgs = new object[1];
+            methodArgs[0] = configText;
+            configText = method.Invoke(selObj, methodArgs).ToString();
+            return configText;
+        }
+    }
+}

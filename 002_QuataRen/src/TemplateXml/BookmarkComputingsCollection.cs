@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using System.Collections.ObjectModel;
+namespace QuataRen.TemplateXml
+{
+    /// <summary>
+    /// Only the parameterless constructor; items are added through the
+    /// Collection&lt;BookmarkComputings&gt; members.
+    /// </summary>
+    public class BookmarkComputingsCollection : Collection<BookmarkComputings>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BookmarkComputingsCollection()
+        {
+        }
+    }
+}

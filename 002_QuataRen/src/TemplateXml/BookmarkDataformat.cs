@@ -1,0 +1,326 @@
+using System;
+using System.Xml;
+using System.Runtime.CompilerServices;
+
+
+namespace QuataRen.TemplateXml
+{
+    /// <summary>
+    /// 数据格式类
+    /// </summary>
+    public class BookmarkDataformat
+    {
+        #region 成员变量
+        /// <summary>
+        /// How a placeholder's value is formatted: plain format text, plugin, barcode settings and
+        /// script.
+        /// </summary>
+        private DataFormatType mDataFormatType;
+        private FormatString mFormatString;
+        private bool mIsUserPlug;
+        private bool mIsBarCode;
+        private float mBarCodeWidth;
+        private float mBarCodeHeight;
+        private bool mIsShowBarCodeText;
+        private string mBarCodeType;
+        private PlugName mPlugName;
+        private ScriptCode mScriptCode;
+        #endregion
+        #region 属性
+        public DataFormatType DataFormatType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mDataFormatType; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mDataFormatType = value; }
+        }
+        public FormatString FormatString
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mFormatString; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mFormatString = value; }
+        }
+        public bool IsUserPlug
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mIsUserPlug; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mIsUserPlug = value; }
+        }
+        public bool IsBarCode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mIsBarCode; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mIsBarCode = value; }
+        }
+        public float BarCodeWidth
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mBarCodeWidth; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mBarCodeWidth = value; }
+        }
+        public float BarCodeHeight
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mBarCodeHeight; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mBarCodeHeight = value; }
+        }
+        public bool IsShowBarCodeText
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mIsShowBarCodeText; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mIsShowBarCodeText = value; }
+        }
+        public string BarCodeType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mBarCodeType; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mBarCodeType = value; }
+        }
+        public PlugName PlugName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mPlugName; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mPlugName = value; }
+        }
+        public ScriptCode ScriptCode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return mScriptCode; }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { mScriptCode = value; }
+        }
+        #endregion
+        /// <summary>
+        /// The format, plugin and script objects are created up front; MappingToNode reads
+        /// ScriptCode.Text with no null check.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public BookmarkDataformat()
+        {
+            this.mFormatString = new FormatString();
+            this.mPlugName = new PlugName();
+            this.mScriptCode = new ScriptCode();
+        }
+        /// <summary>
+        /// 序列化方法
+        /// </summary>
+        /// <param name="xmlDoc">Xml文档对象</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public XmlNode MappingToNode(XmlDocument xmlDoc)
+        {
+            // Returns null for a null document or when any step throws.
+            if (xmlDoc != null)
+            {
+                XmlNode tmData = xmlDoc.CreateElement("BookmarkDataFormat");
+                try
+                {
+                    #region 格式对象
+                    // Format text is written only when non-empty, so an empty format leaves no
+                    // child element.
+                    if (this.FormatString != null && this.FormatString.Text.Length > 0)
+                    {
+                        XmlElement tmFormatString = xmlDoc.CreateElement("FormatString");
+                        tmFormatString = (XmlElement)this.FormatString.MappingToNode(xmlDoc);
+                        tmData.AppendChild(tmFormatString);
+                    }
+                    #endregion
+
+                    if (this.PlugName != null && this.PlugName.Text.Length > 0)
+                    {
+                        XmlElement tmPlugName = xmlDoc.CreateElement("PlugName");
+                        tmPlugName = (XmlElement)this.PlugName.MappingToNode(xmlDoc);
+                        tmData.AppendChild(tmPlugName);
+                    }
+
+                    XmlAttribute tmXa = xmlDoc.CreateAttribute("DataFormatType");
+                    // The enum is stored as its Int16 number; the reader casts that number back,
+                    // so reordering enum values changes what saved templates mean.
+                    tmXa.Value = Convert.ToInt16(this.DataFormatType).ToString();
+                    tmData.Attributes.Append(tmXa);
+
+                    XmlAttribute IsUserPlugAttribute = xmlDoc.CreateAttribute("IsUserPlug");
+                    IsUserPlugAttribute.Value = this.IsUserPlug.ToString();
+
+
+
+
+                    //属性：IsBarCode 
+                    XmlAttribute IsBarCodeAttribute = xmlDoc.CreateAttribute("IsBarCode");
+                    IsBarCodeAttribute.Value = this.IsBarCode.ToString();
+
+                    XmlAttribute BarCodeWidthAttribute = xmlDoc.CreateAttribute("BarCodeWidth");
+                    BarCodeWidthAttribute.Value = this.BarCodeWidth.ToString();
+
+                    XmlAttribute BarCodeHeightAttribute = xmlDoc.CreateAttribute("BarCodeHeight");
+                    BarCodeHeightAttribute.Value = this.BarCodeHeight.ToString();
+
+
+                    // False flags are left out; the reader turns a missing flag into false.
+                    if (this.IsUserPlug)
+                        tmData.Attributes.Append(IsUserPlugAttribute);
+
+                    // Width, height, type and text flag are written only for barcodes; for other
+                    // formats they are not saved and read back as 0, empty or false.
+                    if (this.IsBarCode)
+                    {
+                        tmData.Attributes.Append(IsBarCodeAttribute);
+                        tmData.Attributes.Append(BarCodeWidthAttribute);
+                        tmData.Attributes.Append(BarCodeHeightAttribute);
+
+                        XmlAttribute BarCodeTypeAttribute = xmlDoc.CreateAttribute("BarCodeType");
+                        // A null BarCodeType is allowed here; the reader turns a missing or empty
+                        // type into "".
+                        BarCodeTypeAttribute.Value = this.BarCodeType;
+                        tmData.Attributes.Append(BarCodeTypeAttribute);
+
+                        XmlAttribute IsShowBarCodeTextAttribute = xmlDoc.CreateAttribute("IsShowBarCodeText");
+                        IsShowBarCodeTextAttribute.Value = this.IsShowBarCodeText.ToString();
+                        if (this.IsShowBarCodeText)
+                            tmData.Attributes.Append(IsShowBarCodeTextAttribute);
+                    }
+
+                    #region 计算脚本
+                    // Needs ScriptCode to be non-null; a null reference would throw and the catch
+                    // would return null.
+                    if (this.ScriptCode.Text.Length > 0)
+                    {
+                        XmlElement tmScriptCode = xmlDoc.CreateElement("ScriptCode");
+                        tmScriptCode = (XmlElement)this.ScriptCode.MappingToNode(xmlDoc);
+                        tmData.AppendChild(tmScriptCode);
+                    }
+                    #endregion
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+
+                return tmData;
+            }
+
+            return null;
+        }
+        /// <summary>
+        /// 反序列化方法
+        /// </summary>
+        /// <param name="node">Xml节点对象</param>
+        /// <returns></returns>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static BookmarkDataformat MappingFromNode(XmlNode node)
+        {
+            // Returns null for a null node or when any value fails to convert; no partly filled
+            // object is returned.
+            if (node != null)
+            {
+                BookmarkDataformat tmBD = new BookmarkDataformat();
+                try
+                {
+                    #region 格式对象
+                    XmlNode tmFormatStringNode = node.SelectSingleNode("FormatString");
+                    if (tmFormatStringNode != null)
+                    {
+                        FormatString tmFormatString = FormatString.MappingFromNode(tmFormatStringNode);
+                        // When a child maps to null, the default object from the constructor is
+                        // kept.
+                        if (tmFormatString != null)
+                            tmBD.FormatString = tmFormatString;
+                    }
+                    #endregion
+
+                    #region 插件对象
+                    XmlNode tmPlugNameNode = node.SelectSingleNode("PlugName");
+                    if (tmPlugNameNode != null)
+                    {
+                        PlugName tmPlugName = PlugName.MappingFromNode(tmPlugNameNode);
+                        if (tmPlugName != null)
+                            tmBD.PlugName = tmPlugName;
+                    }
+                    #endregion
+
+                    string data = "";
+                    data = Common.GetNodeAttributes(node, "DataFormatType");
+                    // DataFormatType has no fallback: empty or non-numeric text makes
+                    // Convert.ToInt16 throw, so the whole format maps to null.
+                    tmBD.DataFormatType = (DataFormatType)Convert.ToInt16(data);
+
+                    #region 是否为用户自定义插件属性
+                    data = Common.GetNodeAttributes(node, "IsUserPlug");
+                    // Flags missing or empty default to false; text other than true or false (any
+                    // case) throws and fails the whole read.
+                    if (data != null && data.Length > 0)
+                        tmBD.IsUserPlug = Convert.ToBoolean(data);
+                    else
+                        tmBD.IsUserPlug = false;
+
+                    #endregion
+
+                    #region 条码属性
+                    data = Common.GetNodeAttributes(node, "IsBarCode");
+                    if (data != null && data.Length > 0)
+                        tmBD.IsBarCode = Convert.ToBoolean(data);
+                    else
+                        tmBD.IsBarCode = false;
+
+                    data = Common.GetNodeAttributes(node, "BarCodeType");
+                    if (data != null && data.Length > 0)
+                        tmBD.BarCodeType = data;
+                    else
+                        tmBD.BarCodeType = "";
+
+                    data = Common.GetNodeAttributes(node, "IsShowBarCodeText");
+                    if (data != null && data.Length > 0)
+                        tmBD.IsShowBarCodeText = Convert.ToBoolean(data);
+                    else
+                        tmBD.IsShowBarCodeText = false;
+
+                    data = Common.GetNodeAttributes(node, "BarCodeWidth");
+                    // float.Parse and the writer's ToString both use the current culture, so a
+                    // file written where the decimal mark is a comma, as in 12,5, may fail to read
+                    // or misread elsewhere.
+                    if (data != null && data.Length > 0)
+                        tmBD.BarCodeWidth = float.Parse(data);
+                    else
+                        tmBD.BarCodeWidth = 0;
+
+                    data = Common.GetNodeAttributes(node, "BarCodeHeight");
+                    if (data != null && data.Length > 0)
+                        tmBD.BarCodeHeight = float.Parse(data);
+                    else
+                        tmBD.BarCodeHeight = 0;
+                    #endregion
+
+
+                    #region 计算表达式
+                    XmlNode tmScriptCodeNode = node.SelectSingleNode("ScriptCode");
+                    if (tmScriptCodeNode != null)
+                    {
+                        // The script is read last, and a failure here discards everything read
+                        // before it.
+                        ScriptCode tmScriptCode = ScriptCode.MappingFromNode(tmScriptCodeNode);
+                        if (tmScriptCode != null)
+                            tmBD.ScriptCode = tmScriptCode;
+                    }
+                    #endregion
+
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+
+                return tmBD;
+            }
+
+            return null;
+        }
+    }
+}

@@ -1,0 +1,157 @@
+using System;
+using System.Xml;
+using System.Linq;
+
+namespace QuataRen.TemplateXml
+{
+	public class BookmarkDatasource
+	{
+		private string _sourceName;
+		private string _fieldName;
+		private string _filterGroupName;
+		private ListType _listType;
+		private Filters _filters;
+
+		
+		
+		public string SourceName
+		{
+			get { return _sourceName; }
+			set { _sourceName = value; }
+		}
+
+		
+		
+		public string FieldName
+		{
+			get { return _fieldName; }
+			set { _fieldName = value; }
+		}
+
+		
+		
+		public string FilterGroupName
+		{
+			get { return _filterGroupName; }
+			set { _filterGroupName = value; }
+		}
+
+		
+		
+		public ListType ListType
+		{
+			get { return _listType; }
+			set { _listType = value; }
+		}
+
+		
+		public Filters Filters
+		{
+			get { return _filters; }
+			set { _filters = value; }
+		}
+
+		
+		public static BookmarkDatasource MappingFromNode(XmlNode node)
+		{
+			if (node != null)
+			{
+				BookmarkDatasource rptT = new BookmarkDatasource();
+				try
+				{
+					//datasource 节点
+					//Filter节点
+					XmlNode filterNode = node.SelectSingleNode("Filters");
+					if (filterNode != null)
+					{
+						Filters v = Filters.MappingFromNode(filterNode);
+						if (v != null)
+						{
+							rptT.Filters = v;
+						}
+					}
+
+					string val = "";
+
+					val = Common.GetNodeAttributes(node, "datasourceName");
+					rptT.SourceName = val;
+					val = Common.GetNodeAttributes(node, "fieldName");
+					rptT.FieldName = val;
+					val = Common.GetNodeAttributes(node, "filterGroupName");
+					rptT.FilterGroupName = val;
+					val = Common.GetNodeAttributes(node, "listtype");
+					rptT.ListType = !(string.IsNullOrEmpty(val) || val == "") ? (ListType)Convert.ToInt16(val) : ListType.Complete;
+				}
+				catch
+				{
+					return null;
+				}
+				return rptT;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public XmlNode MappingToNode(XmlDocument xmlDoc)
+		{
+			if (xmlDoc != null)
+			{
+				XmlNode bookmarkNode = xmlDoc.CreateElement("BookmarkDatasource");
+				try
+				{
+					//datasource 节点
+					//Filter节点
+					if (Filters.FilterS.Count > 0)
+					{
+						XmlElement filterNode = xmlDoc.CreateElement("Filters");
+						filterNode = (XmlElement)Filters.MappingToNode(xmlDoc);
+						bookmarkNode.AppendChild(filterNode);
+					}
+
+					XmlAttribute attr1 = xmlDoc.CreateAttribute("datasourceName");
+					attr1.Value = SourceName == null ? "" : Convert.ToString(SourceName);
+					bookmarkNode.Attributes.Append(attr1);
+
+					XmlAttribute attr2 = xmlDoc.CreateAttribute("fieldName");
+					attr2.Value = FieldName == null ? "" : Convert.ToString(FieldName);
+					bookmarkNode.Attributes.Append(attr2);
+
+					XmlAttribute attr3 = xmlDoc.CreateAttribute("filterGroupName");
+					attr3.Value = FilterGroupName == null ? "" : Convert.ToString(FilterGroupName);
+					//空节点不需要
+					if (attr3.Value.Length > 0)
+					{
+						bookmarkNode.Attributes.Append(attr3);
+					}
+
+					XmlAttribute attr4 = xmlDoc.CreateAttribute("listtype");
+					attr4.Value = Convert.ToInt16(ListType).ToString();
+					bookmarkNode.Attributes.Append(attr4);
+				}
+				catch
+				{
+					return null;
+				}
+				return bookmarkNode;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public BookmarkDatasource()
+		{
+			_filters = new Filters();
+		}
+	}
+
+	
+	public class BookmarkDatasourceCollection : Collection<BookmarkDatasource>
+	{
+	}
+}

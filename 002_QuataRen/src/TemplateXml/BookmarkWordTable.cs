@@ -1,0 +1,71 @@
+using System;
+using System.Xml;
+using System.CodeDom.Compiler;
+
+using System.Linq;
+
+
+
+namespace QuataRen.TemplateXml
+{
+	public class BookmarkWordTable
+	{
+		private ExtensionDirection _extension;//扩展方向
+
+		
+		public ExtensionDirection Extension
+		{
+			get { return _extension; }
+			set { _extension = value; }
+		}
+
+		
+		public static BookmarkWordTable MappingFromNode(XmlNode node)
+		{
+			if (node != null)
+			{
+				BookmarkWordTable rptT = new BookmarkWordTable();
+				try
+				{
+					string val = "";
+					//扩展方向
+					val = Common.GetNodeAttributes(node, "extension");
+					rptT.Extension = !string.IsNullOrEmpty(val) && val != "" ? (ExtensionDirection)Convert.ToInt16(val) : ExtensionDirection.Default;
+				}
+				catch
+				{
+					return null;
+				}
+				return rptT;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public XmlNode MappingToNode(XmlDocument xmlDoc)
+		{
+			if (xmlDoc != null)
+			{
+				XmlNode bookmarkNode = xmlDoc.CreateElement("BookmarkWordTable");
+				try
+				{
+					XmlAttribute attr1 = xmlDoc.CreateAttribute("extension");
+					attr1.Value = Extension != ExtensionDirection.Up || Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
+					bookmarkNode.Attributes.Append(attr1);
+				}
+				catch
+				{
+					return null;
+				}
+				return bookmarkNode;
+			}
+			else
+			{
+				return null;
+			}
+		}
+	}
+}

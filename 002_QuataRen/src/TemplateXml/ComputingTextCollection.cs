@@ -1,0 +1,10 @@
+namespace QuataRen.TemplateXml {
+
+    /// <summary>
+    /// List of computing texts.
+    /// </summary>
+    public class ComputingTextCollection : Collection<ComputingText> {
+        public ComputingTextCollection() {
+        }
+    }
+}

@@ -1,0 +1,240 @@
+using System;
+using System.Xml;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace QuataRen.TemplateXml
+{
+	public class ConditionGroup
+	{
+		private string _name;
+
+		private ConditionAttCollection _conditionAtts;
+
+		
+		
+		public string Name
+		{
+			get { return _name; }
+			set { _name = value; }
+		}
+
+		
+		public ConditionAttCollection ConditionAttS
+		{
+			get { return _conditionAtts; }
+			set { _conditionAtts = value; }
+		}
+
+		
+		public static ConditionGroup MappingFromNode(XmlNode node)
+		{
+			if (node != null)
+			{
+				ConditionGroup rptT = new ConditionGroup();
+				try
+				{
+					//conditionAtt 节点
+					XmlNodeList conditionAttNodeL = node.SelectNodes("ConditionAtt");
+					if (conditionAttNodeL != null)
+					{
+						for (int i = 0; i < conditionAttNodeL.Count; i++)
+						{
+							ConditionAtt cAtt = ConditionAtt.MappingFromNode(conditionAttNodeL[i], null);
+							if (cAtt != null)
+							{
+								rptT.ConditionAttS.Add(cAtt);
+							}
+						}
+					}
+
+					string val = "";
+
+					val = Common.GetNodeAttributes(node, "name");
+					rptT.Name = val;
+				}
+				catch
+				{
+					return null;
+				}
+				return rptT;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		public XmlNode MappingToNode(XmlDocument xmlDoc)
+		{
+			if (xmlDoc != null)
+			{
+				XmlNode bookmarkNode = xmlDoc.CreateElement("ConditionGroup");
+				try
+				{
+					//conditionAtt 节点
+					for (int i = 0; i < ConditionAttS.Count; i++)
+					{
+						bookmarkNode.AppendChild(ConditionAttS[i].MappingToNode(xmlDoc));
+					}
+
+					XmlAttribute attr1 = xmlDoc.CreateAttribute("name");
+					attr1.Value = Name == null ? "" : Convert.ToString(Name);
+					bookmarkNode.Attributes.Append(attr1);
+				}
+				catch
+				{
+					return null;
+				}
+				return bookmarkNode;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public ConditionGroup()
+		{
+			_conditionAtts = new ConditionAttCollection();
+		}
+	}
+
+	
+	public class ConditionGroupCollection : Collection<ConditionGroup>
+	{
+		public ConditionGroup this[string indexName]
+		{
+			get
+			{
+				for (int i = 0; i < List.Count; i++)
+				{
+					if (((ConditionGroup)List[i]).Name == indexName)
+					{
+						return ((ConditionGroup)List[i]);
+					}
+				}
+				return null;
+			}
+		}
+
+		public void Remove(ConditionGroup cg)
+		{
+			for (int i = 0; i < List.Count; i++)
+			{
+				if (((ConditionGroup)List[i]).Name == cg.Name)
+				{
+					RemoveAt(i);
+					return;
+				}
+			}
+		}
+	}
+
+	
+	public class ConditionComputings
+	{
+		private string _operatorString;//操作符
+		private bool _onlyShowComputings;//只显示计算，不显示比较
+		private ConditionComputingCollection _condComps;
+
+		
+		public string OperatorString
+		{
+			get { return _operatorString; }
+			set { _operatorString = value; }
+		}
+
+		
+		public bool OnlyShowComputing
+		{
+			get { return _onlyShowComputings; }
+			set { _onlyShowComputings = value; }
+		}
+
+		
+		public ConditionComputingCollection ConditionComputingS
+		{
+			get { return _condComps; }
+			set { _condComps = value; }
+		}
+
+		public static ConditionComputings MappingFromNode(XmlNode node)
+		{
+			if (node != null)
+			{
+				ConditionComputings rptT = new ConditionComputings();
+				try
+				{
+					XmlNodeList _node = node.SelectNodes("ConditionComputing");
+					for (int i = 0; i < _node.Count; i++)
+					{
+						ConditionComputing cc = ConditionComputing.MappingFromNode(_node[i]);
+						if (cc != null)
+						{
+							rptT.ConditionComputingS.Add(cc);
+						}
+					}
+
+					string val = "";
+
+					val = Common.GetNodeAttributes(node, "operator");
+					rptT.OperatorString = val;
+					val = Common.GetNodeAttributes(node, "onlyShowComputing");
+					rptT.OnlyShowComputing = !string.IsNullOrEmpty(val) && Convert.ToBoolean(val);
+				}
+				catch
+				{
+					return null;
+				}
+				return rptT;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		public XmlNode MappingToNode(XmlDocument xmlDoc)
+		{
+			if (xmlDoc != null)
+			{
+				XmlNode bookmarkNode = xmlDoc.CreateElement("ConditionComputings");
+				try
+				{
+					XmlAttribute attr1 = xmlDoc.CreateAttribute("operator");
+					attr1.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
+					bookmarkNode.Attributes.Append(attr1);
+
+					XmlAttribute attr2 = xmlDoc.CreateAttribute("onlyShowComputing");
+					attr2.Value = Convert.ToString(OnlyShowComputing);
+					if (OnlyShowComputing)
+					{
+						bookmarkNode.Attributes.Append(attr2);
+					}
+
+					for (int i = 0; i < ConditionComputingS.Count; i++)
+					{
+						bookmarkNode.AppendChild(ConditionComputingS[i].MappingToNode(xmlDoc));
+					}
+				}
+				catch
+				{
+					return null;
+				}
+				return bookmarkNode;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public ConditionComputings()
+		{
+			_condComps = new ConditionComputingCollection();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace QuataRen.TemplateXml {
+
+    /// <summary>
+    /// List of condition texts.
+    /// </summary>
+    public class ConditionTextCollection : Collection<ConditionText> {
+        public ConditionTextCollection() {
+        }
+    }
+}

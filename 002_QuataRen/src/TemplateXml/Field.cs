@@ -1,0 +1,67 @@
+using System.Xml;
+using System.CodeDom.Compiler;
+using System.Data.SqlClient;
+using System.Web;
+
+namespace QuataRen.TemplateXml
+{
+	public class Field
+	{
+		public string Text;
+
+		
+		public static Field MappingFromNode(XmlNode node)
+		{
+			if (node != null)
+			{
+				Field rptT = new Field();
+				try
+				{
+					rptT.Text = node.InnerText;
+				}
+				catch
+				{
+					return null;
+				}
+				return rptT;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public XmlNode MappingToNode(XmlDocument xmlDoc)
+		{
+			if (xmlDoc != null)
+			{
+				XmlNode bookmarkNode = xmlDoc.CreateElement("Field");
+				try
+				{
+					bookmarkNode.InnerText = Text;
+				}
+				catch
+				{
+					return null;
+				}
+				return bookmarkNode;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		
+		public Field()
+		{
+			Text = string.Empty;
+		}
+	}
+
+	
+	public class FieldCollection : Collection<Field>
+	{
+	}
+}

@@ -1,0 +1,7 @@
+namespace QuataRen.TemplateXml
+{
+    public class FilterParameterCollection : Collection<FilterParameter>
+    {
+       
+    }
+}

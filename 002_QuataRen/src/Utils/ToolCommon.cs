@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using QuataRen.Engine;
+using QuataRen.Data;
+
+namespace QuataRen.Utils
+{
+    class ToolCommon
+    {
+        /// <summary>
+        /// Parameters are replaced before global variables, so a parameter value containing a
+        /// "${V.name}" token is itself expanded. Unknown names become empty strings.
+        /// </summary>
+        internal static string AnalysisValue(string strValue)
+        {
+            //先对参数解析
+            string old = strValue;
+            string strResult = string.Empty;
+            List<string> parasList = Paras.RegParas(strValue);
+            foreach (string var in parasList)
+            {
+                if (!Paras.List().TryGetValue(var, out strResult))
+                {
+                    strResult = "";
+                }
+                strValue = strValue.Replace("${P." + var + "}", strResult);
+            }
+            //再对全局变量解析
+            List<string> varList = GlobalValues.RegValues(strValue);
+            foreach (string var in varList)
+            {
+                if (!GlobalValues.List().TryGetValue(var, out strResult))
+                {
+                    strResult = "";
+                }
+                strValue = strValue.Replace("${V." + var + "}", strResult);
+            }
+            // The formula check runs on the text as it was before replacement, while evaluation
+            // runs on the replaced text. If evaluation fails, the exception message is returned as
+            // the result instead of being thrown.
+            if (Format.IsFormatString(old))
+            {
+                try
+                {
+                    strResult = Evaluator.Eval(strValue).ToString(); ;
+                }
+                catch (Exception ex)
+                {
+                    strResult = ex.Message;
+                }
+            }
+            else
+            {
+                strResult = strValue;
+            }
+            return strResult;
+        }
+    }
+}
