@@ -43,7 +43,7 @@ namespace QuataRen.Designer.Document
                 object range = InvokeMember.GetObjPeoperty(WordSelect, "Range");
                 // Passes the name and the selection range as arguments to the document's Bookmarks
                 // member.
-                InvokeMember.CallObjMethod(WordDocument, "Bookmarks", new object[] { Name, range });
+                InvokeMember.CallObjMethod(InvokeMember.GetObjPeoperty(WordDocument, "Bookmarks"), "Add", new object[] { Name, range });
                 ret = true;
             }
             catch (Exception)
