@@ -41,8 +41,7 @@ namespace QuataRen.Designer.Document
                 object WordApp = InvokeMember.GetObjPeoperty(app, "Application");
                 object WordSelect = InvokeMember.GetObjPeoperty(WordApp, "Selection");
                 object range = InvokeMember.GetObjPeoperty(WordSelect, "Range");
-                // Passes the name and the selection range as arguments to the document's Bookmarks
-                // member.
+                // Adds a bookmark of that name around the selection range to the document's Bookmarks.
                 InvokeMember.CallObjMethod(InvokeMember.GetObjPeoperty(WordDocument, "Bookmarks"), "Add", new object[] { Name, range });
                 ret = true;
             }
