@@ -14,7 +14,7 @@ namespace QuataRen.Engine
         public EvaluatorResult(string strJavascript)
         {
             //动态编译一个后期绑定支持类，
-            var cp = System.CodeDom.Compiler.CodeDomProvider.CreateProvider("jscript");
+            var cp = new Microsoft.JScript.JScriptCodeProvider();
 
             var cpar = new System.CodeDom.Compiler.CompilerParameters();
             cpar.GenerateInMemory = true;
