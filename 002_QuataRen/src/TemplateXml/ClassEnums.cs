@@ -33,7 +33,17 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 时间
         /// </summary>
-        Time = 6
+        Time = 6,
+
+        /// <summary>
+        /// 字符型 (the name the designer uses)
+        /// </summary>
+        Text = String,
+
+        /// <summary>
+        /// 百分比型 (the name the designer uses)
+        /// </summary>
+        Precent = Percentage
     }
 
     /// <summary>
@@ -69,7 +79,25 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 求最小
         /// </summary>
-        Min = 6
+        Min = 6,
+
+        /// <summary>
+        /// The default when nothing else is set or read: a single value, as Value
+        /// </summary>
+        List = Value,
+        第一条 = Value,
+        默认 = Value,
+        Complete = Value,
+        UnKown = Value,
+        Label = Value,
+
+        // The names the designer lists, same numbers
+        取值 = Value,
+        合计 = Sum,
+        个数 = Count,
+        平均数 = Average,
+        最大值 = Max,
+        最小值 = Min
     }
 
     /// <summary>
@@ -105,7 +133,21 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 全局配置
         /// </summary>
-        GlobalValue=6
+        GlobalValue=6,
+
+        /// <summary>
+        /// 数据源 (as the designer spells it)
+        /// </summary>
+        DataSource = Datasource,
+
+        // The names the designer lists, same numbers; an unset value (0) reads as 无
+        无 = 0,
+        字符 = Text,
+        参数 = Parameter,
+        数据源 = Datasource,
+        书签 = Bookmark,
+        公式 = Computing,
+        全局值 = GlobalValue
     }
 
     /// <summary>
@@ -136,7 +178,13 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 计算
         /// </summary>
-        Computing = 5
+        Computing = 5,
+
+        // The names the designer lists, same numbers
+        字符 = Text,
+        参数 = Parameter,
+        数据源 = Datasource,
+        公式 = Computing
     }
 
     /// <summary>
@@ -167,7 +215,14 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 全局配置
         /// </summary>
-        GlobalValue = 6
+        GlobalValue = 6,
+
+        // The names the designer lists, same numbers
+        字符 = Text,
+        参数 = Parameter,
+        数据源 = Datasource,
+        书签 = Bookmark,
+        全局值 = GlobalValue
     }
 
     /// <summary>
@@ -183,7 +238,12 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 向右
         /// </summary>
-        Right=2
+        Right=2,
+
+        /// <summary>
+        /// 未设置 (written as an empty attribute)
+        /// </summary>
+        Default = 0
     }
 
     /// <summary>
@@ -209,7 +269,13 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 表格(Word)
         /// </summary>
-        WordTable=4
+        WordTable=4,
+
+        // The names the designer lists, same numbers
+        文本 = Text,
+        图表 = Chart,
+        Excel表格 = ExcelTable,
+        Word表格 = WordTable
     }
 
     /// <summary>
@@ -240,6 +306,13 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 计算
         /// </summary>
-        Computing=5
+        Computing=5,
+
+        // The names the designer lists, same numbers
+        字符 = Text,
+        参数 = Parameter,
+        数据源 = Datasource,
+        书签 = Bookmark,
+        公式 = Computing
     }
 }

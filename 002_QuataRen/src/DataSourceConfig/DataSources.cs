@@ -1,0 +1,95 @@
+using System;
+using System.Xml;
+
+namespace QuataRen.DataSourceConfig
+{
+    /// <summary>
+    /// The connections of DataSource.xml: a DataSources element with one DataSource child each.
+    /// </summary>
+    public class DataSources
+    {
+        private DataSourceCollection m_DataSources = new DataSourceCollection();
+
+        /// <summary>
+        /// 数据源连接集合
+        /// </summary>
+        public DataSourceCollection DataSourceS
+        {
+            get { return m_DataSources; }
+            set { m_DataSources = value; }
+        }
+
+        /// <summary>
+        /// Reads the file's root DataSources element; null when the file cannot be read.
+        /// </summary>
+        public static DataSources MappingFromFileName(string fileName)
+        {
+            try
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.Load(fileName);
+                return MappingFromNode(xmlDoc.SelectSingleNode("DataSources"));
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Takes the DataSources element itself; entries that fail to read are skipped.
+        /// </summary>
+        public static DataSources MappingFromNode(XmlNode node)
+        {
+            if (node != null)
+            {
+                DataSources dataSources = new DataSources();
+                try
+                {
+                    XmlNodeList xmlNodeList1 = node.SelectNodes("DataSource");
+                    for (int i1 = 0; i1 < xmlNodeList1.Count; i1++)
+                    {
+                        DataSource dataSource = DataSource.MappingFromNode(xmlNodeList1[i1]);
+                        if (dataSource != null)
+                        {
+                            dataSources.DataSourceS.Add(dataSource);
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+                return dataSources;
+            }
+            else
+            {
+                return null;
+            }
+        }
+
+        public XmlNode MappingToNode(XmlDocument xmlDoc)
+        {
+            if (xmlDoc != null)
+            {
+                XmlNode node = xmlDoc.CreateElement("DataSources");
+                try
+                {
+                    for (int i = 0; i < this.DataSourceS.Count; i++)
+                    {
+                        node.AppendChild(this.DataSourceS[i].MappingToNode(xmlDoc));
+                    }
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+                return node;
+            }
+            else
+            {
+                return null;
+            }
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Xml;
+
+namespace QuataRen.TemplateXml
+{
+	/// <summary>
+	/// 条件属性列表: the "Att" children of a bookmark's or a global value's conditions
+	/// </summary>
+	public class ConditionAtts
+	{
+		private ConditionAttCollection _conditionAtts;
+
+		private Bookmark _bookmark;
+
+		public ConditionAttCollection ConditionAttS
+		{
+			get { return _conditionAtts; }
+			set { _conditionAtts = value; }
+		}
+
+		/// <summary>
+		/// The bookmark that owns these conditions, null for a global value's.
+		/// </summary>
+		public Bookmark Bookmark
+		{
+			get { return _bookmark; }
+			set { _bookmark = value; }
+		}
+
+		public static ConditionAtts MappingFromNode(XmlNode node)
+		{
+			return MappingFromNode(node, null);
+		}
+
+		public static ConditionAtts MappingFromNode(XmlNode node, Bookmark bookmark)
+		{
+			if (node != null)
+			{
+				ConditionAtts rptT = new ConditionAtts();
+				try
+				{
+					rptT.Bookmark = bookmark;
+					XmlNodeList attNodeL = node.SelectNodes("Att");
+					if (attNodeL != null)
+					{
+						for (int i = 0; i < attNodeL.Count; i++)
+						{
+							ConditionAtt cAtt = ConditionAtt.MappingFromNode(attNodeL[i], rptT);
+							if (cAtt != null)
+							{
+								rptT.ConditionAttS.Add(cAtt);
+							}
+						}
+					}
+				}
+				catch
+				{
+					return null;
+				}
+				return rptT;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		public XmlNode MappingToNode(XmlDocument xmlDoc)
+		{
+			if (xmlDoc != null)
+			{
+				XmlNode attsNode = xmlDoc.CreateElement("ConditionAtts");
+				try
+				{
+					for (int i = 0; i < ConditionAttS.Count; i++)
+					{
+						attsNode.AppendChild(ConditionAttS[i].MappingToNode(xmlDoc));
+					}
+				}
+				catch
+				{
+					return null;
+				}
+				return attsNode;
+			}
+			else
+			{
+				return null;
+			}
+		}
+
+		public ConditionAtts()
+		{
+			_conditionAtts = new ConditionAttCollection();
+		}
+	}
+}
