@@ -175,7 +175,7 @@ namespace QuataRen.TemplateXml
                     }
 
                     //Condition Attribute
-                    XmlNode queryItem4 = node.SelectSingleNode("./ConditionAttS");
+                    XmlNode queryItem4 = node.SelectSingleNode("./ConditionAtts");
                     ConditionAtts conS;
                     if (queryItem4 != null)
                     {
@@ -559,9 +559,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public void Remove(string bmName)
         {
-            // Removing while moving forward skips the item right after each removal. With two
-            // adjacent bookmarks of the same name, only the first is removed.
-            for (int i = 0; i < this.List.Count; i++)
+            for (int i = this.List.Count - 1; i >= 0; i--)
             {
                 if (((Bookmark)this.List[i]).Name == bmName)
                 {

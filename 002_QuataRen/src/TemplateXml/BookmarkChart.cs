@@ -129,7 +129,7 @@ namespace QuataRen.TemplateXml
             // discarding any partly built element.
             if (xmlDoc != null)
             {
-                XmlNode result = xmlDoc.CreateElement("Chart");
+                XmlNode result = xmlDoc.CreateElement("BookmarkChart");
                 try
                 {
                     XmlAttribute attHaveReport = xmlDoc.CreateAttribute("cross");

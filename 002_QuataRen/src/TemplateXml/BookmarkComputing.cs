@@ -234,9 +234,8 @@ namespace QuataRen.TemplateXml
         public void Remove(BookmarkComputing bookc)
         {
             // Compares with Equals, so matching is by reference unless BookmarkComputing overrides
-            // it. RemoveAt shifts the later items down while i still goes up, so the item right
-            // after each removed one is not checked.
-            for (int i = 0; i < List.Count; i++)
+            // it.
+            for (int i = List.Count - 1; i >= 0; i--)
             {
                 if (List[i].Equals(bookc))
                 {

@@ -40,7 +40,7 @@ namespace QuataRen.TemplateXml
                 {
                     // Child items that map to null are skipped, so one bad item does not drop the
                     // whole set.
-                    XmlNodeList itemNodes = node.SelectNodes("bookmarkcomputing");
+                    XmlNodeList itemNodes = node.SelectNodes("BookmarkComputing");
                     for (int i = 0; i < itemNodes.Count; i++)
                     {
                         BookmarkComputing tmBookmarkComputing = BookmarkComputing.MappingFromNode(itemNodes[i]);

@@ -11,7 +11,7 @@ namespace QuataRen.TemplateXml
     {
         /// <summary>
         /// Text starts empty rather than null, so MappingToNode on a fresh object writes an empty
-        /// Bookmark element.
+        /// BookmarkBookmark element.
         /// </summary>
         public BookmarkBookmark()
         {
@@ -66,7 +66,7 @@ namespace QuataRen.TemplateXml
             {
                 // The element is created but not appended; the caller must insert it into the
                 // document tree.
-                XmlNode node = xmlDoc.CreateElement("Bookmark");
+                XmlNode node = xmlDoc.CreateElement("BookmarkBookmark");
 
                 try
                 {

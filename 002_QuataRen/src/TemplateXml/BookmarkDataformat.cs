@@ -120,7 +120,7 @@ namespace QuataRen.TemplateXml
             // Returns null for a null document or when any step throws.
             if (xmlDoc != null)
             {
-                XmlNode tmData = xmlDoc.CreateElement("BookmarkDataFormat");
+                XmlNode tmData = xmlDoc.CreateElement("BookmarkDataformat");
                 try
                 {
                     #region 格式对象

@@ -51,9 +51,9 @@ namespace QuataRen.TemplateXml
         {
             if (xmlDoc != null)
             {
-                // Writes the text as the inner text of a "Parameters" element, so MappingFromNode
-                // reading InnerText gives the same string back.
-                XmlNode result = xmlDoc.CreateElement("Parameters");
+                // Writes the text as the inner text of a "BookmarkParameter" element, so
+                // MappingFromNode reading InnerText gives the same string back.
+                XmlNode result = xmlDoc.CreateElement("BookmarkParameter");
                 try
                 {
                     result.InnerText = this.Text;

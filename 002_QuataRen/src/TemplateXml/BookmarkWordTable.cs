@@ -53,7 +53,7 @@ namespace QuataRen.TemplateXml
 				try
 				{
 					XmlAttribute attr1 = xmlDoc.CreateAttribute("extension");
-					attr1.Value = Extension != ExtensionDirection.Up || Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
+					attr1.Value = Extension != ExtensionDirection.Up && Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
 					bookmarkNode.Attributes.Append(attr1);
 				}
 				catch

@@ -4,7 +4,7 @@ using System.Xml;
 namespace QuataRen.TemplateXml
 {
     /// <summary>
-    /// The text of a "Global" element, read from and written back as the element's inner text.
+    /// The text of a "ComputingGlobalValue" element, read from and written back as the element's inner text.
     /// </summary>
     public class ComputingGlobalValue
     {
@@ -40,7 +40,7 @@ namespace QuataRen.TemplateXml
         {
             if (xmlDoc != null)
             {
-                XmlNode item = xmlDoc.CreateElement("Global");
+                XmlNode item = xmlDoc.CreateElement("ComputingGlobalValue");
                 try
                 {
                     item.InnerText = this.Text;

@@ -3,7 +3,7 @@ namespace QuataRen.TemplateXml {
     using System.Xml;
 
     /// <summary>
-    /// Expression text stored as the inner text of a "Text" element; Text stays null until it is
+    /// Expression text stored as the inner text of a "ComputingText" element; Text stays null until it is
     /// set.
     /// </summary>
     public class ComputingText {
@@ -37,7 +37,7 @@ namespace QuataRen.TemplateXml {
         
         public XmlNode MappingToNode(XmlDocument xmlDoc) {
             if (xmlDoc != null) {
-                XmlNode xmlNode = xmlDoc.CreateElement("Text");
+                XmlNode xmlNode = xmlDoc.CreateElement("ComputingText");
                 try {
                     // Setting InnerText to null leaves the element empty, and it reads back as an
                     // empty string, not null.

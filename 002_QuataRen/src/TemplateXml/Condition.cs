@@ -131,7 +131,7 @@ namespace QuataRen.TemplateXml
                     // Back-reference to the owning attribute, set before parsing so it is kept
                     // even when child elements are missing.
                     condition.ConditionAtt = att;
-                    XmlNode xmlNode01 = node.SelectSingleNode("Comparison_Text");
+                    XmlNode xmlNode01 = node.SelectSingleNode("Text");
                     if (xmlNode01 != null)
                     {
                         ConditionText text = ConditionText.MappingFromNode(xmlNode01);
@@ -140,7 +140,7 @@ namespace QuataRen.TemplateXml
                             condition.ConditionText = text;
                         }
                     }
-                    XmlNode xmlNode03 = node.SelectSingleNode("Comparison_Parameter");
+                    XmlNode xmlNode03 = node.SelectSingleNode("Parameter");
                     if (xmlNode03 != null)
                     {
                         ConditionParameter parameter = ConditionParameter.MappingFromNode(xmlNode03);
@@ -149,7 +149,7 @@ namespace QuataRen.TemplateXml
                             condition.ConditionParameter = parameter;
                         }
                     }
-                    XmlNode xmlNode04 = node.SelectSingleNode("Comparison_Datasource");
+                    XmlNode xmlNode04 = node.SelectSingleNode("Datasource");
                     if (xmlNode04 != null)
                     {
                         ConditionDatasource datasource = ConditionDatasource.MappingFromNode(xmlNode04);
@@ -158,7 +158,7 @@ namespace QuataRen.TemplateXml
                             condition.ConditionDatasource = datasource;
                         }
                     }
-                    XmlNode xmlNode05 = node.SelectSingleNode("Comparison_Bookmark");
+                    XmlNode xmlNode05 = node.SelectSingleNode("Condition");
                     if (xmlNode05 != null)
                     {
                         ConditionBookmark book = ConditionBookmark.MappingFromNode(xmlNode05);
@@ -169,7 +169,7 @@ namespace QuataRen.TemplateXml
                             condition.m_Comparison_Bookmark = book;
                         }
                     }
-                    XmlNode xmlNode06 = node.SelectSingleNode("Comparison_Computing");
+                    XmlNode xmlNode06 = node.SelectSingleNode("ConditionComputings");
                     if (xmlNode06 != null)
                     {
                         ConditionComputings computing = ConditionComputings.MappingFromNode(xmlNode06);
@@ -191,10 +191,8 @@ namespace QuataRen.TemplateXml
                     // null. Conversion needs a value that fits Int16.
                     condition.ComparisonObjectType = (ComparisonObjectValueType)Convert.ToInt16(att1);
                     att1 = Common.GetNodeAttributes(node, "HaveResult");
-                    // HaveResult is only written when true. If the attribute is absent, the code
-                    // relies on Convert.ToBoolean of the returned string; a value that is not
-                    // "True"/"False" throws and the condition is lost.
-                    condition.HaveResult = Convert.ToBoolean(att1);
+                    // HaveResult is only written when true, so an absent attribute reads as false.
+                    condition.HaveResult = att1 != "" && Convert.ToBoolean(att1);
                     att1 = Common.GetNodeAttributes(node, "ResultMin");
                     // An empty ResultMin or ResultMax keeps the default of 0. Conversion uses the
                     // current culture, the same as the writer, so a file read under a different

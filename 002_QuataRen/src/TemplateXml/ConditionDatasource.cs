@@ -84,9 +84,9 @@ namespace QuataRen.TemplateXml {
                     data = Common.GetNodeAttributes(node, "FilterGroupName");
                     obj.FilterGroupName = data;
                     data = Common.GetNodeAttributes(node, "ListType");
-                    // Accepts only "2" through "7" as list types; any other value, or none,
+                    // Accepts only "1" through "6" as list types; any other value, or none,
                     // becomes Label.
-                    if (!(string.IsNullOrEmpty(data) || ((!string.Equals(data, "2", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "3", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "4", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "5", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "6", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "7", StringComparison.OrdinalIgnoreCase))))) {
+                    if (!(string.IsNullOrEmpty(data) || ((!string.Equals(data, "2", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "3", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "4", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "5", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "6", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "1", StringComparison.OrdinalIgnoreCase))))) {
                         obj.ListType = ((ListType)Convert.ToInt16(data));
                     } else {
                         obj.ListType = ListType.Label;
@@ -137,7 +137,7 @@ namespace QuataRen.TemplateXml {
                         xmlNode.Attributes.Append(xmlAttribute);
                     }
                     xmlAttribute = xmlDoc.CreateAttribute("ListType");
-                    // Numeric enum value; the reader maps anything outside 2 to 7 back to Label.
+                    // Numeric enum value; the reader maps anything outside 1 to 6 back to Label.
                     xmlAttribute.Value = Convert.ToInt16(this.ListType).ToString();
                     xmlNode.Attributes.Append(xmlAttribute);
                 } catch (Exception) {

@@ -35,7 +35,7 @@ namespace QuataRen.TemplateXml
 				try
 				{
 					//conditionAtt 节点
-					XmlNodeList conditionAttNodeL = node.SelectNodes("ConditionAtt");
+					XmlNodeList conditionAttNodeL = node.SelectNodes("Att");
 					if (conditionAttNodeL != null)
 					{
 						for (int i = 0; i < conditionAttNodeL.Count; i++)

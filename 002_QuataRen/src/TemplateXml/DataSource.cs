@@ -135,7 +135,7 @@ namespace QuataRen.TemplateXml
                   XmlNode parametersNode = node.SelectSingleNode("Parameters");
                   if (parametersNode != null)
                   {
-                      Parameters parameters = Parameters.MappingFromNode(parametersNode);
+                      Parameters parameters = Parameters.MappingFromNode(node);
                       if (parameters != null)
                       {
                           objectInfo.Parameters = parameters;

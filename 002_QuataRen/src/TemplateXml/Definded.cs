@@ -62,7 +62,7 @@ namespace QuataRen.TemplateXml
         {
             if (xmlDoc != null)
             {
-                XmlNode node = xmlDoc.CreateElement("Value");
+                XmlNode node = xmlDoc.CreateElement("Definded");
                 try
                 {
                     XmlAttribute att = xmlDoc.CreateAttribute("Name");

@@ -30,7 +30,7 @@ namespace QuataRen.TemplateXml
         /// <param name="bmName"></param>
         public void Remove(string bmName)
         {
-            for (int i = 0; i < List.Count; i++)
+            for (int i = List.Count - 1; i >= 0; i--)
             {
                 Definded definded = (Definded)List[i];
                 if (definded.Name == bmName)

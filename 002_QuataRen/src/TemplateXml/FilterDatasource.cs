@@ -88,9 +88,9 @@ namespace QuataRen.TemplateXml {
                     data = Common.GetNodeAttributes(node, "FilterGroupName");
                     obj.FilterGroupName = data;
                     data = Common.GetNodeAttributes(node, "ListType");
-                    // Only the strings "2" through "7" are converted; an absent, empty or other
-                    // value, "1" included, falls back to Label.
-                    if (!(string.IsNullOrEmpty(data) || ((!string.Equals(data, "2", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "3", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "4", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "5", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "6", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "7", StringComparison.OrdinalIgnoreCase))))) {
+                    // Only the strings "1" through "6" are converted; an absent, empty or other
+                    // value falls back to Label.
+                    if (!(string.IsNullOrEmpty(data) || ((!string.Equals(data, "2", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "3", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "4", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "5", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "6", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "1", StringComparison.OrdinalIgnoreCase))))) {
                         obj.ListType = ((ListType)Convert.ToInt16(data));
                     } else {
                         obj.ListType = ListType.Label;
@@ -135,7 +135,7 @@ namespace QuataRen.TemplateXml {
                     }
                     xmlAttribute = xmlDoc.CreateAttribute("ListType");
                     // Stored as the numeric enum value, which the reader accepts back only in the
-                    // range 2 to 7.
+                    // range 1 to 6.
                     xmlAttribute.Value = Convert.ToInt16(this.ListType).ToString();
                     xmlNode.Attributes.Append(xmlAttribute);
                 } catch (Exception) {

@@ -44,10 +44,8 @@ namespace QuataRen.TemplateXml
                 FilterGroup Group = new FilterGroup();
                 try
                 {
-                    // Filters are read from a "FilterS" child element (capital S), while the
-                    // Filters class reads "Filters/Filter"; the two element names are not
-                    // interchangeable.
-                    XmlNodeList xmlNodeList1 = node.SelectNodes("FilterS/Filter");
+                    // Filters are read from the Filter children that MappingToNode writes.
+                    XmlNodeList xmlNodeList1 = node.SelectNodes("Filter");
                     if (xmlNodeList1 != null)
                     {
                         for (int i1 = 0; i1 < xmlNodeList1.Count; i1++)
@@ -87,9 +85,8 @@ namespace QuataRen.TemplateXml
         {
             if (xmlDoc != null)
             {
-                // Filters are appended directly under FilterGroup, not inside a "FilterS" wrapper,
-                // so this output does not match the "FilterS/Filter" path that MappingFromNode
-                // reads.
+                // Filters are appended directly under FilterGroup, where MappingFromNode reads
+                // them.
                 XmlNode Group = xmlDoc.CreateElement("FilterGroup");
 
                 try

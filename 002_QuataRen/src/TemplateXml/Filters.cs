@@ -30,10 +30,8 @@ namespace QuataRen.TemplateXml
                 Filters filters = new Filters();
                 try
                 {
-                    // The node passed in must be the parent of a "Filters" element, not the
-                    // "Filters" element itself; passing the element returned by MappingToNode
-                    // finds nothing.
-                    XmlNodeList xmlNodeList1 = node.SelectNodes("Filters/Filter");
+                    // The node passed in is the "Filters" element that MappingToNode returns.
+                    XmlNodeList xmlNodeList1 = node.SelectNodes("Filter");
                     if (xmlNodeList1 != null)
                     {
                         for (int i1 = 0; i1 < xmlNodeList1.Count; i1++)
@@ -67,8 +65,6 @@ namespace QuataRen.TemplateXml
         {
             if (xmlDoc != null)
             {
-                // Produces the "Filters" element itself, one level below the node MappingFromNode
-                // expects.
                 XmlNode Filter = xmlDoc.CreateElement("Filters");
 
                 try

@@ -33,7 +33,7 @@ namespace QuataRen.TemplateXml
                 DataSources dataSources = new DataSources();
                 try
                 {
-                    // Unlike Filters, the node passed in is the "DataSources" element itself, and
+                    // As with Filters, the node passed in is the "DataSources" element itself, and
                     // its DataSource children are read directly; this matches the element
                     // MappingToNode writes.
                     XmlNodeList xmlNodeList1 = node.SelectNodes("DataSource");

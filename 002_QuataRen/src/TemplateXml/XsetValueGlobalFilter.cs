@@ -263,7 +263,7 @@ namespace QuataRen.TemplateXml
                         }
                     }
 
-                    XmlNode node_Dataformat = node.SelectSingleNode("Dataformat");
+                    XmlNode node_Dataformat = node.SelectSingleNode("BookmarkDataformat");
                     if (node_Dataformat != null)
                     {
                         BookmarkDataformat bookmarkDataformat = BookmarkDataformat.MappingFromNode(node_Dataformat);
@@ -456,7 +456,7 @@ namespace QuataRen.TemplateXml
         public void Remove(string bmName)
         {
             // Entries are compared by exact, case-sensitive name, the same test the indexer uses.
-            for (int i = 0; i < this.List.Count; i++)
+            for (int i = this.List.Count - 1; i >= 0; i--)
             {
                 GlobalValue info = (GlobalValue)this.List[i];
 
@@ -658,7 +658,7 @@ namespace QuataRen.TemplateXml
                 Filter filter = new Filter();
                 try
                 {
-                    XmlNode valueText = node.SelectSingleNode("FilterText");
+                    XmlNode valueText = node.SelectSingleNode("Text");
                     if (valueText != null)
                     {
                         FilterText filterText = TemplateXml.FilterText.MappingFromNode(valueText);
@@ -678,7 +678,7 @@ namespace QuataRen.TemplateXml
                         }
                     }
 
-                    XmlNode valueDatasource = node.SelectSingleNode("FilterDatasource");
+                    XmlNode valueDatasource = node.SelectSingleNode("Datasource");
                     if (valueDatasource != null)
                     {
                         FilterDatasource filterDatasource = TemplateXml.FilterDatasource.MappingFromNode(valueDatasource);
