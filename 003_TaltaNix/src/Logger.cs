@@ -134,7 +134,7 @@ namespace TaltaNix
         /// <param name="UserName">用户名</param>
         public static string WriteLog(string ErrMessage, string LogName, string UserName, bool IsTitle)
         {
-            if (!string.IsNullOrEmpty(UserName))
+            if (!string.IsNullOrEmpty(UserName) && !UserName.StartsWith("/"))
             {
                 UserName = "/" + UserName;
             }
@@ -147,8 +147,7 @@ namespace TaltaNix
             {
                 WebPath = System.AppDomain.CurrentDomain.BaseDirectory;
             }
-            // An empty UserName puts the file straight under /Log, and a UserName that already
-            // starts with "/" comes out as "//name" after the prefix above.
+            // An empty UserName puts the file straight under /Log.
             string LogPath = WebPath + "/Log" + UserName;
             if (Directory.Exists(LogPath) == false)
             {

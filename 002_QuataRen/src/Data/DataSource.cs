@@ -161,9 +161,9 @@ namespace QuataRen.Data
             }
 
             //取得所有数据源
-            DataSources dataSources = ReadDataSource.GetDataSource();
+            DataSourceConfig.DataSources dataSources = ReadDataSource.GetDataSource();
 
-            Logger.WriteLog("1.QuataRen数据源" , "获取数据源");
+            Logger.WriteLog("获取数据源", "1.QuataRen数据源");
 
             for (int i = 0; i < rows.Count; i++)
             {
@@ -229,12 +229,12 @@ namespace QuataRen.Data
             Dictionary<string, string> Vars = Paras.List();
             foreach (KeyValuePair<string, string> var in Vars)
             {
-                str = Regex.Replace(str, "%" + var.Key, var.Value, RegexOptions.IgnoreCase);
+                str = Regex.Replace(str, Regex.Escape("[" + var.Key + "]"), var.Value, RegexOptions.IgnoreCase);
             }
             Vars = GlobalValues.List();
             foreach (KeyValuePair<string, string> var in Vars)
             {
-                str = Regex.Replace(str, "%" + var.Key, var.Value, RegexOptions.IgnoreCase);
+                str = Regex.Replace(str, "%" + Regex.Escape(var.Key) + "(?!\\w)", var.Value, RegexOptions.IgnoreCase);
             }
             return str;
         }

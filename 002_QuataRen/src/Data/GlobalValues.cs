@@ -80,6 +80,7 @@ namespace QuataRen.Data
                         BookmarkComputings = item.BookmarkComputings,
                         BookmarkDataformat = item.Dataformat,
                         ConditionAtts = item.ConditionAtts,
+                        ConditionGroup = item.ConditionGroup,
                         IsUserPlugin = item.IsUserPlugin,
                         PluginName = item.PluginName
                     };
@@ -110,10 +111,10 @@ namespace QuataRen.Data
             for (int i = 0; i < ms.Count; i++)
             {
                 // With no capture groups in the pattern, Groups holds only group 0, so this adds
-                // the whole match with only the "$[[global" and "]]" markers removed.
+                // the whole match with only the "$[[global]" and "]]" markers removed.
                 for (int j = 0; j < ms[i].Groups.Count; j++)
                 {
-                    lst.Add(ms[i].Groups[j].Value.Replace("$[[global", "").Replace("]]", ""));
+                    lst.Add(ms[i].Groups[j].Value.Replace("$[[global]", "").Replace("]]", ""));
                 }
             }
             return lst;

@@ -55,19 +55,20 @@ namespace QuataRen.Data
         public static List<string> RegParas(string text)
         {
             List<string> result = new List<string>();
-            // Matches {NAME} where NAME has no brackets, quotes, angle brackets, pipe, slashes,
-            // colon, semicolon, asterisk, question mark, backtick or braces.
-            Regex re = new Regex("\\{([^\\[\\]\"<>|/\\\\:;*?`{}]+)\\}");  //正则表达式
+            // Matches [NAME] where NAME has no brackets, quotes, angle brackets, pipe, slashes,
+            // colon, semicolon, asterisk, question mark, backtick or braces; the "[global]" of a
+            // $[[global]NAME]] token is not a parameter.
+            Regex re = new Regex("(?<!\\$\\[)\\[([^\\[\\]\"<>|/\\\\:;*?`{}]+)\\]");  //正则表达式
             MatchCollection mc = re.Matches(text);
 
             for (int i = 0; i < mc.Count; i++)
             {
                 // Group 0 (the whole match) and group 1 (the inner name) both end up as the same
-                // name once braces are stripped, so each name is listed twice; e.g. "{a}" gives
+                // name once brackets are stripped, so each name is listed twice; e.g. "[a]" gives
                 // ["A","A"]. The ContainsKey checks in callers absorb the duplicate.
                 for (int j = 0; j < mc[i].Groups.Count; j++)
                 {
-                    result.Add(mc[i].Groups[j].Value.Replace("{", "").Replace("}", "").ToUpper());
+                    result.Add(mc[i].Groups[j].Value.Replace("[", "").Replace("]", "").ToUpper());
                 }
             }
 

@@ -4,6 +4,7 @@ using System.Data;
 using QuataRen.Data;
 using QuataRen.TemplateXml;
 using System.Runtime.CompilerServices;
+using DataSource = QuataRen.Data.DataSource;
 
 namespace QuataRen.Engine
 {
@@ -36,7 +37,7 @@ namespace QuataRen.Engine
                         tempObjValue = condition.ConditionText.Text;
                         break;
                     case ComparisonObjectValueType.Parameter:
-                        tempObjValue = ParameterFiller.FillParameter(condition.ConditionParameter.Text);
+                        tempObjValue = Utils.ToolCommon.AnalysisValue(condition.ConditionParameter.Text);
                         break;
                     case ComparisonObjectValueType.Datasource:
                         tempObjValue = DataSourceValue.GetFieldValue(condition.ConditionDatasource);
@@ -46,7 +47,7 @@ namespace QuataRen.Engine
                         {
                             throw new Exception(I18n.GetText("YeRRi"));
                         }
-                        tempObjValue = FillTexts.GelBookMarkValue(condition.ConditionBookmark.Text);
+                        tempObjValue = FillTexts.GetBookmarkValue(condition.ConditionBookmark.Text);
                         break;
                     case ComparisonObjectValueType.Computing:
                         tempObjValue = ComputingCalculator.FillComputingResult(condition.ConditionComputings);
@@ -147,7 +148,7 @@ namespace QuataRen.Engine
                 {
                     ModifiedValue = ModifiedValue.Replace(I18n.GetText("c3uo408W7OJo"), oldValue);
                 }
-                ModifiedValue = ParameterFiller.FillParameter(ModifiedValue);
+                ModifiedValue = Utils.ToolCommon.AnalysisValue(ModifiedValue);
                 // The second call passes IsFillCurValue true, so for Parameter values it returns
                 // the already filled ModifiedValue unchanged.
                 ModifiedValue = GelModifyValueS(ConditionS, ModifiedValue, true);
@@ -158,7 +159,7 @@ namespace QuataRen.Engine
                 {
                     if (ConditionS.NewValue.IsFillCurValue && ConditionS.NewValue.CurValueFormat.Length > 0)//如果被更新书签值中填充当前值
                     {
-                        oldValue = ParameterFiller.FillParameter(ConditionS.NewValue.CurValueFormat.Replace(I18n.GetText("66ipmh8SIM8AAB"), oldValue));
+                        oldValue = Utils.ToolCommon.AnalysisValue(ConditionS.NewValue.CurValueFormat.Replace(I18n.GetText("66ipmh8SIM8AAB"), oldValue));
                     }
                     ModifiedValue = ModifiedValue.Replace(I18n.GetText("fof63251NkKy"), oldValue);
                 }
@@ -225,11 +226,11 @@ namespace QuataRen.Engine
             {
                 if (DatasourceValue.FilterGroupName.Length > 0)
                 {//使用过滤组
-                    tValue = DataFilter.GetValueByFilterGroup(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.FilterGroupName);
+                    tValue = ListCalculator.GetGroupListValue(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.FilterGroupName);
                 }
                 else if (DatasourceValue.Filters.FilterS.Count > 0)
                 {//使用过滤器
-                    tValue = DataFilter.GetValueByFilters(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.Filters.FilterS);
+                    tValue = ListCalculator.GetListValue(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.Filters.FilterS);
                 }
                 else
                 {

@@ -14,6 +14,8 @@ using System.Web;
 using Color = DocumentFormat.OpenXml.Wordprocessing.Color;
 using SpaceProcessingModeValues = DocumentFormat.OpenXml.SpaceProcessingModeValues;
 using Text = DocumentFormat.OpenXml.Wordprocessing.Text;
+using DataSource = QuataRen.Data.DataSource;
+using GlobalValues = QuataRen.Data.GlobalValues;
 
 namespace QuataRen.Engine
 {
@@ -72,8 +74,8 @@ namespace QuataRen.Engine
                 ErrMessage = "配置错误";
                 return false;
             }
-            Engine.FillTexts.config = config;
-            FillWordTables.config = config;
+            Engine.FillTexts.TemplateConfig = config;
+            FillWordTables.xmlConfig = config;
             _nullValueShowRule = config.Defindeds.DefindedS.NullValueShow;
             _is2LenghDefindded = config.Defindeds.DefindedS.UserPlaceholder;
             // Keys are upper-cased so parameter lookups ignore case. Two keys that differ only by
@@ -87,7 +89,8 @@ namespace QuataRen.Engine
             // values from the previous one leaking in.
             Paras.List().Clear();
             Paras.SaveRefValue(config, toUpperRefs);
-            ModuleGlobalValue.MdlGlobalValue.DefaultWordTable().Clear();
+            WordTables.List.Clear();
+            Registry.NameRegistry.GetEntries().Clear();
             //GlobalValue
             GlobalValues.List().Clear();
             GlobalValues.SaveInital(config, GlobalValueType.Text);
@@ -110,10 +113,10 @@ namespace QuataRen.Engine
             string filetemp = string.Empty;
             if (HttpContext.Current == null)
             {
-                // Outside a web request, the template path is derived from the config path by
-                // swapping the "MO.XML\" folder for "MO.Word\". Output goes to "mo" under the
+                // Outside a web request, the template is the .docx of the config's name, with the
+                // "MO.XML\" folder swapped for "MO.Word\". Output goes to "mo" under the
                 // application base.
-                file = configPath.Replace(@"MO.XML\", "MO.Word\\");
+                file = Path.ChangeExtension(configPath.Replace(@"MO.XML\", "MO.Word\\"), ".docx");
                 string path1 = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "/mo/";
                 if (!Directory.Exists(path1))
                 {
@@ -157,7 +160,7 @@ namespace QuataRen.Engine
                 // so repeated runs do not overwrite each other. For example, "sales.docx" becomes
                 // "sales" + stamp + "___417.docx". filetemp is also what builds the returned Url
                 // and LocalPath.
-                filetemp = filetemp.Replace(".docx", "") + DateTime.Now.ToString("yyyymmddhhmmss") + "___" + ran.Next(0, 1000).ToString() + ".docx";
+                filetemp = filetemp.Replace(".docx", "") + DateTime.Now.ToString("yyyyMMddHHmmss") + "___" + ran.Next(0, 1000).ToString() + ".docx";
                 docName = docPath1 + "/" + filetemp;
             }
             // The template is copied over any existing output file, and only the copy is edited.
@@ -193,7 +196,8 @@ namespace QuataRen.Engine
                         }
                     }
                 }
-                // In trial mode a red notice paragraph is appended at the end of the body.
+                // In trial mode a red notice paragraph is appended at the end of the body, before its
+                // section properties.
                 if (Reg.IsRegSucess == false)
                 {
                     AppendInfoTxt(doc);
@@ -291,7 +295,7 @@ namespace QuataRen.Engine
             run.AppendChild(rPro);
             run.AppendChild(t);
             p.AppendChild(run);
-            doc.MainDocumentPart.Document.Body.AppendChild(p);
+            doc.MainDocumentPart.Document.Body.InsertBefore(p, doc.MainDocumentPart.Document.Body.Elements<SectionProperties>().LastOrDefault());
         }
 
         /// <summary>
@@ -308,7 +312,7 @@ namespace QuataRen.Engine
             Run run = new Run();
             // BookMarkRun locates the run inside the bookmark and the character count it
             // originally spanned ("fill range"), which is later used for padding.
-            Hashtable runAttr = WordBookMark.BookMarkRun(start, start, start.Id);
+            Hashtable runAttr = WordBookMark.FindBeyondContentLength(start, start, start.Id);
             int origialCellTextCount = Convert.ToInt32(runAttr["fill range"]);
             // A missing run means the bookmark no longer wraps text, and the fill stops with an
             // exception naming the bookmark.
@@ -329,9 +333,9 @@ namespace QuataRen.Engine
                 }
                 if (_is2LenghDefindded.Enable)
                 {
-                    if (WordBookMark.GetCharLength(text.Text) < origialCellTextCount)
+                    if (WordBookMark.CalculateLengthGBK(text.Text) < origialCellTextCount)
                     {
-                        int diffNum = origialCellTextCount - WordBookMark.GetCharLength(text.Text);
+                        int diffNum = origialCellTextCount - WordBookMark.CalculateLengthGBK(text.Text);
                         if (!notNull)
                         {
                             // Real values are padded on the right up to the character length the
@@ -445,11 +449,11 @@ namespace QuataRen.Engine
             string txt = string.Empty;
             // The flag is set to true before the call and read back afterwards, so _fillSucc
             // reflects only this bookmark's fill.
-            Engine.FillTexts.F1VToReacE = true;
+            Engine.FillTexts.IsFillSuccess = true;
             try
             {
                 txt = Engine.FillTexts.newValue(bookmark, true);
-                _fillSucc = Engine.FillTexts.F1VToReacE;
+                _fillSucc = Engine.FillTexts.IsFillSuccess;
             }
             catch (Exception ec)
             {
@@ -460,7 +464,7 @@ namespace QuataRen.Engine
             }
             // A barcode is drawn only for a successful, non-plugin fill. Otherwise the text value
             // is inserted as is.
-            if (bookmark.BookmarkDataformat.IsBarCode && Engine.FillTexts.F1VToReacE && !bookmark.IsUserPlugin)
+            if (bookmark.BookmarkDataformat.IsBarCode && Engine.FillTexts.IsFillSuccess && !bookmark.IsUserPlugin)
             {
                 // In trial mode only one barcode is generated while Reg.iBarCodeCount is above
                 // zero. Every later barcode bookmark gets a notice text instead.
@@ -494,7 +498,7 @@ namespace QuataRen.Engine
         private Run CreatBookMarkTable(BookmarkStart start, Bookmark bookmark)
         {
             Run run = new Run();
-            Hashtable runAttr = WordBookMark.BookMarkRun(start, start, start.Id);
+            Hashtable runAttr = WordBookMark.FindBeyondContentLength(start, start, start.Id);
             int origialCellTextCount = Convert.ToInt32(runAttr["fill range"]);
             if (runAttr["run"] == null)
             {

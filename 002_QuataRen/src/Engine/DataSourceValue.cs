@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Runtime.CompilerServices;
+using DataSource = QuataRen.Data.DataSource;
 
 namespace QuataRen.Engine
 {
@@ -74,11 +75,11 @@ namespace QuataRen.Engine
                 // runs only when both are empty.
                 if (cd.FilterGroupName.Length > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(cd.ListType, dt, cd.FieldName, cd.FilterGroupName);
+                    sReturn = ListCalculator.GetGroupListValue(cd.ListType, dt, cd.FieldName, cd.FilterGroupName);
                 }
                 else if (cd.Filters.FilterS.Count > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(cd.ListType, dt, cd.FieldName, cd.Filters.FilterS);
+                    sReturn = ListCalculator.GetListValue(cd.ListType, dt, cd.FieldName, cd.Filters.FilterS);
 
                 }
                 else
@@ -154,11 +155,11 @@ namespace QuataRen.Engine
             {
                 if (xmlBookMarkNode.BookmarkDatasource.FilterGroupName.Length > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(xmlBookMarkNode.BookmarkDatasource.ListType, dt, FiledName, xmlBookMarkNode.BookmarkDatasource.FilterGroupName);
+                    sReturn = ListCalculator.GetGroupListValue(xmlBookMarkNode.BookmarkDatasource.ListType, dt, FiledName, xmlBookMarkNode.BookmarkDatasource.FilterGroupName);
                 }
                 else if (xmlBookMarkNode.BookmarkDatasource.Filters.FilterS.Count > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(xmlBookMarkNode.BookmarkDatasource.ListType, dt, FiledName, xmlBookMarkNode.BookmarkDatasource.Filters.FilterS);
+                    sReturn = ListCalculator.GetListValue(xmlBookMarkNode.BookmarkDatasource.ListType, dt, FiledName, xmlBookMarkNode.BookmarkDatasource.Filters.FilterS);
                 }
                 else
                 {
@@ -207,11 +208,11 @@ namespace QuataRen.Engine
             {
                 if (com.ComputingDataSource.FilterGroupName.Length > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.FilterGroupName);
+                    sReturn = ListCalculator.GetGroupListValue(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.FilterGroupName);
                 }
                 else if (com.ComputingDataSource.Filters.FilterS.Count > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.Filters.FilterS);
+                    sReturn = ListCalculator.GetListValue(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.Filters.FilterS);
                 }
                 else
                 {
@@ -233,10 +234,7 @@ namespace QuataRen.Engine
                             {
                                 foreach (DataRow dr in dt.Rows)
                                 {
-                                    // Rows end with NewLine here, while the trim below compares
-                                    // against Split, so it removes a character only if the last
-                                    // character of NewLine happens to equal Split.
-                                    sReturn = sReturn + dr[com.ComputingDataSource.FieldName] + GlobalValueS.Config.BookmarkSeparate.NewLine;
+                                    sReturn = sReturn + dr[com.ComputingDataSource.FieldName] + GlobalValueS.Config.BookmarkSeparate.Split;
                                 }
                                 if (sReturn.Length > 0 && sReturn.Substring(sReturn.Length - 1, 1) == GlobalValueS.Config.BookmarkSeparate.Split)
                                 {
@@ -276,11 +274,11 @@ namespace QuataRen.Engine
             {
                 if (com.ComputingDataSource.FilterGroupName.Length > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.FilterGroupName);
+                    sReturn = ListCalculator.GetGroupListValue(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.FilterGroupName);
                 }
                 else if (com.ComputingDataSource.Filters.FilterS.Count > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.Filters.FilterS);
+                    sReturn = ListCalculator.GetListValue(com.ComputingDataSource.ListType, dt, FieldName, com.ComputingDataSource.Filters.FilterS);
                 }
                 else
                 {
@@ -300,7 +298,7 @@ namespace QuataRen.Engine
                             {
                                 foreach (DataRow dr in dt.Rows)
                                 {
-                                    sReturn = sReturn + dr[com.ComputingDataSource.FieldName] + GlobalValueS.Config.BookmarkSeparate.NewLine;
+                                    sReturn = sReturn + dr[com.ComputingDataSource.FieldName] + GlobalValueS.Config.BookmarkSeparate.Split;
                                 }
 
                                 //去掉最后的默认分隔符
@@ -339,11 +337,11 @@ namespace QuataRen.Engine
             {
                 if (filter.FilterDatasource.FilterGroupName.Length > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(filter.FilterDatasource.ListType, dt, FieldName, filter.FilterDatasource.FilterGroupName);
+                    sReturn = ListCalculator.GetGroupListValue(filter.FilterDatasource.ListType, dt, FieldName, filter.FilterDatasource.FilterGroupName);
                 }
                 else if (filter.FilterDatasource.Filters.FilterS.Count > 0)
                 {
-                    sReturn = XComputing.XComputing.ComputingResult(filter.FilterDatasource.ListType, dt, FieldName, filter.FilterDatasource.Filters.FilterS);
+                    sReturn = ListCalculator.GetListValue(filter.FilterDatasource.ListType, dt, FieldName, filter.FilterDatasource.Filters.FilterS);
                 }
                 else
                 {

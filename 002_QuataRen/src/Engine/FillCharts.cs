@@ -10,6 +10,9 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Wordprocessing;
 using QuataRen.Data;
 using QuataRen.TemplateXml;
+using DataSource = QuataRen.Data.DataSource;
+using DataTable = System.Data.DataTable;
+using Values = DocumentFormat.OpenXml.Drawing.Charts.Values;
 
 namespace QuataRen.Engine
 {
@@ -168,11 +171,11 @@ namespace QuataRen.Engine
                                     {
                                         if (tempDataDs.FilterGroupName.Length > 0)
                                         {
-                                            tempColumnValue = Filter.GetFilterGroupResult(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.FilterGroupName, i);
+                                            tempColumnValue = ListCalculator.GetGroupListValue(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.FilterGroupName, i);
                                         }
                                         else if (tempDataDs.Filters.FilterS.Count > 0)
                                         {
-                                            tempColumnValue = Filter.GetFilterResult(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.Filters.FilterS, i);
+                                            tempColumnValue = ListCalculator.GetListValue(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.Filters.FilterS, i);
                                         }
                                         else
                                         {

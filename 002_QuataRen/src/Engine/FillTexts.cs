@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace QuataRen.Engine
 {
@@ -45,7 +46,7 @@ namespace QuataRen.Engine
                         string strParasValue;
                         string strParameter = xmlBookMarkNode.BookmarkParameter.Text;
                         string parameter = strParameter;
-                        // Parameter names are written in the text as 【name】. A name with no value
+                        // Parameter names are written in the text as [name]. A name with no value
                         // is replaced by an empty string rather than left in place.
                         List<string> parasList = Data.Paras.RegParas(strParameter);
                         foreach (string strParaName in parasList)
@@ -56,17 +57,17 @@ namespace QuataRen.Engine
                             {
                                 strParasValue = "";
                             }
-                            strParameter = strParameter.Replace("【" + strParaName + "】", strParasValue);
+                            strParameter = Regex.Replace(strParameter, Regex.Escape("[" + strParaName + "]"), strParasValue, RegexOptions.IgnoreCase);
                         }
 
-                        // Global values are substituted after parameters. Any {name} that a
+                        // Global values are substituted after parameters. Any $[[global]name]] that a
                         // parameter value brings into the text is expanded as well.
                         List<string> gvariableList = Data.GlobalValues.RegValues(strParameter);
                         foreach (string striableName in gvariableList)
                         {
                             bool bHasVariable = Data.GlobalValues.List().TryGetValue(striableName, out strParasValue);
                             if (!bHasVariable) strParasValue = "";
-                            strParameter = strParameter.Replace("{" + striableName + "}", strParasValue);
+                            strParameter = strParameter.Replace("$[[global]" + striableName + "]]", strParasValue);
                         }
 
                         // The check runs on the configured text before substitution, so
@@ -228,9 +229,9 @@ namespace QuataRen.Engine
                     foreach (TemplateXml.ConditionAtt conditionAtt1 in Cga.ConditionAttS)
                     {
                         bool Is2InputNumber = IsInputNumber(text);
-                        if (ConditionCheck.IsMatch(text, conditionAtt1, Is2InputNumber))
+                        if (BookmarkConditionJudge.JudgeCondition(text, conditionAtt1, Is2InputNumber))
                         {
-                            text = ConditionCheck.ResultText;
+                            text = BookmarkConditionJudge.ModifiedValue;
                             break;
                         }
                     }
@@ -240,44 +241,11 @@ namespace QuataRen.Engine
                     foreach (TemplateXml.ConditionAtt conditionAtt2 in xmlBookMarkNode.ConditionAtts.ConditionAttS)
                     {
                         bool Is2InputNumber = IsInputNumber(text);
-                        if (ConditionCheck.IsMatch(text, conditionAtt2, Is2InputNumber))
+                        if (BookmarkConditionJudge.JudgeCondition(text, conditionAtt2, Is2InputNumber))
                         {
-                            text = ConditionCheck.ResultText;
+                            text = BookmarkConditionJudge.ModifiedValue;
                             break;
                         }
-                    }
-                }
-            }
-
-
-            {
-                if (xmlBookMarkNode.IsComputing)
-                {
-                    // An empty operand and an empty text both count as 0. For example, text "12",
-                    // operator "*" and operand "3" give the expression "12*3", which evaluates to
-                    // 36.
-                    if (string.IsNullOrEmpty(xmlBookMarkNode.BookmarkComputing.Operator))
-                    {
-                        throw new Exception("书签:" + xmlBookMarkNode.Name + "，运算符不能为空");
-                    }
-                    var subStr = AnalyCalValue.GetOperandValue(xmlBookMarkNode.BookmarkComputing);
-                    if (string.IsNullOrEmpty(subStr))
-                    {
-                        subStr = "0";
-                    }
-                    if (string.IsNullOrEmpty(text))
-                    {
-                        text = "0";
-                    }
-
-                    if (Convert.ToDouble(subStr) == 0 && xmlBookMarkNode.BookmarkComputing.Operator == "/")
-                    {
-                        text = "除零结果";
-                    }
-                    else
-                    {
-                        var expString = text + xmlBookMarkNode.BookmarkComputing.Operator + subStr;
-                        text = Evaluator.Eval(expString).ToString();
                     }
                 }
             }
@@ -349,7 +317,7 @@ namespace QuataRen.Engine
                                         {
                                             // If the conversion throws, the message includes the
                                             // text as it stood before conversion.
-                                            text = PluginValue.GetResult(objUserPlugin);
+                                            text = PluginValue.GetResult(objUserPlugin, text);
                                         }
                                         catch (Exception exception)
                                         {
@@ -391,9 +359,9 @@ namespace QuataRen.Engine
 
                     // The first value stored for a name is kept. Filling the same bookmark again
                     // returns the new text but does not update the cache.
-                    if (!BookmarkCache.List().ContainsKey(xmlBookMarkNode.Name))
+                    if (!Registry.NameRegistry.GetEntries().ContainsKey(xmlBookMarkNode.Name))
                     {
-                        BookmarkCache.Add(xmlBookMarkNode.Name, text);
+                        Registry.NameRegistry.Register(xmlBookMarkNode.Name, text);
                     }
                 }
             }
@@ -491,7 +459,7 @@ namespace QuataRen.Engine
         internal static string GetBookmarkValue(string key)
         {
             string value = string.Empty;
-            if (!BookmarkCache.List()
+            if (!Registry.NameRegistry.GetEntries()
                 .ContainsKey(key))
             {
                 if (TemplateConfig != null)
@@ -506,7 +474,7 @@ namespace QuataRen.Engine
             }
             else
             {
-                BookmarkCache.List()
+                Registry.NameRegistry.GetEntries()
                     .TryGetValue(key, out value);
             }
             return value;

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using DocumentFormat.OpenXml.Wordprocessing;
+using DataSource = QuataRen.Data.DataSource;
 
 namespace QuataRen.Engine
 {
@@ -105,7 +106,7 @@ namespace QuataRen.Engine
                             }
                             else//由于筛选条件查询DataTable得到的行数较少，会出异常，故处理下
                             {
-                                strValue = Common.GetDatatableValue(
+                                strValue = ListCalculator.GetListValue(
                                     xmlBookMarkNode.BookmarkDatasource.ListType, dtbl,
                                     xmlBookMarkNode.BookmarkDatasource.FieldName,
                                     xmlBookMarkNode.BookmarkDatasource.Filters.FilterS, i - 1);
@@ -123,7 +124,7 @@ namespace QuataRen.Engine
                         {
                             throw new Exception("书签[" + xmlBookMarkNode.Name + "]计算单元格不存在,请添加该书签的计算单元格！");
                         }
-                        string o_avalue = Common.GetCalCellValue(xmlBookMarkNode.BookmarkComputing);
+                        string o_avalue = AnalyCalValue.GetOperandValue(xmlBookMarkNode.BookmarkComputing);
                         if (string.IsNullOrEmpty(o_avalue))
                         {
                             o_avalue = "0";

@@ -5,6 +5,7 @@ using System.Data;
 
 using QuataRen.Data;
 using QuataRen.TemplateXml;
+using DataSource = QuataRen.Data.DataSource;
 
 namespace QuataRen.Engine
 {
@@ -47,10 +48,10 @@ namespace QuataRen.Engine
                         compareValue = filter.FilterText.Text;
                         break;
                     case ComparisonObjectValueType.Parameter:
-                        compareValue = UoJRY2pQMZeIkBRv5r.ugP19UejYs1gXHHkg3.DJBTbkQjyj(filter.FilterParameter.Text);
+                        compareValue = Utils.ToolCommon.AnalysisValue(filter.FilterParameter.Text);
                         break;
                     case ComparisonObjectValueType.Bookmark:
-                        compareValue = FillTexts.GelT2n03No(filter.FilterBookmark.Text);
+                        compareValue = FillTexts.GetBookmarkValue(filter.FilterBookmark.Text);
                         break;
                     case ComparisonObjectValueType.Datasource:
                         DataTable sourceTable = new DataTable();
@@ -106,20 +107,20 @@ namespace QuataRen.Engine
                     result = rows.Count().ToString();
                     break;
                 case ListType.Sum:
-                    // Field<decimal> casts the stored value, so the column must hold decimal
-                    // values for Sum, Average, Max and Min. An empty row set sums to 0.
-                    result = rows.Select(row => row.Field<decimal>(fieldName)).Sum().ToString();
+                    // Values are converted to decimal for Sum, Average, Max and Min. An empty row
+                    // set sums to 0.
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Sum().ToString();
                     break;
                 case ListType.Average:
                     // Average, Max and Min over no rows throw InvalidOperationException, because
                     // LINQ gives no value for an empty decimal sequence.
-                    result = rows.Select(row => row.Field<decimal>(fieldName)).Average().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Average().ToString();
                     break;
                 case ListType.Max:
-                    result = rows.Select(row => row.Field<decimal>(fieldName)).Max().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Max().ToString();
                     break;
                 case ListType.Min:
-                    result = rows.Select(row => row.Field<decimal>(fieldName)).Min().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Min().ToString();
                     break;
                 default:
                     // Value mode joins every matching field value, adding one separator after each
@@ -160,7 +161,7 @@ namespace QuataRen.Engine
 
             // The group is looked up by name in the shared template, so groupName must exist in
             // FilterGroupS.
-            FilterGroup group = FillTexts.gZiTyOZbbX.FilterGroups.FilterGroupS[groupName];
+            FilterGroup group = FillTexts.TemplateConfig.FilterGroups.FilterGroupS[groupName];
             int filterCount = 0;
             foreach (Filter filter in group.FilterS)
             {
@@ -171,7 +172,7 @@ namespace QuataRen.Engine
                         compareValue = filter.FilterText.Text;
                         break;
                     case ComparisonObjectValueType.Parameter:
-                        compareValue = UoJRY2pQMZeIkBRv5r.ugP19UejYs1gXHHkg3.DJBTbkQjyj(filter.FilterParameter.Text);
+                        compareValue = Utils.ToolCommon.AnalysisValue(filter.FilterParameter.Text);
                         break;
                     // There is no Bookmark case here, so bookmark filters compare against an empty
                     // string. A data source value is read only when rowIndex is 0 or more;
@@ -217,16 +218,16 @@ namespace QuataRen.Engine
                         result = rows.Count().ToString();
                         break;
                     case ListType.Sum:
-                        result = rows.Select(row => row.Field<decimal>(fieldName)).Sum().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Sum().ToString();
                         break;
                     case ListType.Average:
-                        result = rows.Select(row => row.Field<decimal>(fieldName)).Average().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Average().ToString();
                         break;
                     case ListType.Max:
-                        result = rows.Select(row => row.Field<decimal>(fieldName)).Max().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Max().ToString();
                         break;
                     case ListType.Min:
-                        result = rows.Select(row => row.Field<decimal>(fieldName)).Min().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Min().ToString();
                         break;
                     default:
                         foreach (DataRow row in rows)

@@ -4,11 +4,10 @@ namespace QuataRen.Engine {
 
     public static class PluginValue {
         /// <summary>
-        /// Calls a public method named GetResult on the plugin by reflection, passing one string
-        /// argument that is always empty.
+        /// Calls a public method named GetResult on the plugin by reflection, passing it the
+        /// bookmark's text.
         /// </summary>
-        public static string GetResult(object selObj) {
-            string configText = string.Empty;
+        public static string GetResult(object selObj, string configText) {
             Type objType = selObj.GetType();
             // Throws if GetResult is missing or overloaded ambiguously, and also when the plugin
             // returns null, because ToString is then called on null.

@@ -178,7 +178,7 @@ namespace QuataRen.Engine
                 }
                 else
                 {
-                    length = removeBeyondContent(beyondElement, _element, bookmarkId, rPosition, position, currentLevel++);
+                    length += removeBeyondContent(beyondElement, _element, bookmarkId, rPosition, position, currentLevel++);
                 }
                 currentPosition++;
             }

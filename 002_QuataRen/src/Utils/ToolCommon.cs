@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using QuataRen.Engine;
 using QuataRen.Data;
+using System.Text.RegularExpressions;
 
 namespace QuataRen.Utils
 {
@@ -9,7 +10,7 @@ namespace QuataRen.Utils
     {
         /// <summary>
         /// Parameters are replaced before global variables, so a parameter value containing a
-        /// "${V.name}" token is itself expanded. Unknown names become empty strings.
+        /// "$[[global]name]]" token is itself expanded. Unknown names become empty strings.
         /// </summary>
         internal static string AnalysisValue(string strValue)
         {
@@ -23,7 +24,7 @@ namespace QuataRen.Utils
                 {
                     strResult = "";
                 }
-                strValue = strValue.Replace("${P." + var + "}", strResult);
+                strValue = Regex.Replace(strValue, Regex.Escape("[" + var + "]"), strResult, RegexOptions.IgnoreCase);
             }
             //再对全局变量解析
             List<string> varList = GlobalValues.RegValues(strValue);
@@ -33,7 +34,7 @@ namespace QuataRen.Utils
                 {
                     strResult = "";
                 }
-                strValue = strValue.Replace("${V." + var + "}", strResult);
+                strValue = strValue.Replace("$[[global]" + var + "]]", strResult);
             }
             // The formula check runs on the text as it was before replacement, while evaluation
             // runs on the replaced text. If evaluation fails, the exception message is returned as
