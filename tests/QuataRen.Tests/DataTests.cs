@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using QuataRen.Data;
+using QuataRen.TemplateXml;
+using Xunit;
+using DataSource = QuataRen.Data.DataSource;
+using GlobalValues = QuataRen.Data.GlobalValues;
+
+namespace QuataRen.Tests
+{
+    [Collection("Engine")]
+    public class DataTests
+    {
+        private static void Fill(ReportSample sample, Dictionary<string, string> refs)
+        {
+            Paras.List().Clear();
+            Paras.SaveRefValue(sample.Config, refs);
+            DataSource.List().Clear();
+            DataSource.InsertDictionary(sample.Config, true);
+        }
+
+        [Fact]
+        public void EachDataSetIsCachedWithItsRowsAndTheParameterReachesTheSql()
+        {
+            ReportSample sample = new ReportSample();
+            sample.AddDataSet("all", "db", "select region, amount from sales");
+            sample.AddDataSet("region", "db", "select region, amount from sales where region = '[REGION]'");
+            sample.AddDataBookmark("bmAll", "all", "amount", ListType.Sum);
+            sample.AddDataBookmark("bmRegion", "region", "amount", ListType.Sum);
+
+            Fill(sample, new Dictionary<string, string>() { { "REGION", "East" } });
+
+            Assert.Equal(new long[] { 10, 20, 30 }, DataSource.List()["all"].Rows.Cast<DataRow>().Select(r => (long)r["amount"]));
+            Assert.Equal(new long[] { 10, 30 }, DataSource.List()["region"].Rows.Cast<DataRow>().Select(r => (long)r["amount"]));
+        }
+
+        [Fact]
+        public void AConnectionNotInDataSourceXmlGivesTheCodesError()
+        {
+            ReportSample sample = new ReportSample();
+            sample.AddDataSet("lost", "nowhere", "select 1 as one");
+            sample.AddDataBookmark("bmLost", "lost", "one", ListType.Value);
+
+            Exception e = Assert.Throws<Exception>(() => Fill(sample, new Dictionary<string, string>()));
+            Assert.Equal("请检查是否定义了数据源:nowhere", e.Message);
+        }
+
+        [Fact]
+        public void AGlobalValueInSqlIsReplacedByItsWholeName()
+        {
+            GlobalValues.List().Clear();
+            GlobalValues.Add("ID", "1");
+            GlobalValues.Add("IDX", "2");
+            Assert.Equal("a = 2 and b = 1", DataSource.ReplaceRef("a = %IDX and b = %ID"));
+        }
+    }
+}

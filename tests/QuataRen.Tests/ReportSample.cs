@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using Mono.Data.Sqlite;
+using QuataRen.TemplateXml;
+
+namespace QuataRen.Tests
+{
+    /// <summary>
+    /// The engine's sample for tests: a temp folder with a SQLite file (sales: East 10, West 20,
+    /// East 30; an empty table "blank"), DataSource.xml in the application base naming it "db"
+    /// (the engine reads it only there), and Word templates whose bookmarks wrap one run "old".
+    /// The engine keeps its state in statics: test classes that run it share the "Engine" collection.
+    /// </summary>
+    internal class ReportSample
+    {
+        internal readonly string Folder = Path.Combine(Path.GetTempPath(), "QuataRenTests", Guid.NewGuid().ToString("N"));
+        internal readonly Config Config = new Config();
+
+        internal ReportSample()
+        {
+            Directory.CreateDirectory(Folder);
+            string db = Path.Combine(Folder, "sample.db");
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + db))
+            using (SqliteCommand command = connection.CreateCommand())
+            {
+                connection.Open();
+                command.CommandText = "create table sales(region text, amount integer);"
+                    + "insert into sales values('East', 10), ('West', 20), ('East', 30); create table blank(name text);";
+                command.ExecuteNonQuery();
+            }
+            File.WriteAllText(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "DataSource.xml",
+                "<DataSources><DataSource DataSourceName=\"db\" DataSourceType=\"sqlite\"><ConnectionString>Data Source="
+                + db + "</ConnectionString></DataSource></DataSources>");
+        }
+
+        internal void AddDataSet(string name, string connection, string sql)
+        {
+            TemplateXml.DataSource ds = new TemplateXml.DataSource() { Name = name, SourceName = connection };
+            ds.Sql.Text = sql;
+            Config.DataSources.DataSourceS.Add(ds);
+        }
+
+        internal Bookmark AddBookmark(string name, BookmarkValueType valueType)
+        {
+            Bookmark bm = new Bookmark() { Name = name, ValueType = valueType, ShowType = BookmarkShowType.Text };
+            Config.Bookmarks.BookmarkS.Add(bm);
+            return bm;
+        }
+
+        internal Bookmark AddDataBookmark(string name, string dataSet, string field, ListType listType)
+        {
+            Bookmark bm = AddBookmark(name, BookmarkValueType.Datasource);
+            bm.BookmarkDatasource.SourceName = dataSet;
+            bm.BookmarkDatasource.FieldName = field;
+            bm.BookmarkDatasource.ListType = listType;
+            return bm;
+        }
+
+        /// <summary>
+        /// Writes name.docx, one paragraph per config bookmark, and the config beside it as name.xml
+        /// (the path the designer passes); returns the config path.
+        /// </summary>
+        internal string Save(string name)
+        {
+            Body body = new Body();
+            for (int i = 0; i < Config.Bookmarks.BookmarkS.Count; i++)
+            {
+                body.AppendChild(new Paragraph(new BookmarkStart() { Name = Config.Bookmarks.BookmarkS[i].Name, Id = i.ToString() },
+                    new Run(new Text("old")), new BookmarkEnd() { Id = i.ToString() }));
+            }
+            body.AppendChild(new SectionProperties());
+            using (WordprocessingDocument doc = WordprocessingDocument.Create(Path.Combine(Folder, name + ".docx"), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new Document(body);
+            }
+            string configPath = Path.Combine(Folder, name + ".xml");
+            Config.Save(configPath);
+            return configPath;
+        }
+
+        /// <summary>
+        /// The texts of a report's body children in order (paragraphs and the sectPr's empty text).
+        /// </summary>
+        internal static List<string> BodyTexts(string report)
+        {
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(report, false))
+            {
+                return doc.MainDocumentPart.Document.Body.ChildElements.Select(e => e.InnerText).ToList();
+            }
+        }
+    }
+}
