@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using QuataRen.Engine;
+using QuataRen.TemplateXml;
+using Xunit;
+
+namespace QuataRen.Tests
+{
+    [Collection("Engine")]
+    public class EngineTests
+    {
+        private const string Notice = "此为试用版本，如需要使用正式版本，请联系作者:qq 10000001 QQ群:10000002 ";
+
+        private static List<string> Create(string docName, string configPath, Dictionary<string, string> refs)
+        {
+            CreateAnalysisReport report = new CreateAnalysisReport();
+            Assert.True(report.Create(docName, configPath, refs), report.ErrMessage);
+            return ReportSample.BodyTexts(report.LocalPath);
+        }
+
+        [Fact]
+        public void TextBookmarksOfEachValueTypeAreFilled()
+        {
+            ReportSample sample = new ReportSample();
+            sample.AddDataSet("sales", "db", "select region, amount from sales");
+            sample.AddDataSet("blank", "db", "select name from blank");
+            sample.Config.GlobalValues.GlobalValueS.Add(new GlobalValue() { Name = "g1", ValueType = GlobalValueType.Text });
+            sample.Config.GlobalValues.GlobalValueS[0].BookmarkText.Text = "G";
+            sample.Config.Defindeds.DefindedS.NullValueShow.Enable = true;
+            sample.Config.Defindeds.DefindedS.NullValueShow.Value = "-";
+
+            sample.AddBookmark("bmText", BookmarkValueType.Text).BookmarkText.Text = "hello";
+            sample.AddBookmark("bmPara", BookmarkValueType.Parameter).BookmarkParameter.Text = "Region [region]";
+            sample.AddDataBookmark("bmSum", "sales", "amount", ListType.Sum);
+            Filter filter = new Filter() { FieldName = "amount", Comparison = ">", ComparisonObjectType = ComparisonObjectValueType.Text };
+            filter.FilterText.Text = "15";
+            sample.AddDataBookmark("bmFiltered", "sales", "amount", ListType.Sum).BookmarkDatasource.Filters.FilterS.Add(filter);
+            sample.AddBookmark("bmRef", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmText";
+            Bookmark calc = sample.AddBookmark("bmCalc", BookmarkValueType.Computing);
+            calc.BookmarkComputings.OperatorString = "<cal1>+<cal2>";
+            calc.BookmarkComputings.BookmarkComputingS.Add(new BookmarkComputing() { ComputingValueType = ComputingValueType.Text });
+            calc.BookmarkComputings.BookmarkComputingS[0].ComputingText.Text = "2";
+            calc.BookmarkComputings.BookmarkComputingS.Add(new BookmarkComputing() { ComputingValueType = ComputingValueType.Bookmark });
+            calc.BookmarkComputings.BookmarkComputingS[1].ComputingBookmark.Text = "bmSum";
+            sample.AddBookmark("bmGlobal", BookmarkValueType.GlobalValue).BookmarkGlobalValue.Text = "g1";
+            Bookmark times = sample.AddDataBookmark("bmTimes", "sales", "amount", ListType.Max);
+            times.IsComputing = true;
+            times.BookmarkComputing = new BookmarkComputing() { ComputingValueType = ComputingValueType.Text, Operator = "*" };
+            times.BookmarkComputing.ComputingText.Text = "3";
+            sample.AddDataBookmark("bmNull", "blank", "name", ListType.Value);
+            Bookmark format = sample.AddDataBookmark("bmFormat", "sales", "amount", ListType.Average);
+            format.BookmarkDataformat.DataFormatType = DataFormatType.Number;
+            format.BookmarkDataformat.FormatString.Text = "0.00";
+
+            List<string> texts = Create("types.docx", sample.Save("types"), new Dictionary<string, string>() { { "REGION", "East" } });
+
+            Assert.Equal(new[] { "hello", "Region East", "60", "50", "hello", "62", "G", "90", "-", "20.00", Notice, "" }, texts);
+        }
+
+        [Fact]
+        public void InTrialModeTheEleventhTextBookmarkStaysAndTheNoticePrecedesTheSectionProperties()
+        {
+            ReportSample sample = new ReportSample();
+            for (int i = 1; i <= 11; i++)
+            {
+                sample.AddBookmark("bm" + i, BookmarkValueType.Text).BookmarkText.Text = "new";
+            }
+
+            List<string> texts = Create("trial.docx", sample.Save("trial"), new Dictionary<string, string>());
+
+            Assert.Equal(new[] { "new", "new", "new", "new", "new", "new", "new", "new", "new", "new", "old", Notice, "" }, texts);
+        }
+
+        [Fact]
+        public void ASecondReportReadsItsOwnBookmarkValuesNotTheFirstOnes()
+        {
+            ReportSample sample = new ReportSample();
+            Bookmark text = sample.AddBookmark("bmText", BookmarkValueType.Text);
+            sample.AddBookmark("bmRef", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmText";
+            text.BookmarkText.Text = "first";
+            Create("first.docx", sample.Save("first"), new Dictionary<string, string>());
+            text.BookmarkText.Text = "second";
+
+            List<string> texts = Create("second.docx", sample.Save("second"), new Dictionary<string, string>());
+
+            Assert.Equal(new[] { "second", "second", Notice, "" }, texts);
+        }
+
+        [Fact]
+        public void AMissingConfigGivesErrMessageAndFalse()
+        {
+            CreateAnalysisReport report = new CreateAnalysisReport();
+            Assert.False(report.Create("none.docx", new ReportSample().Folder + "/none.xml", new Dictionary<string, string>()));
+            Assert.Equal("配置错误", report.ErrMessage);
+        }
+    }
+}
