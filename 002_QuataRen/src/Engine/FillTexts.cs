@@ -258,6 +258,8 @@ namespace QuataRen.Engine
                 {
                     if (xmlBookMarkNode.IsComputing)
                     {
+                        // An empty operand and an empty text both count as 0. For example, text
+                        // "12", operator "*" and operand "3" give "12*3", which evaluates to 36.
                         if (string.IsNullOrEmpty(xmlBookMarkNode.BookmarkComputing.Operator))
                         {
                             throw new Exception("书签:" + xmlBookMarkNode.Name + "，运算符不能为空");
