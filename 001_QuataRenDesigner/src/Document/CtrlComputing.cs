@@ -201,13 +201,13 @@ namespace QuataRen.Designer.Document
                             if (item1 != null)
                             {
 
-                                com.ComputingDataSource.ListType = (ListType)(Int32)Convert.ToInt16(item1.Value);
+                                com.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(item1.Value);
 
 
                             }
                             else
                             {
-                                com.ComputingDataSource.ListType = ListType.List;
+                                com.ComputingDataSource.ListType = TemplateXml.ListType.List;
                             }
                             break;
                         case TemplateXml.ComputingValueType.全局值:
@@ -247,12 +247,12 @@ namespace QuataRen.Designer.Document
                             ObjectItem item1 = (ObjectItem)cbListType.SelectedItem;
                             if (item1 != null)
                             {
-                                conCom.ComputingDataSource.ListType = (ListType)(Int32)Convert.ToInt16(item1.Value);
+                                conCom.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(item1.Value);
 
                             }
                             else
                             {
-                                conCom.ComputingDataSource.ListType = ListType.List;
+                                conCom.ComputingDataSource.ListType = TemplateXml.ListType.List;
                             }
                             break;
                         case TemplateXml.ComputingValueType.全局值:
@@ -537,6 +537,76 @@ namespace QuataRen.Designer.Document
         /// </summary>
         public bool IsLoad;
 
+
+        /// <summary>
+        /// Fills the combos, then shows com (or conCom) in the controls; the change handlers do
+        /// not save until IsLoad is cleared at the end.
+        /// </summary>
+        private void CtrlComputing_Load(object sender, EventArgs e)
+        {
+            BindDataListType();
+            BindValueType();
+            LoadGlobalValues();
+            cbDs.Items.Clear();
+            foreach (TemplateXml.DataSource ds in Global.curConfig.DataSources.DataSourceS)
+            {
+                cbDs.Items.Add(ds.Name);
+            }
+            if (cbDs.Items.Count > 0)
+            {
+                cbDs.SelectedIndex = 0;
+            }
+            if (com != null)
+            {
+                ShowValue(com.ComputingValueType, com.ComputingText.Text, com.ComputingParameter.Text, com.ComputingBookmark.Text, com.ComputingGlobalValue.Text, com.ComputingDataSource);
+            }
+            else if (conCom != null)
+            {
+                ShowValue(conCom.ComputingValueType, conCom.ComputingText.Text, conCom.ComputingParameter.Text, conCom.ComputingBookmark.Text, conCom.ComputingGlobalValue.Text, conCom.ComputingDataSource);
+            }
+            IsLoad = false;
+        }
+
+        private void ShowValue(TemplateXml.ComputingValueType valueType, string text, string parameter, string bookmark, string globalValue, ComputingDataSource ds)
+        {
+            foreach (ObjectItem item in cbValueType.Items)
+            {
+                if (item.Value == ((int)valueType).ToString())
+                {
+                    cbValueType.SelectedItem = item;
+                }
+            }
+            switch ((ComputingValueType)valueType)
+            {
+                case ComputingValueType.字符:
+                    txtText.Text = text;
+                    break;
+                case ComputingValueType.参数:
+                    txtText.Text = parameter;
+                    break;
+                case ComputingValueType.书签:
+                    txtText.Text = bookmark;
+                    break;
+                case ComputingValueType.数据源:
+                    cbDs.Text = ds.SourceName;
+                    cbFields.Text = ds.FieldName;
+                    foreach (ObjectItem item in cbListType.Items)
+                    {
+                        if (item.Value == ((int)ds.ListType).ToString())
+                        {
+                            cbListType.SelectedItem = item;
+                        }
+                    }
+                    if (ds.FilterGroupName.Length > 0 || ds.Filters.FilterS.Count > 0)
+                    {
+                        this.btnFilter.ForeColor = Color.Red;
+                    }
+                    break;
+                case ComputingValueType.全局值:
+                    cbGloabelValues.Text = globalValue;
+                    break;
+            }
+        }
 
         private void cbGloabelValues_SelectedIndexChanged(object sender, EventArgs e)
         {

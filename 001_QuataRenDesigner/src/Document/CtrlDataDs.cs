@@ -17,8 +17,7 @@ namespace QuataRen.Designer.Document
         /// </summary>
         public DataDs dataDs;
         /// <summary>
-        /// Guards the change handlers from writing to dataDs. It starts false and Load resets it to
-        /// false, so the handlers write back during Load as well.
+        /// Guards the change handlers from writing to dataDs while Load fills the controls.
         /// </summary>
         public bool IsLoad = false;
 
@@ -34,6 +33,7 @@ namespace QuataRen.Designer.Document
         /// </summary>
         private void CtrlDataDs_Load(object sender, EventArgs e)
         {
+            IsLoad = true;
             // The source list is rebuilt from the current document's configuration on every load.
             cbDsData.Items.Clear();
             foreach (TemplateXml.DataSource ds in Global.curConfig.DataSources.DataSourceS)
@@ -42,15 +42,13 @@ namespace QuataRen.Designer.Document
             }
             if (cbDsData.Items.Count > 0)
             {
-                // Selecting index 0 fires cbDsData_SelectedIndexChanged, which writes the first
-                // source name into dataDs and fills the field list before the saved values below
-                // are applied.
+                // Selecting index 0 fires cbDsData_SelectedIndexChanged, which fills the field
+                // list before the saved values below are applied.
                 cbDsData.SelectedIndex = 0;
             }
             if (dataDs != null)
             {
-                // Assigning Text on a DropDownList combo selects the matching item. If no item
-                // matches, the selection set above stays and dataDs keeps that first name.
+                // Assigning Text on a DropDownList combo selects the matching item.
                 cbDsData.Text = dataDs.SourceName;
                 cbFieldData.Text = dataDs.FieldName;
                 cbColumnToRow.Checked = dataDs.IsColumnToRow;
@@ -115,8 +113,8 @@ namespace QuataRen.Designer.Document
         {
             if (dataDs != null)
             {
-                // Setting Checked during Load raises this event, so the controls are hidden and
-                // the filters cleared on load too.
+                // Setting Checked during Load raises this event: the controls are hidden, the
+                // filters are cleared only by the user's check.
                 dataDs.IsColumnToRow = cbColumnToRow.Checked;
                 //必须将字段控件以及过滤按钮去掉，否则按转置显示就没什么意义了
                 if (cbColumnToRow.Checked)
@@ -125,10 +123,13 @@ namespace QuataRen.Designer.Document
                     lblField.Visible = false;
                     btnFilter.Visible = false;
                     //过滤条件也有必要去掉
-                    dataDs.FilterGroupName = "";
-                    // Turning transpose on discards the filters for good; unchecking it does not
-                    // restore them.
-                    dataDs.Filters.FilterS.Clear();
+                    if (!IsLoad)
+                    {
+                        dataDs.FilterGroupName = "";
+                        // Turning transpose on discards the filters for good; unchecking it does not
+                        // restore them.
+                        dataDs.Filters.FilterS.Clear();
+                    }
                 }
                 else
                 {

@@ -5,6 +5,7 @@ using QuataRen.TemplateXml;
 
 namespace QuataRen.Designer.Document
 {
+    using DataSource = QuataRen.TemplateXml.DataSource;
     public partial class frmChartData : BaseForm
     {
         public String BookMarkName = String.Empty;
@@ -57,7 +58,7 @@ namespace QuataRen.Designer.Document
 
                 this.cbDsY.Text = bm.BookmarkChart.CrossDs.SourceName;
                 this.cbFieldY.Text = bm.BookmarkChart.CrossDs.FieldName;
-                if (bm.BookmarkChart.DataList.DataDsS.Count > 0)
+                if (bm.BookmarkChart.DataList.DataDsS.Count > 0 && bm.BookmarkChart.DataList.DataDsS[0] != null)
                 {
                     this.cbDsData.Text = bm.BookmarkChart.DataList.DataDsS[0].SourceName;
                     this.cbFieldData.Text = bm.BookmarkChart.DataList.DataDsS[0].FieldName;
@@ -141,6 +142,7 @@ namespace QuataRen.Designer.Document
             if (dataList == null)
             {
                 dataList = new DataList();
+                bm.BookmarkChart.DataList = dataList;
             }
             DataDs ds = new DataDs();
             // Index 0 is the entry this dialog edits. A new entry is added only when the list is
@@ -240,6 +242,7 @@ namespace QuataRen.Designer.Document
                 if (dataList == null)
                 {
                     dataList = new DataList();
+                    bm.BookmarkChart.DataList = dataList;
                 }
                 DataDs ds = new DataDs();
                 if (dataList.DataDsS.Count > 0)
@@ -283,6 +286,7 @@ namespace QuataRen.Designer.Document
                 if (dataList == null)
                 {
                     dataList = new DataList();
+                    bm.BookmarkChart.DataList = dataList;
                 }
                 DataDs ds = new DataDs();
                 if (dataList.DataDsS.Count > 0)
@@ -306,6 +310,7 @@ namespace QuataRen.Designer.Document
             if (dataList == null)
             {
                 dataList = new DataList();
+                bm.BookmarkChart.DataList = dataList;
             }
             DataDs ds = new DataDs();
             if (dataList.DataDsS.Count > 0)

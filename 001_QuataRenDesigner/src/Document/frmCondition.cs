@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 namespace QuataRen.Designer.Document
 {
+    using DataSource = QuataRen.TemplateXml.DataSource;
     public partial class frmCondition : Form
     {
 
@@ -337,6 +338,83 @@ namespace QuataRen.Designer.Document
 
         }
 
+        /// <summary>
+        /// Loads the selected condition into the editing controls that btnEdit (NewOrEdit(false))
+        /// reads back.
+        /// </summary>
+        private void lbCondition_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            string strText = lbConditions.Text;
+            ConditionAtt att = null;
+            if (bm != null)
+            {
+                att = bm.ConditionAtts.ConditionAttS[strText];
+            }
+            else if (gv != null)
+            {
+                att = gv.ConditionAtts.ConditionAttS[strText];
+            }
+            else if (cg != null)
+            {
+                att = cg.ConditionAttS[strText];
+            }
+            int iSelIdx = lbCondition.SelectedIndex;
+            if (att == null || iSelIdx < 0 || iSelIdx >= att.ConditionS.Count)
+            {
+                return;
+            }
+            Condition condition = att.ConditionS[iSelIdx];
+            // Checking a mode refills the operator list, so it comes before the operator.
+            if (condition.HaveResult)
+            {
+                rbBool.Checked = true;
+            }
+            else
+            {
+                rbResult.Checked = true;
+            }
+            cbOpearte.Text = condition.Comparison == ">" ? "大于" : condition.Comparison;
+            txtMin.Text = condition.ResultMin.ToString();
+            txtMax.Text = condition.ResultMax.ToString();
+            rbOr.Checked = condition.LogicSymbol == "或";
+            rbAnd.Checked = !rbOr.Checked;
+            SelectByValue(cbValueType, Convert.ToInt16(condition.ComparisonObjectType));
+            switch ((ComparisonObjectValueType)condition.ComparisonObjectType)
+            {
+                case ComparisonObjectValueType.字符:
+                    txtText.Text = condition.ConditionText.Text;
+                    break;
+                case ComparisonObjectValueType.参数:
+                    txtText.Text = condition.ConditionParameter.Text;
+                    break;
+                case ComparisonObjectValueType.书签:
+                    txtText.Text = condition.ConditionBookmark.Text;
+                    break;
+                case ComparisonObjectValueType.数据源:
+                    cbDs.Text = condition.ConditionDatasource.SourceName;
+                    cbFields.Text = condition.ConditionDatasource.FieldName;
+                    SelectByValue(cbListType, Convert.ToInt16(condition.ConditionDatasource.ListType));
+                    break;
+                case ComparisonObjectValueType.公式:
+                    txtText.Text = condition.ConditionComputings.OperatorString;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Selects the ObjectItem whose Value is the given enum number; nothing when none is.
+        /// </summary>
+        private void SelectByValue(ComboBox cb, int value)
+        {
+            foreach (ObjectItem item in cb.Items)
+            {
+                if (item.Value == value.ToString())
+                {
+                    cb.SelectedItem = item;
+                }
+            }
+        }
+
         private void lbConditions_SelectedIndexChanged(object sender, EventArgs e)
         {
             // IsLoad stays true while the selected rule set is copied into the controls. The
@@ -369,8 +447,8 @@ namespace QuataRen.Designer.Document
                     int iTypeIdx = Convert.ToInt16(att.NewValue.ValueType);
                     // The combo is filled in enum order by BindNewValueType, so index = value - 1
                     // holds only while the enum values run 1, 2, 3 with no gaps. A stored type of
-                    // 3 selects index 2.
-                    cbNewValueType.SelectedIndex = iTypeIdx - 1;
+                    // 3 selects index 2; a type the combo does not list selects nothing.
+                    cbNewValueType.SelectedIndex = iTypeIdx <= cbNewValueType.Items.Count ? iTypeIdx - 1 : -1;
                     txtCurValueFormat.Text = att.NewValue.CurValueFormat;
                     cbIsFullCurValue.Checked = att.NewValue.IsFillCurValue;
                     if (cbIsFullCurValue.Checked)
@@ -381,7 +459,7 @@ namespace QuataRen.Designer.Document
                     {
                         txtCurValueFormat.Visible = false;
                     }
-                    switch (att.NewValue.ValueType)
+                    switch ((BookmarkValueType)att.NewValue.ValueType)
                     {
                         case BookmarkValueType.字符:
                             txtNewValue.Text = att.NewValue.Text.Text;
@@ -419,7 +497,7 @@ namespace QuataRen.Designer.Document
                         strCon = strCon + condition.LogicSymbol + " ";
                     }
                     strCon = strCon + " " + condition.Comparison;
-                    switch (condition.ComparisonObjectType)
+                    switch ((ComparisonObjectValueType)condition.ComparisonObjectType)
                     {
                         case ComparisonObjectValueType.字符:
                             strCon = strCon + condition.ConditionText.Text; break;
@@ -609,13 +687,13 @@ namespace QuataRen.Designer.Document
                 }
                 ObjectItem item = (ObjectItem)cbValueType.SelectedItem;
                 // ObjectItem.Value holds the enum value as a string, from BindValueType.
-                condition.ComparisonObjectType = (ComparisonObjectValueType)Convert.ToInt16(item.Value);
+                condition.ComparisonObjectType = (TemplateXml.ComparisonObjectValueType)Convert.ToInt16(item.Value);
                 condition.Comparison = cbOpearte.Text;
                 if (condition.Comparison == "大于")
                 {
-                    cbOpearte.Text = ">";
+                    condition.Comparison = ">";
                 }
-                switch (condition.ComparisonObjectType)
+                switch ((ComparisonObjectValueType)condition.ComparisonObjectType)
                 {
                     case ComparisonObjectValueType.字符:
                         condition.ConditionText.Text = txtText.Text.Trim();
@@ -633,11 +711,11 @@ namespace QuataRen.Designer.Document
                         ObjectItem itemList = (ObjectItem)cbListType.SelectedItem;
                         if (itemList != null)
                         {
-                            condition.ConditionDatasource.ListType = (ListType)Convert.ToInt16(itemList.Value);
+                            condition.ConditionDatasource.ListType = (TemplateXml.ListType)Convert.ToInt16(itemList.Value);
                         }
                         else
                         {
-                            condition.ConditionDatasource.ListType = ListType.第一条;
+                            condition.ConditionDatasource.ListType = TemplateXml.ListType.第一条;
                         }
                         break;
                     case ComparisonObjectValueType.公式:
@@ -941,8 +1019,8 @@ namespace QuataRen.Designer.Document
                 ObjectItem item = (ObjectItem)cbNewValueType.SelectedItem;
                 if (item != null)
                 {
-                    cNewValue.ValueType = (BookmarkValueType)Convert.ToInt16(item.Value);
-                    switch (cNewValue.ValueType)
+                    cNewValue.ValueType = (TemplateXml.BookmarkValueType)Convert.ToInt16(item.Value);
+                    switch ((BookmarkValueType)cNewValue.ValueType)
                     {
                         case BookmarkValueType.字符:
                             cNewValue.Text.Text = txtNewValue.Text.Trim();

@@ -731,6 +731,11 @@ namespace QuataRen.Designer.Document
             else if (newV != null)
             {
                 tabControl1.TabPages.Remove(tabPage3);
+                if (newV.IsUserPlugin)
+                {
+                    this.rbUserPlug.Checked = true;
+                    lbPlugs.Text = newV.PluginName;
+                }
             }
 
         }
@@ -742,6 +747,18 @@ namespace QuataRen.Designer.Document
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnOk_Click(object sender, EventArgs e)
         {
+            if (bm == null && gv == null)
+            {
+                // Opened for a rule set's new value: ConditionAttNewValue keeps only the plugin choice.
+                if (newV != null)
+                {
+                    newV.IsUserPlugin = this.rbUserPlug.Checked && this.lbPlugs.SelectedIndex != -1;
+                    newV.PluginName = newV.IsUserPlugin ? lbPlugs.Text : "";
+                }
+                this.DialogResult = DialogResult.OK;
+                this.Close();
+                return;
+            }
             if (rbText.Checked)
             {
                 if(bm!=null)

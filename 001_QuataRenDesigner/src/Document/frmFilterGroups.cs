@@ -9,6 +9,7 @@ using QuataRen.Designer;
 
 namespace QuataRen.Designer.Document
 {
+    using DataSource = QuataRen.TemplateXml.DataSource;
     /// <summary>
     /// Dialog that edits Global.curConfig.FilterGroups directly. Each group shows as a name in
     /// lbGroup, and its filters show as top-level nodes in tree.
@@ -75,14 +76,26 @@ namespace QuataRen.Designer.Document
                 Global.curConfig.FilterGroups.FilterGroupS[str].Name = strNew;
             }
 
-            // Bookmarks store the group by name, so every one that used the old name must follow
-            // the rename.
+            // Bookmarks (their data source, computing cell and chart series) and global values
+            // store the group by name, so every one that used the old name must follow the rename.
             foreach (TemplateXml.Bookmark item in Global.curConfig.Bookmarks.BookmarkS)
             {
                 if (item.BookmarkDatasource.FilterGroupName == str)
                 {
                     item.BookmarkDatasource.FilterGroupName = strNew;
                 }
+                if (item.BookmarkComputing.ComputingDataSource.FilterGroupName == str)
+                {
+                    item.BookmarkComputing.ComputingDataSource.FilterGroupName = strNew;
+                }
+                foreach (DataDs ds in item.BookmarkChart.DataList.DataDsS)
+                {
+                    if (ds.FilterGroupName == str) ds.FilterGroupName = strNew;
+                }
+            }
+            foreach (GlobalValue item in Global.curConfig.GlobalValues.GlobalValueS)
+            {
+                if (item.BookmarkDatasource.FilterGroupName == str) item.BookmarkDatasource.FilterGroupName = strNew;
             }
 
           
@@ -288,7 +301,7 @@ namespace QuataRen.Designer.Document
                     // source.field, operator, value, after-sign.
                     sN = sN + " " + item.SourceName + "." + item.FieldName;
                     sN += " " + item.Comparison;
-                    switch (item.ComparisonObjectType)
+                    switch ((ComparisonObjectValueType)item.ComparisonObjectType)
                     {
                         case ComparisonObjectValueType.书签:
                             sN += " " + item.FilterBookmark.Text + "";
@@ -431,7 +444,7 @@ namespace QuataRen.Designer.Document
             Item.SourceName=cbSourceDs.Text;
             Item.FieldName=cbFields.Text;
             Item.Comparison=cbComparison.Text;
-            Item.ComparisonObjectType = (ComparisonObjectValueType)Convert.ToInt16(obj.Value);
+            Item.ComparisonObjectType = (TemplateXml.ComparisonObjectValueType)Convert.ToInt16(obj.Value);
             return Item;
         }
 
@@ -444,7 +457,7 @@ namespace QuataRen.Designer.Document
                     // ToolTipText is the filter index written by BindTree.
                     int iIndex = Convert.ToInt16(e.Node.ToolTipText);
                     Filter modelFilter = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text].FilterS[iIndex];
-                    ComparisonObjectValueType modelFilterChildType = modelFilter.ComparisonObjectType;
+                    ComparisonObjectValueType modelFilterChildType = (ComparisonObjectValueType)modelFilter.ComparisonObjectType;
                     cbSourceDs.Text = modelFilter.SourceName;
                     cbFields.Text = modelFilter.FieldName;
                     cbComparison.Text = modelFilter.Comparison;
@@ -616,7 +629,7 @@ namespace QuataRen.Designer.Document
                 if (rt == DialogResult.Yes)
                 {
                     string name = lbGroup.Text;
-                    int iIndex = 0;
+                    int iIndex = -1;
                     int j = 0;
                     foreach (FilterGroup item in Global.curConfig.FilterGroups.FilterGroupS)
                     {
@@ -627,7 +640,8 @@ namespace QuataRen.Designer.Document
                         }
                         j++;
                     }
-                    Global.curConfig.FilterGroups.FilterGroupS.RemoveAt(iIndex);
+                    if (iIndex > -1)
+                        Global.curConfig.FilterGroups.FilterGroupS.RemoveAt(iIndex);
                     lbGroup.Items.Remove(name);
                     tree.Nodes.Clear();
                 }

@@ -8,6 +8,7 @@ using QuataRen.TemplateXml;
 using System.Drawing;
 namespace QuataRen.Designer.Document
 {
+    using DataSource = QuataRen.TemplateXml.DataSource;
     public partial class frmFilters : Form
     {
         public frmFilters(Bookmark _bm, BookmarkComputing _com, DataDs _ds, GlobalValue _gv, ConditionComputing _conCom, Condition _con)
@@ -481,7 +482,7 @@ namespace QuataRen.Designer.Document
             }
             // The lookup button applies only to parameters. Text and bookmark values are typed by
             // hand.
-            if (valueType == QuataRen.TemplateXml.ComparisonObjectValueType.参数)
+            if (valueType == ComparisonObjectValueType.参数)
             {
                 btnRef.Visible = true;
             }
@@ -559,9 +560,10 @@ namespace QuataRen.Designer.Document
                     default:
                         break;
                 }
+                Line += item.AfterSign;    //后部分括号
                 // The "Filter" tag is what tree_NodeMouseClick requires before it reads the node.
                 node.Tag = "Filter";
-                node.ToolTipText = index.ToString();
+                node.ToolTipText = kvp.Key.ToString();
                 node.Text = Line;
                 tree.Nodes.Add(node);
                 index++;
@@ -654,11 +656,11 @@ namespace QuataRen.Designer.Document
                     ObjectItem temp = (ObjectItem)cbListType.SelectedItem;
                     if (temp != null)
                     {
-                        Item1.FilterDatasource.ListType = (ListType)Convert.ToInt16(temp.Value);
+                        Item1.FilterDatasource.ListType = (TemplateXml.ListType)Convert.ToInt16(temp.Value);
                     }
                     else
                     {
-                        Item1.FilterDatasource.ListType = ListType.默认;
+                        Item1.FilterDatasource.ListType = TemplateXml.ListType.默认;
 
                     }
                     if (TempItem != null)
@@ -684,7 +686,7 @@ namespace QuataRen.Designer.Document
             }
             Item1.FieldName = cbFields.Text;
             Item1.Comparison = cbComparison.Text;
-            Item1.ComparisonObjectType = (ComparisonObjectValueType)Convert.ToInt16(objectType.Value);
+            Item1.ComparisonObjectType = (TemplateXml.ComparisonObjectValueType)Convert.ToInt16(objectType.Value);
             return Item1;
         }
         /// <summary>
@@ -696,8 +698,7 @@ namespace QuataRen.Designer.Document
         {
             if (e.Node != null && e.Node .Tag .ToString ()=="Filter")
             {
-                // ToolTipText holds the running index that BindTree wrote for this node, and it is
-                // used here as the ItemFilters key.
+                // ToolTipText holds the ItemFilters key that BindTree wrote for this node.
                 int id = Convert.ToInt16(e.Node.ToolTipText);
                 //取出条件块
                 ItemFilter item = ItemFilters[id];
@@ -706,7 +707,7 @@ namespace QuataRen.Designer.Document
                 TempItem = item;
                 //填充区域
                 
-                ComparisonObjectValueType dataType = item.ComparisonObjectType;
+                ComparisonObjectValueType dataType = (ComparisonObjectValueType)item.ComparisonObjectType;
                 cbFields.Text = item.FieldName;
                 cbComparison.Text = item.Comparison;
                 // Items were added in Enum.GetValues order, so index = value - 1 only holds while
@@ -1044,17 +1045,14 @@ namespace QuataRen.Designer.Document
 
             if (icount > 1)
             {
-                // Brackets are applied to the saved group named in txtGroupName, not to
-                // ItemFilters. A checked node's index is used as a position in that group's
-                // FilterS. The first checked node gets "(" appended to BeforeSign, and the last
-                // one gets ")" appended to AfterSign. For example, with nodes 1 and 3 checked,
-                // filter 1 gets "(" and filter 3 gets ")".
-                FilterGroup filteroup = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text];
+                // Brackets are applied to the conditions in ItemFilters; a checked node's
+                // ToolTipText is its ItemFilters key. The first checked node gets "(" appended to
+                // BeforeSign, and the last one gets ")" appended to AfterSign.
                 int index = Convert.ToInt16(listNode[0].ToolTipText);
-                Filter Temp = filteroup.FilterS[index];
+                Filter Temp = ItemFilters[index];
                 Temp.BeforeSign += "(";
                 index = Convert.ToInt16(listNode[icount - 1].ToolTipText);
-                Temp = filteroup.FilterS[index];
+                Temp = ItemFilters[index];
                 Temp.AfterSign += ")";
                 BindTree();
 
@@ -1081,11 +1079,10 @@ namespace QuataRen.Designer.Document
 
             if (icount > 1)
             {
-                FilterGroup filteroup = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text];
                 int index = Convert.ToInt16(listNode[0].ToolTipText);
-                Filter Temp = filteroup.FilterS[index];
+                Filter Temp = ItemFilters[index];
                 index = Convert.ToInt16(listNode[icount - 1].ToolTipText);
-                Filter Temp2 = filteroup.FilterS[index];
+                Filter Temp2 = ItemFilters[index];
                 // The test only checks that some bracket is present. The lines below always drop
                 // the first character of BeforeSign and the last character of AfterSign. For
                 // example, "((" becomes "(" and "))" becomes ")".

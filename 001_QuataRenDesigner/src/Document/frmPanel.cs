@@ -170,8 +170,8 @@ namespace QuataRen.Designer.Document
             }
 
             
-            cbValueType.DisplayMember = "ItemText";
-            cbValueType.ValueMember = "ItemValues";
+            cbValueType.DisplayMember = "Text";
+            cbValueType.ValueMember = "Value";
             cbValueType.SelectedIndex = 0;
         }
 
@@ -298,10 +298,10 @@ namespace QuataRen.Designer.Document
                     // The type and operator are saved before the self-reference check, so if that
                     // check returns early, the type is already stored while the bookmark text
                     // keeps its earlier value.
-                    cmat.ComputingValueType = (ComputingValueType)Convert.ToInt16(cvs.Value);
+                    cmat.ComputingValueType = (TemplateXml.ComputingValueType)Convert.ToInt16(cvs.Value);
                     cmat.Operator = cbOperators.Text;
 
-                    switch (cmat.ComputingValueType)
+                    switch ((ComputingValueType)cmat.ComputingValueType)
                     { 
                         case ComputingValueType.字符:
                             cmat.ComputingText.Text = txtText.Text;
