@@ -13,6 +13,18 @@ namespace QuataRen.Designer.Document
         public frmExtension()
         {
             InitializeComponent();
+            last = this;
+        }
+
+        private static frmExtension last;
+
+        /// <summary>
+        /// The choice in the window opened last (整体更新 = Up, 次级扩展 = Right; Up when none was
+        /// opened). The document window gives it to the Word-table bookmark it sets.
+        /// </summary>
+        public static TemplateXml.ExtensionDirection Extension
+        {
+            get { return last != null && last.rbRight.Checked ? TemplateXml.ExtensionDirection.Right : TemplateXml.ExtensionDirection.Up; }
         }
 
         /// <summary>
