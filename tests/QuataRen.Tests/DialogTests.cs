@@ -16,7 +16,7 @@ namespace QuataRen.Tests
     public class DialogTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "qr-dialogs-" + Guid.NewGuid().ToString("N"));
-        private readonly Bookmark bm = new Bookmark { Name = "bm1" };
+        private readonly Bookmark bm = new Bookmark { Name = "bm1", ShowType = BookmarkShowType.Text, ValueType = TemplateXml.BookmarkValueType.Datasource };
 
         public DialogTests()
         {
@@ -103,7 +103,7 @@ namespace QuataRen.Tests
                 bm.BookmarkDatasource.FilterGroupName = gv.BookmarkDatasource.FilterGroupName = "过滤组1";
                 Get<ListBox>(f, "lbGroup").SelectedIndex = 0;
                 Get<TextBox>(f, "txtEdit").Text = "g";
-                Call(f, "UpdateGroupName", new object[0]);
+                Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Return));
             }
             FilterGroup group = SavedAndRead().FilterGroups.FilterGroupS["g"];
             Assert.Equal(2, group.FilterS.Count);
@@ -159,6 +159,7 @@ namespace QuataRen.Tests
                 Get<TextBox>(f, "txtMin").Text = "1";
                 Get<TextBox>(f, "txtMax").Text = "9";
                 Call(f, "btnAddCondition_Click");
+                Get<ComboBox>(f, "cbNewValueType").SelectedIndex = 0;
                 Get<TextBox>(f, "txtNewValue").Text = "high";
                 var list = Get<ListBox>(f, "lbCondition");
                 Get<TextBox>(f, "txtText").Text = "other";
@@ -216,6 +217,7 @@ namespace QuataRen.Tests
         public void AChartsAxesAndSeriesAreSavedAndAFurtherSeriesKeepsItsSourceOnLoad()
         {
             var more = new DataDs { SourceName = "ds2", FieldName = "b", FilterGroupName = "g" };
+            bm.ShowType = BookmarkShowType.Chart;
             using (var f = new frmChartData { BookMarkName = "bm1" })
             {
                 f.Show();
