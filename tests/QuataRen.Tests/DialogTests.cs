@@ -82,6 +82,31 @@ namespace QuataRen.Tests
         }
 
         [Fact]
+        public void AConditionsComputingRowsShowTheirOperandAndWriteANewOne()
+        {
+            var con = new Condition();
+            var cc = new ConditionComputing { ComputingValueType = TemplateXml.ComputingValueType.Datasource };
+            cc.ComputingDataSource.SourceName = "ds2";
+            cc.ComputingDataSource.FieldName = "b";
+            cc.ComputingDataSource.ListType = TemplateXml.ListType.Sum;
+            con.ConditionComputings.ConditionComputingS.Add(cc);
+            using (var f = new frmComputings(null, null, con))
+            {
+                f.Show();
+                var rows = Get<FlowLayoutPanel>(f, "panelRows").Controls;
+                Assert.Equal("ds2", Get<ComboBox>(rows[0], "cbDs").Text);
+                Assert.Equal("b", Get<ComboBox>(rows[0], "cbFields").Text);
+                Assert.Equal("合计", Get<ComboBox>(rows[0], "cbListType").Text);
+                Call(f, "btnAdd_Click");
+                Get<TextBox>(rows[1], "txtText").Text = "42";
+                Call(rows[1], "txtText_KeyUp", null, null);
+            }
+            Assert.Equal("ds2", cc.ComputingDataSource.SourceName);
+            Assert.Equal(TemplateXml.ComputingValueType.Text, con.ConditionComputings.ConditionComputingS[1].ComputingValueType);
+            Assert.Equal("42", con.ConditionComputings.ConditionComputingS[1].ComputingText.Text);
+        }
+
+        [Fact]
         public void AFilterGroupGetsItsFiltersBracketsAndARenameFollowedByItsUsers()
         {
             var gv = new GlobalValue { Name = "gv1" };
