@@ -285,10 +285,9 @@ namespace QuataRen.Designer
                 {
                     _dsName = node.Text;
                     // The data source is removed only from the in-memory configuration.
-                    // Global.RefreshDsAndFields is not called here, unlike in the add and edit
-                    // paths.
                     Global.curConfig.DataSources.DataSourceS.Remove(_dsName);
                     RefreshConfig();
+                    Global.RefreshDsAndFields();
                 }
             }
         }
@@ -304,6 +303,7 @@ namespace QuataRen.Designer
                 _dsName = node.Text;
                 RefreshDs(_dsName, false);
                 RefreshConfig();
+                Global.RefreshDsAndFields();
             }
         }
     }

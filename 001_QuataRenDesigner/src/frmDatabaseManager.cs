@@ -497,7 +497,7 @@ namespace QuataRen.Designer
 
         private DataTable GetProcedures(PelmevelDataSource xDataSource)
         {
-            string strSql = "PRAGMA database_list;";
+            string strSql = "SELECT name as \"ROUTINE_NAME\" FROM [sqlite_master] where type='procedure';";
 
             DataSet ds = new DataSet();
             xDataSource.FillDataset(strSql, ds);

@@ -150,7 +150,7 @@ namespace QuataRen.Designer.Document
             else
             {
                 //如果模版Xml文件存在：将Xml映射到对象体中
-                Config curConfig_ = Config.MappingFromFileName(strSilentFileName);
+                Config curConfig_ = Config.MappingFromFileName(strPath);
                 if (curConfig_ != null)
                 {
                     curConfig = curConfig_;
@@ -243,7 +243,7 @@ namespace QuataRen.Designer.Document
             var tempBook = word.GetAllBookmarks();
             foreach (Bookmark book in curConfig.Bookmarks.BookmarkS)
             {
-                if (word.IsBookExists(tempBook, book.Name))
+                if (!word.IsBookExists(tempBook, book.Name))
                 {
                     readyDeleteBookmark.Add(book);
                 }

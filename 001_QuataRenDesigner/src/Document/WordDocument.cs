@@ -56,12 +56,8 @@ namespace QuataRen.Designer.Document
         {
             object app = InvokeMember.GetObjPeoperty(Global.CurDocForm.axOffice, "Application");
             object ActiveDocument = InvokeMember.GetObjPeoperty(app, "ActiveDocument");
-            object ActiveWindow = InvokeMember.GetObjPeoperty(ActiveDocument, "ActiveWindow");
-            object Selection = InvokeMember.GetObjPeoperty(ActiveWindow, "Selection");
-            object Range = InvokeMember.GetObjPeoperty(Selection, "Range");
-            // Only bookmarks within the current selection's range are returned, not every bookmark
-            // in the document.
-            object Bookmarks = InvokeMember.GetObjPeoperty(Range, "Bookmarks");//存储BookMark对象信息,还可以遍历查找BookMark的Range
+            // Every bookmark of the document, as SelectBookmark reads them.
+            object Bookmarks = InvokeMember.GetObjPeoperty(ActiveDocument, "BookMarks");//存储BookMark对象信息,还可以遍历查找BookMark的Range
             return Bookmarks;
         }
 

@@ -89,10 +89,10 @@ namespace QuataRen.Designer.Document
             if (Global.DocumentPath != "")
             {
                 strXMLPath = Global.DocumentPath;
-                // Takes the part after the last backslash, e.g. "C:\r\a.doc" gives "a.doc".
-                strFileName = strXMLPath.Substring(strXMLPath.LastIndexOf("\\") + 1, strXMLPath.Length - strXMLPath.LastIndexOf("\\") - 1);
-                // Replace changes every ".doc" in the path, not only the extension.
-                strXMLPath = Global.DocumentPath.Replace(".doc", ".xml");
+                // Takes the file name, e.g. "C:\r\a.doc" gives "a.doc".
+                strFileName = System.IO.Path.GetFileName(strXMLPath);
+                // The config that Global.InialPara built and loaded for this document.
+                strXMLPath = Global.DocumentConfig;
             }
             // With no document path strXMLPath stays empty; SaveRefValue then swallows the
             // failure, sl stays empty and the no-parameters label is shown.
@@ -233,7 +233,7 @@ namespace QuataRen.Designer.Document
                 int bmCount = config.Bookmarks.BookmarkS.Count;
                 for (int j = 0; j < bmCount; j++)
                 {
-                    if (config.Bookmarks.BookmarkS[j].ValueType == BookmarkValueType.Parameter)
+                    if (config.Bookmarks.BookmarkS[j].ValueType == TemplateXml.BookmarkValueType.Parameter)
                     {
                         string text = config.Bookmarks.BookmarkS[j].BookmarkParameter.Text;
                         List<string> names = RegParas(text);
@@ -247,12 +247,12 @@ namespace QuataRen.Designer.Document
                             }
                         }
                     }
-                    if (config.Bookmarks.BookmarkS[j].ValueType == BookmarkValueType.DataSource)
+                    if (config.Bookmarks.BookmarkS[j].ValueType == TemplateXml.BookmarkValueType.DataSource)
                     {
                         BookmarkDatasource bookmarkDatasource = config.Bookmarks.BookmarkS[j].BookmarkDatasource;
                         foreach (Filter filter in bookmarkDatasource.Filters.FilterS)
                         {
-                            if (filter.ComparisonObjectType == ComparisonObjectValueType.Parameter)
+                            if (filter.ComparisonObjectType == TemplateXml.ComparisonObjectValueType.Parameter)
                             {
                                 string text = filter.FilterParameter.Text;
                                 List<string> names = RegParas(text);
@@ -271,7 +271,7 @@ namespace QuataRen.Designer.Document
                     {
                         for (int m = 0; m < conditionAtts.ConditionAttS[k].ConditionS.Count; m++)
                         {
-                            if (conditionAtts.ConditionAttS[k].ConditionS[m].ComparisonObjectType == ComparisonObjectValueType.Parameter)
+                            if (conditionAtts.ConditionAttS[k].ConditionS[m].ComparisonObjectType == TemplateXml.ComparisonObjectValueType.Parameter)
                             {
                                 string text = conditionAtts.ConditionAttS[k].ConditionS[m].ConditionParameter.Text;
                                 List<string> names = RegParas(text);

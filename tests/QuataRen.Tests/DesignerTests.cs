@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using QuataRen.Designer;
+using QuataRen.Designer.Document;
+using QuataRen.TemplateXml;
+using W = DocumentFormat.OpenXml.Wordprocessing;
+using Xunit;
+
+namespace QuataRen.Tests
+{
+    /// <summary>
+    /// The designer's windows under Xvfb. A message box would wait for a click: a timer closes every
+    /// one and keeps its text in messages.
+    /// </summary>
+    [Collection("Designer")]
+    public class DesignerTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "qr-designer-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer boxCloser = new Timer { Interval = 50 };
+
+        public DesignerTests()
+        {
+            Directory.CreateDirectory(dir);
+            boxCloser.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name != "MessageBoxForm") continue;
+                    messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.Close();
+                    break;
+                }
+            };
+            boxCloser.Start();
+        }
+
+        public void Dispose()
+        {
+            boxCloser.Dispose();
+        }
+
+        private static object Member(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        private string NewDocx(params string[] paragraphs)
+        {
+            string path = Path.Combine(dir, "report.docx");
+            using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new W.Document(new W.Body(
+                    paragraphs.Select(t => new W.Paragraph(new W.Run(new W.Text(t))))));
+            }
+            return path;
+        }
+
+        private static TemplateXml.DataSource NewDataSet(string name, params string[] fields)
+        {
+            var ds = new TemplateXml.DataSource { Name = name, SourceName = "db" };
+            ds.Sql.Text = "select * from t";
+            foreach (string f in fields)
+            {
+                ds.Fields.FieldS.Add(new Field { Text = f });
+            }
+            return ds;
+        }
+
+        [Fact]
+        public void OpeningATemplateFillsTheDataSetListFromItsConfig()
+        {
+            string docx = NewDocx("Sales report", "Total");
+            var main = new frmMain();
+            main.Show();
+            frmDocument frm = main.OpenDocument(docx);
+            Global.curConfig.DataSources.DataSourceS.Add(NewDataSet("sales", "amount"));
+            Global.curConfig.DataSources.DataSourceS.Add(NewDataSet("regions", "region"));
+            Assert.True(main.SaveDocument());
+            frm.Close();
+
+            frm = main.OpenDocument(docx);
+            Assert.Equal(new[] { "sales", "regions" }, frm.cbDs.Items.Cast<string>());
+            Assert.Equal("amount", frm.cbFields.Text);
+            main.Close();
+        }
+
+        [Fact]
+        public void ABookmarkSetOnAParagraphIsSavedInTheDocxAndTheConfig()
+        {
+            string docx = NewDocx("Sales report", "Total");
+            var main = new frmMain();
+            main.Show();
+            frmDocument frm = main.OpenDocument(docx);
+            Global.curConfig.DataSources.DataSourceS.Add(NewDataSet("sales", "region", "amount"));
+            frm.cbDs.Items.Add("sales");
+            frm.cbDs.SelectedIndex = 0;
+            frm.cbFields.SelectedItem = "amount";
+            frm.axOffice.SelectParagraph(1);
+            Click(frm, "btnSetBookmark_Click");
+            Assert.True(main.SaveDocument());
+            string configPath = Global.DocumentConfig;
+            main.Close();
+
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(docx, false))
+            {
+                W.BookmarkStart start = doc.MainDocumentPart.Document.Body.Descendants<W.BookmarkStart>().Single();
+                Assert.Equal("bm1", start.Name.Value);
+                Assert.Equal("Total", start.Ancestors<W.Paragraph>().Single().InnerText);
+            }
+            Bookmark bm = Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm1"];
+            Assert.Equal(TemplateXml.BookmarkValueType.Datasource, bm.ValueType);
+            Assert.Equal("sales", bm.BookmarkDatasource.SourceName);
+            Assert.Equal("amount", bm.BookmarkDatasource.FieldName);
+        }
+
+        private frmDatabaseManager NewDatabaseManager()
+        {
+            string db = Path.Combine(dir, "sample.db");
+            var conn = new DataSourceConfig.DataSource { DataSourceName = "db", DataSourceType = "sqlite" };
+            conn.ConnectionString.Text = "Data Source=" + db;
+            var source = PelmevelDataProvider.DataSourceFactory.CreateInstance(conn.ConnectionString.Text, "sqlite");
+            source.Open();
+            source.FillDataset("create table t(id integer, name text); insert into t values (1, 'a');", new DataSet());
+            source.Close();
+            QuataRen.Designer.DataSource.Global.gDataSources = new DataSourceConfig.DataSources();
+            QuataRen.Designer.DataSource.Global.gDataSources.DataSourceS.Add(conn);
+            Global.curConfig = new Config();
+
+            var f = new frmDatabaseManager("");
+            f.Show();
+            ((ComboBox)Member(f, "cbList")).SelectedItem = "db";
+            return f;
+        }
+
+        [Fact]
+        public void OkOnANewDataSetPutsItWithSqlAndParametersIntoTheConfig()
+        {
+            frmDatabaseManager f = NewDatabaseManager();
+            ((Control)Member(f, "txtSql")).Text = "select * from t where id=#{id}";
+            Click(f, "toolMenuRefresh_Click");
+            ((DataGridView)Member(f, "gridParas")).Rows[0].Cells[1].Value = "1";
+            Click(f, "btnOK_Click");
+
+            Assert.Empty(messages);
+            TemplateXml.DataSource ds = Global.curConfig.DataSources.DataSourceS["db_1"];
+            Assert.Equal("select * from t where id=#{id}", ds.Sql.Text);
+            Assert.Equal("db", ds.SourceName);
+            Assert.Equal("1", ds.Parameters.ParameterS["id"].Text);
+        }
+
+        [Fact]
+        public void APreviewOfAnUnknownTableShowsTheProvidersError()
+        {
+            frmDatabaseManager f = NewDatabaseManager();
+            ((Control)Member(f, "txtSql")).Text = "select * from nosuch";
+            Click(f, "toolMenuSelect_Click");
+            f.Close();
+
+            Assert.Contains(messages, m => m.Contains("no such table"));
+        }
+    }
+}
