@@ -109,20 +109,24 @@ namespace QuataRen.Tests
             frm.cbFields.SelectedItem = "amount";
             frm.axOffice.SelectParagraph(1);
             Click(frm, "btnSetBookmark_Click");
+            frm.axOffice.SelectParagraph(0);
+            frm.cbShowType.SelectedItem = "Word表格";
+            Click(frm, "btnSetBookmark_Click");
             Assert.True(main.SaveDocument());
             string configPath = Global.DocumentConfig;
             main.Close();
 
             using (WordprocessingDocument doc = WordprocessingDocument.Open(docx, false))
             {
-                W.BookmarkStart start = doc.MainDocumentPart.Document.Body.Descendants<W.BookmarkStart>().Single();
-                Assert.Equal("bm1", start.Name.Value);
-                Assert.Equal("Total", start.Ancestors<W.Paragraph>().Single().InnerText);
+                var starts = doc.MainDocumentPart.Document.Body.Descendants<W.BookmarkStart>().ToDictionary(b => b.Name.Value);
+                Assert.Equal(new[] { "bm1", "bm2" }, starts.Keys.OrderBy(k => k));
+                Assert.Equal("Total", starts["bm1"].Ancestors<W.Paragraph>().Single().InnerText);
             }
             Bookmark bm = Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm1"];
             Assert.Equal(TemplateXml.BookmarkValueType.Datasource, bm.ValueType);
             Assert.Equal("sales", bm.BookmarkDatasource.SourceName);
             Assert.Equal("amount", bm.BookmarkDatasource.FieldName);
+            Assert.Equal(BookmarkShowType.WordTable, Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm2"].ShowType);
         }
 
         private frmDatabaseManager NewDatabaseManager()

@@ -20,6 +20,7 @@ namespace QuataRen.Designer.Document
             this.cbDs = new System.Windows.Forms.ToolStripComboBox();
             this.lblFields = new System.Windows.Forms.ToolStripLabel();
             this.cbFields = new System.Windows.Forms.ToolStripComboBox();
+            this.cbShowType = new System.Windows.Forms.ToolStripComboBox();
             this.lblBookmarkname = new System.Windows.Forms.ToolStripLabel();
             this.txtBookmarkname = new System.Windows.Forms.ToolStripComboBox();
             this.btnSetBookmark = new System.Windows.Forms.ToolStripButton();
@@ -39,6 +40,7 @@ namespace QuataRen.Designer.Document
             this.cbDs,
             this.lblFields,
             this.cbFields,
+            this.cbShowType,
             this.lblBookmarkname,
             this.txtBookmarkname,
             this.btnSetBookmark,
@@ -74,6 +76,17 @@ namespace QuataRen.Designer.Document
             this.cbFields.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cbFields.Name = "cbFields";
             this.cbFields.Size = new System.Drawing.Size(100, 25);
+            // 
+            // cbShowType
+            // 
+            this.cbShowType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbShowType.Items.AddRange(new object[] {
+            "文本",
+            "图表",
+            "Excel表格",
+            "Word表格"});
+            this.cbShowType.Name = "cbShowType";
+            this.cbShowType.Size = new System.Drawing.Size(80, 25);
             // 
             // lblBookmarkname
             // 
@@ -154,6 +167,7 @@ namespace QuataRen.Designer.Document
         public System.Windows.Forms.ToolStrip toolMenu;
         public System.Windows.Forms.ToolStripComboBox cbDs;
         public System.Windows.Forms.ToolStripComboBox cbFields;
+        public System.Windows.Forms.ToolStripComboBox cbShowType;
         public System.Windows.Forms.ToolStripComboBox cbGlobalValues;
         public System.Windows.Forms.ToolStripComboBox txtBookmarkname;
         public OfficeControl.AxOfficeControl axOffice;

@@ -6,13 +6,15 @@ namespace QuataRen.Designer.Document
 {
     /// <summary>
     /// The document window (MDI child of frmMain): the Word template in axOffice and a toolbar that
-    /// binds the selected text to a data set field as a bookmark and reads the current bookmark.
+    /// binds the selected text to a data set field as a bookmark shown as cbShowType says (the
+    /// names of ShowType, same numbers as BookmarkShowType) and reads the current bookmark.
     /// </summary>
     public partial class frmDocument : Form
     {
         public frmDocument()
         {
             InitializeComponent();
+            cbShowType.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -47,8 +49,9 @@ namespace QuataRen.Designer.Document
         }
 
         /// <summary>
-        /// Sets the selected text as a bookmark bound to the chosen data set and field; the name is
-        /// the one typed in txtBookmarkname, or a new "bm" + number.
+        /// Sets the selected text as a bookmark bound to the chosen data set and field, shown as chosen
+        /// in cbShowType. The name is the one in txtBookmarkname unless another place already has
+        /// that bookmark; else a new "bm" + number.
         /// </summary>
         private void btnSetBookmark_Click(object sender, EventArgs e)
         {
@@ -59,6 +62,7 @@ namespace QuataRen.Designer.Document
             }
             BookmarkCollection books = Global.curConfig.Bookmarks.BookmarkS;
             string name = txtBookmarkname.Text.Trim();
+            if (books[name] != null && name != new WordDocument().GetBookmarkName()) name = "";
             for (int i = books.Count + 1; name == ""; i++)
             {
                 if (books["bm" + i] == null) name = "bm" + i;
@@ -74,11 +78,11 @@ namespace QuataRen.Designer.Document
                 bm = new Bookmark();
                 bm.Name = name;
                 bm.Bookmarks = Global.curConfig.Bookmarks;
-                bm.ShowType = BookmarkShowType.Text;
                 bm.BookmarkDatasource.ListType = TemplateXml.ListType.Value;
                 books.Add(bm);
             }
             bm.ValueType = TemplateXml.BookmarkValueType.Datasource;
+            bm.ShowType = (BookmarkShowType)(cbShowType.SelectedIndex + 1);
             bm.BookmarkDatasource.SourceName = cbDs.Text;
             bm.BookmarkDatasource.FieldName = cbFields.Text;
             txtBookmarkname.Text = name;
@@ -120,6 +124,10 @@ namespace QuataRen.Designer.Document
             txtBookmarkname.Text = name;
             Global.BookmarkName = name;
             Bookmark bm = Global.curConfig.Bookmarks.BookmarkS[name];
+            if (bm != null && bm.ShowType > 0)
+            {
+                cbShowType.SelectedIndex = (int)bm.ShowType - 1;
+            }
             if (bm != null && bm.ValueType == TemplateXml.BookmarkValueType.Datasource && cbDs.Items.Contains(bm.BookmarkDatasource.SourceName))
             {
                 cbDs.SelectedItem = bm.BookmarkDatasource.SourceName;
