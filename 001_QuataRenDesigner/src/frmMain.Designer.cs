@@ -111,6 +111,7 @@ namespace QuataRen.Designer
             // 
             this.menuParameterSet.Name = "menuParameterSet";
             this.menuParameterSet.Text = "参数设置并生成报告...";
+            this.menuParameterSet.Click += new System.EventHandler(this.menuParameterSet_Click);
             // 
             // statusMain
             // 

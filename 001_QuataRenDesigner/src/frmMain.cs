@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using QuataRen.Data;
 using QuataRen.Designer.Document;
 
 namespace QuataRen.Designer
@@ -22,10 +23,14 @@ namespace QuataRen.Designer
         {
             Global.LoadAllPlugs();
             // The connections come from DataSource.xml beside the program, read as the engine reads it.
-            DataSourceConfig.DataSources dataSources = DataSourceConfig.DataSources.MappingFromFileName(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "DataSource.xml");
-            if (dataSources != null)
+            try
             {
-                DataSource.Global.gDataSources = dataSources;
+                ReadDataSource.Read();
+                DataSource.Global.gDataSources = ReadDataSource.GetDataSource();
+            }
+            catch (Exception ex)
+            {
+                lblLableStatus.Text = ex.Message;
             }
             ShowDataSet();
         }
@@ -138,6 +143,15 @@ namespace QuataRen.Designer
         private void menuExit_Click(object sender, EventArgs e)
         {
             Close();
+        }
+
+        private void menuParameterSet_Click(object sender, EventArgs e)
+        {
+            if (!CheckDocument())
+            {
+                return;
+            }
+            new frmParameterSet().ShowDialog(this);
         }
 
         private void menuDataSet_Click(object sender, EventArgs e)
