@@ -51,9 +51,14 @@ namespace QuataRen.Tests
             return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
+        private static void Call(object form, string method, params object[] args)
+        {
+            form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
         private static void Click(object form, string handler)
         {
-            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            Call(form, handler, null, EventArgs.Empty);
         }
 
         private string NewDocx(params string[] paragraphs)
@@ -129,7 +134,7 @@ namespace QuataRen.Tests
             Assert.Equal(BookmarkShowType.WordTable, Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm2"].ShowType);
         }
 
-        private frmDatabaseManager NewDatabaseManager()
+        private void NewConnection()
         {
             string db = Path.Combine(dir, "sample.db");
             var conn = new DataSourceConfig.DataSource { DataSourceName = "db", DataSourceType = "sqlite" };
@@ -140,6 +145,11 @@ namespace QuataRen.Tests
             source.Close();
             QuataRen.Designer.DataSource.Global.gDataSources = new DataSourceConfig.DataSources();
             QuataRen.Designer.DataSource.Global.gDataSources.DataSourceS.Add(conn);
+        }
+
+        private frmDatabaseManager NewDatabaseManager()
+        {
+            NewConnection();
             Global.curConfig = new Config();
 
             var f = new frmDatabaseManager("");
@@ -162,6 +172,30 @@ namespace QuataRen.Tests
             Assert.Equal("select * from t where id=#{id}", ds.Sql.Text);
             Assert.Equal("db", ds.SourceName);
             Assert.Equal("1", ds.Parameters.ParameterS["id"].Text);
+        }
+
+        [Fact]
+        public void RefreshReadsTheFieldsOfADataSetThroughItsParameters()
+        {
+            var main = new frmMain();
+            main.Show();
+            NewConnection();
+            frmDocument frm = main.OpenDocument(NewDocx("Orders"));
+            TemplateXml.DataSource ds = NewDataSet("orders");
+            ds.Sql.Text = "select id, name from t where id=#{id}";
+            ds.Parameters.ParameterS.Add(new Parameter { Name = "id", Text = "1" });
+            Global.curConfig.DataSources.DataSourceS.Add(ds);
+            var f = new frmDataSet();
+            f.Show();
+            Call(f, "RefreshConfig");
+            var tree = (TreeView)Member(f, "tvDs");
+            tree.SelectedNode = tree.Nodes[0];
+            Click(f, "dsbtnRefrash_Click");
+
+            Assert.Empty(messages);
+            Assert.Equal(new[] { "id", "name" }, ds.Fields.FieldS.Select(x => x.Text));
+            Assert.Equal(new[] { "id", "name" }, frm.cbFields.Items.Cast<string>());
+            main.Close();
         }
 
         [Fact]
