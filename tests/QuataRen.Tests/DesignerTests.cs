@@ -12,6 +12,10 @@ using QuataRen.TemplateXml;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
+// The windows share Mono's one X11 connection and the engine's DataSource.xml beside the tests (the
+// main window reads it at start while engine tests write it): test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace QuataRen.Tests
 {
     /// <summary>
