@@ -49,6 +49,7 @@ namespace QuataRen.Designer.Document
             this.lblGlobalValues,
             this.cbGlobalValues,
             this.toolSeparator2});
+            this.toolMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolMenu.Location = new System.Drawing.Point(0, 0);
             this.toolMenu.Name = "toolMenu";
             this.toolMenu.Size = new System.Drawing.Size(800, 25);
