@@ -2,8 +2,11 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using QuataRen.Designer;
 using QuataRen.Designer.Document;
 using QuataRen.TemplateXml;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 using Xunit;
 
 namespace QuataRen.Tests
@@ -236,6 +239,33 @@ namespace QuataRen.Tests
                 Call(f, "btnOk_Click");
                 Assert.Equal(DialogResult.OK, f.DialogResult);
             }
+        }
+
+        [Fact]
+        public void AWordTableBookmarkSetFromTheToolbarTakesTheExtensionWindowsChoice()
+        {
+            string docx = Path.Combine(dir, "t.docx");
+            using (var doc = WordprocessingDocument.Create(docx, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            {
+                doc.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("Rows")))));
+            }
+            var main = new frmMain();
+            main.Show();
+            frmDocument frm = main.OpenDocument(docx);
+            Global.curConfig.DataSources.DataSourceS.Add(new TemplateXml.DataSource { Name = "ds1" });
+            Global.curConfig.DataSources.DataSourceS["ds1"].Fields.FieldS.Add(new Field { Text = "a" });
+            frm.cbDs.Items.Add("ds1");
+            frm.cbDs.SelectedIndex = 0;
+            frm.axOffice.SelectParagraph(0);
+            frm.cbShowType.SelectedItem = "Word表格";
+            using (var ext = new frmExtension())
+            {
+                Get<RadioButton>(ext, "rbRight").Checked = true;
+                Get<ToolStripButton>(frm, "btnSetBookmark").PerformClick();
+            }
+            Bookmark table = Global.curConfig.Bookmarks.BookmarkS[frm.txtBookmarkname.Text];
+            main.Close();
+            Assert.Equal(ExtensionDirection.Right, table.BookmarkWordTable.Extension);
         }
 
         [Fact]

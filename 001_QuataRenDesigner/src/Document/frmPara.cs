@@ -6,8 +6,8 @@ namespace QuataRen.Designer.Document
 {
     /// <summary>
     /// Picks a template parameter (the data sets' parameters) or, with IsGloalb, also a global
-    /// value. A double-clicked name is inserted into the text as {name}, the form in which the
-    /// engine finds parameters and global values; OK hands the text back in strValue.
+    /// value, listed as the engine finds them in a text: [name] and $[[global]name]]. A
+    /// double-clicked one is inserted into the text; OK hands the text back in strValue.
     /// </summary>
     public class frmPara : Form
     {
@@ -26,9 +26,9 @@ namespace QuataRen.Designer.Document
             {
                 foreach (Parameter parameter in ds.Parameters.ParameterS)
                 {
-                    if (!lbItems.Items.Contains(parameter.Name))
+                    if (!lbItems.Items.Contains("[" + parameter.Name + "]"))
                     {
-                        lbItems.Items.Add(parameter.Name);
+                        lbItems.Items.Add("[" + parameter.Name + "]");
                     }
                 }
             }
@@ -36,10 +36,7 @@ namespace QuataRen.Designer.Document
             {
                 foreach (GlobalValue value in Global.curConfig.GlobalValues.GlobalValueS)
                 {
-                    if (!lbItems.Items.Contains(value.Name))
-                    {
-                        lbItems.Items.Add(value.Name);
-                    }
+                    lbItems.Items.Add("$[[global]" + value.Name + "]]");
                 }
             }
         }
@@ -48,7 +45,7 @@ namespace QuataRen.Designer.Document
         {
             if (lbItems.SelectedIndex > -1)
             {
-                txtValue.SelectedText = "{" + lbItems.Text + "}";
+                txtValue.SelectedText = lbItems.Text;
             }
         }
 
