@@ -166,7 +166,7 @@ namespace QuataRen.Tests
                 Call(f, "btnEdit_Click");
                 Call(f, "btnOk_Click");
             }
-            FilterCollection filters = bm.BookmarkDatasource.Filters.FilterS;
+            FilterCollection filters = SavedAndRead().Bookmarks.BookmarkS["bm1"].BookmarkDatasource.Filters.FilterS;
             Assert.Equal(2, filters.Count);
             Assert.Equal("1", filters[0].FilterText.Text);
             Assert.Equal("9", filters[1].FilterText.Text);
