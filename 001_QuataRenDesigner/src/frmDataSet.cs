@@ -30,14 +30,14 @@ namespace QuataRen.Designer
         /// </summary>
         private string ReplaceRef(string str, TemplateXml.DataSource ds)
         {
-            // Each parameter is substituted in both $Name$ and &Name& form. Replacement is plain
-            // text with no quoting, so for example a parameter id with value 5 turns "where
-            // a=$id$" into "where a=5".
+            // Each parameter is substituted in both #{Name} and @{Name} form, the forms whose names
+            // frmDatabaseManager's grid lists. Replacement is plain text with no quoting, so for
+            // example a parameter id with value 5 turns "where a=#{id}" into "where a=5".
             int count = ds.Parameters.ParameterS.Count;
             for (int i = 0; i < count; i++)
             {
-                str = str.Replace("$" + ds.Parameters.ParameterS[i].Name + "$", ds.Parameters.ParameterS[i].Text);
-                str = str.Replace("&" + ds.Parameters.ParameterS[i].Name + "&", ds.Parameters.ParameterS[i].Text);
+                str = str.Replace("#{" + ds.Parameters.ParameterS[i].Name + "}", ds.Parameters.ParameterS[i].Text);
+                str = str.Replace("@{" + ds.Parameters.ParameterS[i].Name + "}", ds.Parameters.ParameterS[i].Text);
             }
             return str;
         }
@@ -285,10 +285,9 @@ namespace QuataRen.Designer
                 {
                     _dsName = node.Text;
                     // The data source is removed only from the in-memory configuration.
-                    // Global.RefreshDsAndFields is not called here, unlike in the add and edit
-                    // paths.
                     Global.curConfig.DataSources.DataSourceS.Remove(_dsName);
                     RefreshConfig();
+                    Global.RefreshDsAndFields();
                 }
             }
         }
@@ -304,6 +303,7 @@ namespace QuataRen.Designer
                 _dsName = node.Text;
                 RefreshDs(_dsName, false);
                 RefreshConfig();
+                Global.RefreshDsAndFields();
             }
         }
     }
