@@ -67,7 +67,7 @@ namespace QuataRen.Tests
 
         private string NewDocx(params string[] paragraphs)
         {
-            string path = Path.Combine(dir, "report.docx");
+            string path = Path.Combine(dir, Path.GetFileName(dir) + ".docx");
             using (WordprocessingDocument doc = WordprocessingDocument.Create(path, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
                 doc.AddMainDocumentPart().Document = new W.Document(new W.Body(
@@ -136,6 +136,36 @@ namespace QuataRen.Tests
             Assert.Equal("sales", bm.BookmarkDatasource.SourceName);
             Assert.Equal("amount", bm.BookmarkDatasource.FieldName);
             Assert.Equal(BookmarkShowType.WordTable, Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm2"].ShowType);
+        }
+
+        [Fact]
+        public void TheParameterFormGeneratesTheReportFromTheOpenTemplate()
+        {
+            new ReportSample(); // the engine sample: sales rows and DataSource.xml naming "db"
+            var main = new frmMain();
+            main.Show();
+            string docx = NewDocx("Total");
+            frmDocument frm = main.OpenDocument(docx);
+            TemplateXml.DataSource ds = NewDataSet("sales", "amount");
+            ds.Sql.Text = "select amount from sales where region = '[REGION]'";
+            Global.curConfig.DataSources.DataSourceS.Add(ds);
+            frm.cbDs.Items.Add("sales");
+            frm.cbDs.SelectedIndex = 0;
+            frm.axOffice.SelectParagraph(0);
+            Click(frm, "btnSetBookmark_Click");
+            Assert.True(main.SaveDocument());
+
+            var form = new frmParameterSet();
+            form.Show();
+            form.Controls.OfType<TextBox>().Single(t => t.Name == "txtREGION").Text = "West";
+            Click(form, "btnOK_Click");
+            main.Close();
+
+            string report = Path.Combine(AppDomain.CurrentDomain.SetupInformation.ApplicationBase, "mo", Path.GetFileName(docx));
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(report, false))
+            {
+                Assert.StartsWith("20", doc.MainDocumentPart.Document.Body.InnerText);
+            }
         }
 
         private void NewConnection()
