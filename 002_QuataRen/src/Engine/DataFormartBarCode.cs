@@ -91,11 +91,11 @@ namespace QuataRen.Engine
                     //编码内容
                     bc.Data = textValue;
                     //获取二维码图片
-                    bc.MakeImage(ImageFormat.Png, Convert.ToInt32(w), Convert.ToInt32(h), false, false, null, ms);
+                    bc.MakeImage(ImageFormat.Png, Convert.ToInt32(w), Convert.ToInt32(h), IsShowBarCodeText, false, null, ms);
 
-                    // The stream must stay readable while the image is built from it.
+                    // The stream must stay open while the image built from it is in use, so it
+                    // is not closed here.
                     img = Image.FromStream(ms);
-                    ms.Close();
                 }
                 else
                 {
@@ -150,14 +150,15 @@ namespace QuataRen.Engine
                 bool istrue = FeedData(imagePart, BarCodeType, IsShowBarCodeText, textValue, w, h);
                 if (istrue)
                 {
-                    // The relationship id ties the Blip embed to the image part added above.
-                    barCodeElem = ImgGetImage(relationshipId);
+                    // The relationship id ties the Blip embed to the image part added above; the
+                    // drawing id follows the highest one in the document.
+                    barCodeElem = ImgGetImage(relationshipId, mainPart.Document.Descendants<DW.DocProperties>().Select(p => p.Id.Value).DefaultIfEmpty(0U).Max() + 1);
                 }
             }
             return barCodeElem;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private static OpenXmlElement ImgGetImage(string relationshipId)
+        private static OpenXmlElement ImgGetImage(string relationshipId, uint docPrId)
         {
             A.GraphicFrameLocks graphicFrameLocks = new A.GraphicFrameLocks() { NoChangeAspect = true };
             graphicFrameLocks.AddNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -217,7 +218,7 @@ namespace QuataRen.Engine
                         },
                         new DW.DocProperties()
                         {
-                            Id = (UInt32Value)1U,
+                            Id = (UInt32Value)docPrId,
                             Name = "My Bar Code"
                         },
                         new DW.NonVisualGraphicFrameDrawingProperties(graphicFrameLocks),
