@@ -84,7 +84,7 @@ namespace QuataRen.Tests
             AddBarcode(sample, "bm1", "first", "Code128", false);
             AddBarcode(sample, "bm2", "second", "Code128", false);
 
-            string report = Create(sample.Save("trial"));
+            string report = Create(sample.Save("twobarcodes"));
 
             Assert.Equal("first", Decode(Pictures(report).Single().Value));
             Assert.Equal("要生成条码，请联系作者购买软件:qq 10000001 QQ群:10000002", ReportSample.BodyTexts(report)[1]);
