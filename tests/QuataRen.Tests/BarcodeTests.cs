@@ -40,13 +40,13 @@ namespace QuataRen.Tests
             return report.LocalPath;
         }
 
-        /// <summary>The report's pictures: docPr id and image.</summary>
-        private static List<KeyValuePair<uint, Bitmap>> Pictures(string report)
+        /// <summary>The images of the report's pictures.</summary>
+        private static List<Bitmap> Pictures(string report)
         {
             using (WordprocessingDocument doc = WordprocessingDocument.Open(report, false))
             {
-                return doc.MainDocumentPart.Document.Descendants<DW.Inline>().Select(i => new KeyValuePair<uint, Bitmap>(i.DocProperties.Id.Value,
-                    new Bitmap(Image.FromStream(doc.MainDocumentPart.GetPartById(i.Descendants<A.Blip>().First().Embed).GetStream())))).ToList();
+                return doc.MainDocumentPart.Document.Descendants<A.Blip>()
+                    .Select(b => new Bitmap(Image.FromStream(doc.MainDocumentPart.GetPartById(b.Embed).GetStream()))).ToList();
             }
         }
 
@@ -61,7 +61,7 @@ namespace QuataRen.Tests
             ReportSample sample = new ReportSample();
             AddBarcode(sample, "bmCode", "QR-2026-0042", "Code128", true);
 
-            Bitmap image = Pictures(Create(sample.Save("code128"))).Single().Value;
+            Bitmap image = Pictures(Create(sample.Save("code128"))).Single();
 
             Assert.Equal("QR-2026-0042", Decode(image));
             // The text strip under the bars: the bottom row holds no bar.
@@ -74,7 +74,7 @@ namespace QuataRen.Tests
             ReportSample sample = new ReportSample();
             AddBarcode(sample, "bmQR", "https://example.org/订单/42", "QRCode", false);
 
-            Assert.Equal("https://example.org/订单/42", Decode(Pictures(Create(sample.Save("qr"))).Single().Value));
+            Assert.Equal("https://example.org/订单/42", Decode(Pictures(Create(sample.Save("qr"))).Single()));
         }
 
         [Fact]
@@ -86,7 +86,7 @@ namespace QuataRen.Tests
 
             string report = Create(sample.Save("twobarcodes"));
 
-            Assert.Equal("first", Decode(Pictures(report).Single().Value));
+            Assert.Equal("first", Decode(Pictures(report).Single()));
             Assert.Equal("要生成条码，请联系作者购买软件:qq 10000001 QQ群:10000002", ReportSample.BodyTexts(report)[1]);
         }
 
