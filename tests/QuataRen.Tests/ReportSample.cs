@@ -62,20 +62,27 @@ namespace QuataRen.Tests
 
         /// <summary>
         /// Writes name.docx, one paragraph per config bookmark, and the config beside it as name.xml
-        /// (the path the designer passes); returns the config path.
+        /// (the path the designer passes); returns the config path. Chart bookmarks wrap a
+        /// SampleChart; Word-table bookmarks sit in the cells of a one-row table after the paragraphs.
         /// </summary>
         internal string Save(string name)
         {
             Body body = new Body();
-            for (int i = 0; i < Config.Bookmarks.BookmarkS.Count; i++)
-            {
-                body.AppendChild(new Paragraph(new BookmarkStart() { Name = Config.Bookmarks.BookmarkS[i].Name, Id = i.ToString() },
-                    new Run(new Text("old")), new BookmarkEnd() { Id = i.ToString() }));
-            }
-            body.AppendChild(new SectionProperties());
+            TableRow row = new TableRow();
             using (WordprocessingDocument doc = WordprocessingDocument.Create(Path.Combine(Folder, name + ".docx"), DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
             {
-                doc.AddMainDocumentPart().Document = new Document(body);
+                MainDocumentPart main = doc.AddMainDocumentPart();
+                for (int i = 0; i < Config.Bookmarks.BookmarkS.Count; i++)
+                {
+                    Bookmark bm = Config.Bookmarks.BookmarkS[i];
+                    Paragraph p = new Paragraph(new BookmarkStart() { Name = bm.Name, Id = i.ToString() },
+                        bm.ShowType == BookmarkShowType.Chart ? new Run(SalesReportExample.SampleChart.Make(main, (uint)i + 1, "category", "series")) : new Run(new Text("old")),
+                        new BookmarkEnd() { Id = i.ToString() });
+                    if (bm.ShowType == BookmarkShowType.WordTable) row.AppendChild(new TableCell(p)); else body.AppendChild(p);
+                }
+                if (row.HasChildren) body.AppendChild(new Table(row));
+                body.AppendChild(new SectionProperties());
+                main.Document = new Document(body);
             }
             string configPath = Path.Combine(Folder, name + ".xml");
             Config.Save(configPath);

@@ -119,7 +119,7 @@ namespace QuataRen.Engine
                         // per series after it. Columns past Z get an empty name from
                         // GetExcelColumnName.
                         int columnCle = shellData.Elements<Row>().First().Descendants<Cell>().Count();
-                        var tableRef = "";
+                        var tableRef = GetExcelColumnName(columnCle - 1) + 1; // the header row alone when no value cell is written
 
 
                         for (int i = 0; i < dtLongitudinal.Rows.Count; i++)
@@ -228,11 +228,6 @@ namespace QuataRen.Engine
 
                                         cell.CellValue = new CellValue(tempColumnValue);
                                         cell.DataType = new EnumValue<CellValues>(CellValues.Number);
-
-                                        // Only a newly appended value cell moves the table's end
-                                        // corner; rows that already existed in the template leave
-                                        // tableRef as it was.
-                                        tableRef = colName + (i + 2);
                                     }
                                     else
                                     {
@@ -240,6 +235,8 @@ namespace QuataRen.Engine
                                         cell.CellValue = new CellValue(tempColumnValue);
                                         cell.DataType = new EnumValue<CellValues>(CellValues.Number);
                                     }
+                                    // Every written value cell moves the table's end corner.
+                                    tableRef = colName + (i + 2);
                                 }
 
                                 #endregion
@@ -275,7 +272,7 @@ namespace QuataRen.Engine
                                     if (j == 0)
                                     {
                                         // 将各柱能的横向新的数据插入到数据里面
-                                        singleSeriesData.StringReference.Formula.Text = "Sheet1!$A$" + (i + 2);        //坐标值是字符串 横坐标$A$
+                                        singleSeriesData.StringReference.Formula.Text = "Sheet1!$A$2:$A$" + (i + 2);        //坐标值是字符串 横坐标$A$
                                         // The point count is i + 1 because indices start at 0. For
                                         // example, appending index 4 gives a count of 5.
                                         singleSeriesData.StringReference.StringCache.PointCount.Val = (uint)(i + 1);      //横坐标的个数(指个数不是数目)
@@ -336,9 +333,8 @@ namespace QuataRen.Engine
                         // The table part is looked up on the first worksheet part, which is
                         // assumed to be the same sheet as the first Sheet entry used above.
                         TableDefinitionPart tableSheet = (TableDefinitionPart)workbookPart.WorksheetParts.First().GetPartById(tableParts.Descendants<TablePart>().First().Id);
-                        // The table range runs from A1 to the last cell appended in this run, so
-                        // the chart's table covers every newly written row. If no cell was
-                        // appended, tableRef stays empty and the reference becomes just "A1:".
+                        // The table range runs from A1 to the last value cell written in this run, so
+                        // the chart's table covers every written row.
                         tableSheet.Table.Reference = "A1:" + tableRef;
 
                         #endregion

@@ -109,7 +109,7 @@ namespace QuataRen.Engine
                                 strValue = ListCalculator.GetListValue(
                                     xmlBookMarkNode.BookmarkDatasource.ListType, dtbl,
                                     xmlBookMarkNode.BookmarkDatasource.FieldName,
-                                    xmlBookMarkNode.BookmarkDatasource.Filters.FilterS, i - 1);
+                                    xmlBookMarkNode.BookmarkDatasource.Filters.FilterS, fillRows);
                             }
 
                             break;
