@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Drawing.Charts;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using QuataRen.Engine;
@@ -29,9 +32,26 @@ namespace SalesReportExample
             Console.WriteLine("Report written to " + Path.GetFullPath(report.LocalPath));
             using (WordprocessingDocument doc = WordprocessingDocument.Open(report.LocalPath, false))
             {
-                foreach (Paragraph paragraph in doc.MainDocumentPart.Document.Body.Elements<Paragraph>())
+                foreach (OpenXmlElement element in doc.MainDocumentPart.Document.Body.Elements())
                 {
-                    Console.WriteLine("  " + paragraph.InnerText);
+                    if (element is Table)
+                    {
+                        foreach (TableRow row in element.Elements<TableRow>())
+                        {
+                            Console.WriteLine("  | " + string.Join(" | ", row.Elements<TableCell>().Select(c => c.InnerText)) + " |");
+                        }
+                    }
+                    else if (element is Paragraph)
+                    {
+                        Console.WriteLine("  " + element.InnerText);
+                    }
+                    // A chart prints its points as "category=value" from the chart's cached data.
+                    foreach (ChartReference reference in element.Descendants<ChartReference>())
+                    {
+                        ChartSpace chart = ((ChartPart)doc.MainDocumentPart.GetPartById(reference.Id)).ChartSpace;
+                        List<NumericValue> values = chart.Descendants<Values>().First().Descendants<NumericValue>().ToList();
+                        Console.WriteLine("  [chart] " + string.Join(", ", chart.Descendants<CategoryAxisData>().First().Descendants<NumericValue>().Select((c, i) => c.Text + "=" + values[i].Text)));
+                    }
                 }
             }
             return 0;

@@ -15,7 +15,7 @@ namespace SalesReportExample
     /// <summary>
     /// A column chart for a template, as Word saves one: a chart part holding one series with one
     /// point ("old", 0) and its embedded workbook (Sheet1: header row, that point's row, a table
-    /// over both). The engine's chart bookmarks fill such charts. The tests use it too.
+    /// over both; two cell formats). The engine's chart bookmarks fill such charts. The tests use it too.
     /// </summary>
     internal static class SampleChart
     {
@@ -36,6 +36,10 @@ namespace SalesReportExample
                     tablePart.Table = new Table(new TableColumns(new TableColumn() { Id = 1, Name = category }, new TableColumn() { Id = 2, Name = series }) { Count = 2 })
                     { Id = id, Name = "Table" + id, DisplayName = "Table" + id, Reference = "A1:B2" };
                     sheetPart.Worksheet.Append(new TableParts(new TablePart() { Id = sheetPart.GetIdOfPart(tablePart) }) { Count = 1 });
+                    // Two cell formats: the engine writes its cells with style 1.
+                    workbookPart.AddNewPart<WorkbookStylesPart>().Stylesheet = new Stylesheet(new Fonts(new Font()) { Count = 1 },
+                        new Fills(new Fill(new PatternFill() { PatternType = PatternValues.None })) { Count = 1 }, new Borders(new Border()) { Count = 1 },
+                        new CellFormats(new CellFormat(), new CellFormat()) { Count = 2 });
                     workbookPart.Workbook = new Workbook(new Sheets(new Sheet() { Name = "Sheet1", SheetId = 1, Id = workbookPart.GetIdOfPart(sheetPart) }));
                 }
                 stream.Position = 0;

@@ -9,7 +9,8 @@ namespace SalesReportExample
     /// <summary>
     /// Makes the example's sample in the application folder: the SQLite file sales.db, the
     /// DataSource.xml that names it "sales_db" (the engine reads it from that folder), and the
-    /// template SalesReport.docx whose bookmarks SalesReport.xml describes.
+    /// template SalesReport.docx (text lines, a Word table, a chart) whose bookmarks SalesReport.xml
+    /// describes.
     /// </summary>
     internal static class SampleFiles
     {
@@ -39,11 +40,29 @@ namespace SalesReportExample
             AddLine(body, 5, "Average order: ", "bmAverage");
             AddLine(body, 6, "Largest order: ", "bmLargest");
             AddLine(body, 7, "Share of the region (%): ", "bmShare");
-            body.AppendChild(new SectionProperties());
+            // A Word table whose bookmark row gets one row per order of the region.
+            body.AppendChild(new Paragraph(new Run(new Text("Orders of the region:"))));
+            body.AppendChild(new Table(new TableProperties(new TableBorders(new TopBorder() { Val = BorderValues.Single }, new LeftBorder() { Val = BorderValues.Single },
+                    new BottomBorder() { Val = BorderValues.Single }, new RightBorder() { Val = BorderValues.Single },
+                    new InsideHorizontalBorder() { Val = BorderValues.Single }, new InsideVerticalBorder() { Val = BorderValues.Single })),
+                new TableGrid(new GridColumn() { Width = "3000" }, new GridColumn() { Width = "3000" }), new TableRow(Cell(new Run(new Text("Product"))), Cell(new Run(new Text("Amount")))),
+                new TableRow(Cell(new BookmarkStart() { Name = "bmOrderProduct", Id = "8" }, new Run(new Text("...")), new BookmarkEnd() { Id = "8" }),
+                    Cell(new BookmarkStart() { Name = "bmOrderAmount", Id = "9" }, new Run(new Text("...")), new BookmarkEnd() { Id = "9" }))));
             using (WordprocessingDocument doc = WordprocessingDocument.Create(Path.Combine(folder, "SalesReport.docx"), WordprocessingDocumentType.Document))
             {
-                doc.AddMainDocumentPart().Document = new Document(body);
+                MainDocumentPart main = doc.AddMainDocumentPart();
+                // A column chart whose bookmark gets one column per region.
+                body.AppendChild(new Paragraph(new Run(new Text("Sales by region:"))));
+                body.AppendChild(new Paragraph(new BookmarkStart() { Name = "bmRegionChart", Id = "10" },
+                    new Run(SampleChart.Make(main, 1, "Region", "Sales")), new BookmarkEnd() { Id = "10" }));
+                body.AppendChild(new SectionProperties());
+                main.Document = new Document(body);
             }
+        }
+
+        private static TableCell Cell(params OpenXmlElement[] content)
+        {
+            return new TableCell(new Paragraph(content));
         }
 
         /// <summary>
