@@ -101,6 +101,18 @@ namespace QuataRen.Tests
         }
 
         [Fact]
+        public void AChartOfAMissingDataSetKeepsItsDataAndShowsTheErrorAfterIt()
+        {
+            ReportSample sample = new ReportSample();
+            AddChart(sample, "bmChart", "nosuch");
+
+            string report = Create(sample, "missing");
+
+            Assert.Equal("old", ChartData(report, 0)[0]);
+            Assert.Equal("未能获取到数据：nosuch对应的数据集", ReportSample.BodyTexts(report)[0]);
+        }
+
+        [Fact]
         public void InTrialModeTheSecondChartStaysAndAFirstChartOfOneRecordKeepsItsSheetTable()
         {
             ReportSample sample = new ReportSample();
