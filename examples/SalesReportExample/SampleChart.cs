@@ -13,9 +13,10 @@ using Values = DocumentFormat.OpenXml.Drawing.Charts.Values;
 namespace SalesReportExample
 {
     /// <summary>
-    /// A column chart for a template, as Word saves one: a chart part holding one series with one
-    /// point ("old", 0) and its embedded workbook (Sheet1: header row, that point's row, a table
-    /// over both; two cell formats). The engine's chart bookmarks fill such charts. The tests use it too.
+    /// A minimal column chart for a template, of the shape Word saves: a chart part holding one
+    /// series with one point ("old", 0) and its embedded workbook (Sheet1: header row, that point's
+    /// row, a table over both; two cell formats). The engine's chart bookmarks fill such charts.
+    /// The tests use it too.
     /// </summary>
     internal static class SampleChart
     {
