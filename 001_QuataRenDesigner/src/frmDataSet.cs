@@ -30,13 +30,13 @@ namespace QuataRen.Designer
         /// </summary>
         private string ReplaceRef(string str, TemplateXml.DataSource ds)
         {
-            // Each parameter is substituted in both #{Name} and @{Name} form, the forms whose names
+            // Each parameter is substituted in both [Name] and @{Name} form, the forms whose names
             // frmDatabaseManager's grid lists. Replacement is plain text with no quoting, so for
-            // example a parameter id with value 5 turns "where a=#{id}" into "where a=5".
+            // example a parameter id with value 5 turns "where a=[id]" into "where a=5".
             int count = ds.Parameters.ParameterS.Count;
             for (int i = 0; i < count; i++)
             {
-                str = str.Replace("#{" + ds.Parameters.ParameterS[i].Name + "}", ds.Parameters.ParameterS[i].Text);
+                str = str.Replace("[" + ds.Parameters.ParameterS[i].Name + "]", ds.Parameters.ParameterS[i].Text);
                 str = str.Replace("@{" + ds.Parameters.ParameterS[i].Name + "}", ds.Parameters.ParameterS[i].Text);
             }
             return str;

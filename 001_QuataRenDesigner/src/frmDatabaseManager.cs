@@ -140,7 +140,7 @@ namespace QuataRen.Designer
         {
             Dictionary<string, bool> dic = new Dictionary<string, bool>();
             // The lazy match stops at the first closing brace, so two placeholders on one line
-            // stay separate. Both prefixes strip down to the same key, so "@{id}" and "#{id}"
+            // stay separate. Both forms strip down to the same key, so "@{id}" and "[id]"
             // yield one parameter "id".
             Regex r = new Regex(@"\x40\x7B.*?\x7D");
             MatchCollection mc = r.Matches(text);
@@ -161,14 +161,14 @@ namespace QuataRen.Designer
                 }
             }
 
-            r = new Regex(@"\x23\x7B.*?\x7D");
+            r = new Regex(@"\[[^\[\]]+\]");
             mc = r.Matches(text);
 
             for (int i = 0; i < mc.Count; i++)
             {
                 for (int k = 0; k < mc[i].Groups.Count; k++)
                 {
-                    str = mc[i].Groups[k].Value.Replace("#{", "").Replace("}", "");
+                    str = mc[i].Groups[k].Value.Replace("[", "").Replace("]", "");
 
                     if (dic.ContainsKey(str) == false)
                     {
@@ -303,8 +303,8 @@ namespace QuataRen.Designer
             }
 
             // Turning @{name} into {name} first means ReplaceRef's @{ pass finds nothing here, so
-            // only #{name} placeholders get grid values in the preview. Example: a row id = 5
-            // turns "where id=#{id}" into "where id=5", while "@{id}" reaches the query as "{id}".
+            // only [name] placeholders get grid values in the preview. Example: a row id = 5
+            // turns "where id=[id]" into "where id=5", while "@{id}" reaches the query as "{id}".
             string strSql = ReplaceRef(txtSql.Text.Replace("@{", "{"));
             QuataRen.DataSourceConfig.DataSource ds = DataSource.Global.gDataSources.DataSourceS[cbList.Text];
 
@@ -350,11 +350,11 @@ namespace QuataRen.Designer
                 {
                     // Every occurrence is replaced. A null grid value removes the placeholder, and
                     // values go in as raw text.
-                    str = str.Replace("#{" + gridParas.Rows[i].Cells[0].Value.ToString() + "}", value.ToString());
+                    str = str.Replace("[" + gridParas.Rows[i].Cells[0].Value.ToString() + "]", value.ToString());
                 }
                 else
                 {
-                    str = str.Replace("#{" + gridParas.Rows[i].Cells[0].Value.ToString() + "}", "");
+                    str = str.Replace("[" + gridParas.Rows[i].Cells[0].Value.ToString() + "]", "");
                 }
             }
 

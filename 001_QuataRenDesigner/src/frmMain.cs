@@ -69,9 +69,9 @@ namespace QuataRen.Designer
             }
             Global.ClearNoUserBookMark();
             Global.CurDocForm.axOffice.Save();
-            Global.curConfig.Save(Global.DocumentConfig);
-            lblLableStatus.Text = "已保存：" + Global.DocumentConfig;
-            return true;
+            bool saved = Global.curConfig.Save(Global.DocumentConfig);
+            lblLableStatus.Text = (saved ? "已保存：" : "保存失败：") + Global.DocumentConfig;
+            return saved;
         }
 
         private bool CheckDocument()

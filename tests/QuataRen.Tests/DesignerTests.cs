@@ -196,14 +196,14 @@ namespace QuataRen.Tests
         public void OkOnANewDataSetPutsItWithSqlAndParametersIntoTheConfig()
         {
             frmDatabaseManager f = NewDatabaseManager();
-            ((Control)Member(f, "txtSql")).Text = "select * from t where id=#{id}";
+            ((Control)Member(f, "txtSql")).Text = "select * from t where id=[id]";
             Click(f, "toolMenuRefresh_Click");
             ((DataGridView)Member(f, "gridParas")).Rows[0].Cells[1].Value = "1";
             Click(f, "btnOK_Click");
 
             Assert.Empty(messages);
             TemplateXml.DataSource ds = Global.curConfig.DataSources.DataSourceS["db_1"];
-            Assert.Equal("select * from t where id=#{id}", ds.Sql.Text);
+            Assert.Equal("select * from t where id=[id]", ds.Sql.Text);
             Assert.Equal("db", ds.SourceName);
             Assert.Equal("1", ds.Parameters.ParameterS["id"].Text);
         }
@@ -216,7 +216,7 @@ namespace QuataRen.Tests
             NewConnection();
             frmDocument frm = main.OpenDocument(NewDocx("Orders"));
             TemplateXml.DataSource ds = NewDataSet("orders");
-            ds.Sql.Text = "select id, name from t where id=#{id}";
+            ds.Sql.Text = "select id, name from t where id=[id]";
             ds.Parameters.ParameterS.Add(new Parameter { Name = "id", Text = "1" });
             Global.curConfig.DataSources.DataSourceS.Add(ds);
             var f = new frmDataSet();
