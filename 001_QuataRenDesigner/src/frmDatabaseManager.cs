@@ -414,7 +414,7 @@ namespace QuataRen.Designer
                         xTable = GetProcedures(xDataSource);
                         for (int i = 0; i < xTable.Rows.Count; i++)
                         {
-                            tvTables.Nodes[2].Nodes.Add(xTable.Rows[i]["ROUTINE_NAME"].ToString());
+                            tvTables.Nodes[2].Nodes.Add(xTable.Rows[i]["name"].ToString());
                         }
                     }
                     else
@@ -497,7 +497,7 @@ namespace QuataRen.Designer
 
         private DataTable GetProcedures(PelmevelDataSource xDataSource)
         {
-            string strSql = "SELECT name as \"ROUTINE_NAME\" FROM [sqlite_master] where type='procedure';";
+            string strSql = "PRAGMA database_list;";
 
             DataSet ds = new DataSet();
             xDataSource.FillDataset(strSql, ds);

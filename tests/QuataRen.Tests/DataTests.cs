@@ -21,19 +21,36 @@ namespace QuataRen.Tests
             DataSource.InsertDictionary(sample.Config, true);
         }
 
+        private static Filter DataSetFilter(string dataSet)
+        {
+            Filter filter = new Filter() { FieldName = "amount", Comparison = ">", ComparisonObjectType = ComparisonObjectValueType.Datasource };
+            filter.FilterDatasource.SourceName = dataSet;
+            filter.FilterDatasource.FieldName = "price";
+            return filter;
+        }
+
         [Fact]
         public void EachDataSetIsCachedWithItsRowsAndTheParameterReachesTheSql()
         {
             ReportSample sample = new ReportSample();
             sample.AddDataSet("all", "db", "select region, amount from sales");
             sample.AddDataSet("region", "db", "select region, amount from sales where region = '[REGION]'");
-            sample.AddDataBookmark("bmAll", "all", "amount", ListType.Sum);
+            sample.AddDataSet("prices", "db", "select price from prices");
+            sample.AddDataSet("inGroup", "db", "select price from prices");
+            sample.AddDataSet("inGlobal", "db", "select price from prices");
+            sample.AddDataBookmark("bmAll", "all", "amount", ListType.Sum).BookmarkDatasource.Filters.FilterS.Add(DataSetFilter("prices"));
             sample.AddDataBookmark("bmRegion", "region", "amount", ListType.Sum);
+            sample.Config.FilterGroups.FilterGroupS.Add(new FilterGroup() { Name = "group" });
+            sample.Config.FilterGroups.FilterGroupS[0].FilterS.Add(DataSetFilter("inGroup"));
+            sample.Config.GlobalValues.GlobalValueS.Add(new TemplateXml.GlobalValue() { Name = "g", ValueType = GlobalValueType.Text });
+            sample.Config.GlobalValues.GlobalValueS[0].BookmarkDatasource.Filters.FilterS.Add(DataSetFilter("inGlobal"));
 
             Fill(sample, new Dictionary<string, string>() { { "REGION", "East" } });
 
             Assert.Equal(new long[] { 10, 20, 30 }, DataSource.List()["all"].Rows.Cast<DataRow>().Select(r => (long)r["amount"]));
             Assert.Equal(new long[] { 10, 30 }, DataSource.List()["region"].Rows.Cast<DataRow>().Select(r => (long)r["amount"]));
+            Assert.Equal(1234567.891, DataSource.List()["prices"].Rows[0]["price"]);
+            Assert.True(DataSource.List().ContainsKey("inGroup") && DataSource.List().ContainsKey("inGlobal"));
         }
 
         [Fact]

@@ -202,6 +202,7 @@ namespace QuataRen.Tests
             Click(f, "btnOK_Click");
 
             Assert.Empty(messages);
+            Assert.Equal("t", ((TreeView)Member(f, "tvTables")).Nodes[0].Nodes[0].Text);
             TemplateXml.DataSource ds = Global.curConfig.DataSources.DataSourceS["db_1"];
             Assert.Equal("select * from t where id=[id]", ds.Sql.Text);
             Assert.Equal("db", ds.SourceName);

@@ -25,11 +25,13 @@ namespace QuataRen.Tests
             sample.AddDataSet("blank", "db", "select name from blank");
             sample.Config.GlobalValues.GlobalValueS.Add(new GlobalValue() { Name = "g1", ValueType = GlobalValueType.Text });
             sample.Config.GlobalValues.GlobalValueS[0].BookmarkText.Text = "G";
+            sample.Config.GlobalValues.GlobalValueS.Add(new GlobalValue() { Name = "g2", ValueType = GlobalValueType.Text });
+            sample.Config.GlobalValues.GlobalValueS[1].BookmarkText.Text = "H";
             sample.Config.Defindeds.DefindedS.NullValueShow.Enable = true;
             sample.Config.Defindeds.DefindedS.NullValueShow.Value = "-";
 
             sample.AddBookmark("bmText", BookmarkValueType.Text).BookmarkText.Text = "hello";
-            sample.AddBookmark("bmPara", BookmarkValueType.Parameter).BookmarkParameter.Text = "Region [region]";
+            sample.AddBookmark("bmPara", BookmarkValueType.Parameter).BookmarkParameter.Text = "Region [region] $[[global]g1]] to $[[global]g2]]";
             sample.AddDataBookmark("bmSum", "sales", "amount", ListType.Sum);
             Filter filter = new Filter() { FieldName = "amount", Comparison = ">", ComparisonObjectType = ComparisonObjectValueType.Text };
             filter.FilterText.Text = "15";
@@ -51,9 +53,9 @@ namespace QuataRen.Tests
             format.BookmarkDataformat.DataFormatType = DataFormatType.Number;
             format.BookmarkDataformat.FormatString.Text = "0.00";
 
-            List<string> texts = Create("types.docx", sample.Save("types"), new Dictionary<string, string>() { { "REGION", "East" } });
+            List<string> texts = Create("types.docx", sample.Save("types"), new Dictionary<string, string>() { { "REGION", "A$0" } });
 
-            Assert.Equal(new[] { "hello", "Region East", "60", "50", "hello", "62", "G", "90", "-", "20.00", Notice, "" }, texts);
+            Assert.Equal(new[] { "hello", "Region A$0 G to H", "60", "50", "hello", "62", "G", "90", "-", "20.00", Notice, "" }, texts);
         }
 
         [Fact]

@@ -11,7 +11,7 @@ namespace QuataRen.Tests
 {
     /// <summary>
     /// The engine's sample for tests: a temp folder with a SQLite file (sales: East 10, West 20,
-    /// East 30; an empty table "blank"), DataSource.xml in the application base naming it "db"
+    /// East 30; an empty table "blank"; prices: one REAL 1234567.891), DataSource.xml in the application base naming it "db"
     /// (the engine reads it only there), and Word templates whose bookmarks wrap one run "old".
     /// The engine keeps its state in statics: test classes that run it share the "Engine" collection.
     /// </summary>
@@ -29,7 +29,8 @@ namespace QuataRen.Tests
             {
                 connection.Open();
                 command.CommandText = "create table sales(region text, amount integer);"
-                    + "insert into sales values('East', 10), ('West', 20), ('East', 30); create table blank(name text);";
+                    + "insert into sales values('East', 10), ('West', 20), ('East', 30); create table blank(name text);"
+                    + "create table prices(price real); insert into prices values(1234567.891);";
                 command.ExecuteNonQuery();
             }
             File.WriteAllText(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "DataSource.xml",

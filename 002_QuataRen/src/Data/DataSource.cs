@@ -32,6 +32,7 @@ namespace QuataRen.Data
                         rows.Add(DatasourceName);
                     }
                 }
+                AddFilterDatasources(rows, bk.BookmarkDatasource.Filters.FilterS);
                 ConditionAtts attss = bk.ConditionAtts;
                 for (int j = 0; j < attss.ConditionAttS.Count; j++)
                 {
@@ -128,9 +129,14 @@ namespace QuataRen.Data
                     }
                 }
             }
+            foreach (FilterGroup group in xmlConfig.FilterGroups.FilterGroupS)
+            {
+                AddFilterDatasources(rows, group.FilterS);
+            }
             GlobalValueCollection gvc = xmlConfig.GlobalValues.GlobalValueS;
             foreach (GlobalValue gv in gvc)
             {
+                AddFilterDatasources(rows, gv.BookmarkDatasource.Filters.FilterS);
                 if (gv.ValueType == GlobalValueType.Datasource)
                 {
                     string DatasourceName = gv.BookmarkDatasource.SourceName;
@@ -217,6 +223,17 @@ namespace QuataRen.Data
                         }
                     }
                     
+                }
+            }
+        }
+        static void AddFilterDatasources(List<string> rows, FilterCollection filters)
+        {
+            foreach (Filter filter in filters)
+            {
+                if (filter.ComparisonObjectType == ComparisonObjectValueType.Datasource
+                    && !rows.Contains(filter.FilterDatasource.SourceName))
+                {
+                    rows.Add(filter.FilterDatasource.SourceName);
                 }
             }
         }

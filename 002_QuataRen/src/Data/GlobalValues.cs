@@ -104,9 +104,7 @@ namespace QuataRen.Data
         public static List<string> RegValues(string text)
         {
             List<string> lst = new List<string>();
-            // The match is greedy, so several $[[global...]] tokens on one line can merge into a
-            // single match that runs from the first opening marker to the last closing marker.
-            Regex r = new Regex(@"\$\[\[global.*\].+\]\]");
+            Regex r = new Regex(@"\$\[\[global.*?\].+?\]\]");
             MatchCollection ms = r.Matches(text);
             for (int i = 0; i < ms.Count; i++)
             {

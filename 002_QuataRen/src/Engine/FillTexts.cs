@@ -57,7 +57,7 @@ namespace QuataRen.Engine
                             {
                                 strParasValue = "";
                             }
-                            strParameter = Regex.Replace(strParameter, Regex.Escape("[" + strParaName + "]"), strParasValue, RegexOptions.IgnoreCase);
+                            strParameter = Regex.Replace(strParameter, Regex.Escape("[" + strParaName + "]"), strParasValue.Replace("$", "$$"), RegexOptions.IgnoreCase);
                         }
 
                         // Global values are substituted after parameters. Any $[[global]name]] that a

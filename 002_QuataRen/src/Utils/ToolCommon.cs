@@ -24,7 +24,7 @@ namespace QuataRen.Utils
                 {
                     strResult = "";
                 }
-                strValue = Regex.Replace(strValue, Regex.Escape("[" + var + "]"), strResult, RegexOptions.IgnoreCase);
+                strValue = Regex.Replace(strValue, Regex.Escape("[" + var + "]"), strResult.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             //再对全局变量解析
             List<string> varList = GlobalValues.RegValues(strValue);
