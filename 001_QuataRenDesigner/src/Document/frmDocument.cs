@@ -35,9 +35,15 @@ namespace QuataRen.Designer.Document
         private void cbDs_SelectedIndexChanged(object sender, EventArgs e)
         {
             cbFields.Items.Clear();
-            if (Global.curConfig == null) return;
+            if (Global.curConfig == null)
+            {
+                return;
+            }
             TemplateXml.DataSource ds = Global.curConfig.DataSources.DataSourceS[cbDs.Text];
-            if (ds == null) return;
+            if (ds == null)
+            {
+                return;
+            }
             foreach (Field f in ds.Fields.FieldS)
             {
                 cbFields.Items.Add(f.Text);
@@ -62,10 +68,16 @@ namespace QuataRen.Designer.Document
             }
             BookmarkCollection books = Global.curConfig.Bookmarks.BookmarkS;
             string name = txtBookmarkname.Text.Trim();
-            if (books[name] != null && name != new WordDocument().GetBookmarkName()) name = "";
+            if (books[name] != null && name != new WordDocument().GetBookmarkName())
+            {
+                name = "";
+            }
             for (int i = books.Count + 1; name == ""; i++)
             {
-                if (books["bm" + i] == null) name = "bm" + i;
+                if (books["bm" + i] == null)
+                {
+                    name = "bm" + i;
+                }
             }
             if (!new WordDocument().SetBookmark(name))
             {
@@ -94,7 +106,10 @@ namespace QuataRen.Designer.Document
         /// </summary>
         private void btnGetBookmark_Click(object sender, EventArgs e)
         {
-            if (!Global.IsHaveDocument) return;
+            if (!Global.IsHaveDocument)
+            {
+                return;
+            }
             ShowBookmark(new WordDocument().GetBookmarkName());
         }
 
@@ -104,7 +119,10 @@ namespace QuataRen.Designer.Document
         private void txtBookmarkname_DropDown(object sender, EventArgs e)
         {
             txtBookmarkname.Items.Clear();
-            if (!Global.IsHaveDocument) return;
+            if (!Global.IsHaveDocument)
+            {
+                return;
+            }
             foreach (Bookmark bm in Global.curConfig.Bookmarks.BookmarkS)
             {
                 txtBookmarkname.Items.Add(bm.Name);
@@ -113,7 +131,10 @@ namespace QuataRen.Designer.Document
 
         private void txtBookmarkname_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (!Global.IsHaveDocument || txtBookmarkname.SelectedIndex < 0) return;
+            if (!Global.IsHaveDocument || txtBookmarkname.SelectedIndex < 0)
+            {
+                return;
+            }
             string name = txtBookmarkname.Text;
             new WordDocument().SelectBookmark(name);
             ShowBookmark(name);

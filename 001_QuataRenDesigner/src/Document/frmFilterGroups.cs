@@ -90,12 +90,18 @@ namespace QuataRen.Designer.Document
                 }
                 foreach (DataDs ds in item.BookmarkChart.DataList.DataDsS)
                 {
-                    if (ds.FilterGroupName == str) ds.FilterGroupName = strNew;
+                    if (ds.FilterGroupName == str)
+                    {
+                        ds.FilterGroupName = strNew;
+                    }
                 }
             }
             foreach (GlobalValue item in Global.curConfig.GlobalValues.GlobalValueS)
             {
-                if (item.BookmarkDatasource.FilterGroupName == str) item.BookmarkDatasource.FilterGroupName = strNew;
+                if (item.BookmarkDatasource.FilterGroupName == str)
+                {
+                    item.BookmarkDatasource.FilterGroupName = strNew;
+                }
             }
 
           
@@ -641,7 +647,9 @@ namespace QuataRen.Designer.Document
                         j++;
                     }
                     if (iIndex > -1)
+                    {
                         Global.curConfig.FilterGroups.FilterGroupS.RemoveAt(iIndex);
+                    }
                     lbGroup.Items.Remove(name);
                     tree.Nodes.Clear();
                 }
