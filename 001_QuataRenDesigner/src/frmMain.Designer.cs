@@ -25,6 +25,9 @@ namespace QuataRen.Designer
             this.menuExit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuTools = new System.Windows.Forms.ToolStripMenuItem();
             this.menuDataSet = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuPanel = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuFilterGroups = new System.Windows.Forms.ToolStripMenuItem();
+            this.menuExtension = new System.Windows.Forms.ToolStripMenuItem();
             this.menuReport = new System.Windows.Forms.ToolStripMenuItem();
             this.menuParameterSet = new System.Windows.Forms.ToolStripMenuItem();
             this.statusMain = new System.Windows.Forms.StatusStrip();
@@ -90,7 +93,10 @@ namespace QuataRen.Designer
             // menuTools
             // 
             this.menuTools.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.menuDataSet});
+            this.menuDataSet,
+            this.menuPanel,
+            this.menuFilterGroups,
+            this.menuExtension});
             this.menuTools.Name = "menuTools";
             this.menuTools.Text = "设计(&D)";
             // 
@@ -99,6 +105,24 @@ namespace QuataRen.Designer
             this.menuDataSet.Name = "menuDataSet";
             this.menuDataSet.Text = "数据集";
             this.menuDataSet.Click += new System.EventHandler(this.menuDataSet_Click);
+            // 
+            // menuPanel
+            // 
+            this.menuPanel.Name = "menuPanel";
+            this.menuPanel.Text = "属性";
+            this.menuPanel.Click += new System.EventHandler(this.menuPanel_Click);
+            // 
+            // menuFilterGroups
+            // 
+            this.menuFilterGroups.Name = "menuFilterGroups";
+            this.menuFilterGroups.Text = "过滤组";
+            this.menuFilterGroups.Click += new System.EventHandler(this.menuFilterGroups_Click);
+            // 
+            // menuExtension
+            // 
+            this.menuExtension.Name = "menuExtension";
+            this.menuExtension.Text = "表格扩展";
+            this.menuExtension.Click += new System.EventHandler(this.menuExtension_Click);
             // 
             // menuReport
             // 
@@ -159,6 +183,9 @@ namespace QuataRen.Designer
         private System.Windows.Forms.ToolStripMenuItem menuExit;
         private System.Windows.Forms.ToolStripMenuItem menuTools;
         private System.Windows.Forms.ToolStripMenuItem menuDataSet;
+        private System.Windows.Forms.ToolStripMenuItem menuPanel;
+        private System.Windows.Forms.ToolStripMenuItem menuFilterGroups;
+        private System.Windows.Forms.ToolStripMenuItem menuExtension;
         private System.Windows.Forms.ToolStripMenuItem menuReport;
         private System.Windows.Forms.ToolStripMenuItem menuParameterSet;
         private System.Windows.Forms.StatusStrip statusMain;

@@ -158,5 +158,32 @@ namespace QuataRen.Designer
         {
             ShowDataSet();
         }
+
+        private void ShowTool(Form form)
+        {
+            form.MdiParent = this;
+            form.Show();
+        }
+
+        private void menuPanel_Click(object sender, EventArgs e)
+        {
+            if (CheckDocument())
+            {
+                ShowTool(new frmPanel());
+            }
+        }
+
+        private void menuFilterGroups_Click(object sender, EventArgs e)
+        {
+            if (CheckDocument())
+            {
+                new frmFilterGroups().ShowDialog(this);
+            }
+        }
+
+        private void menuExtension_Click(object sender, EventArgs e)
+        {
+            ShowTool(new frmExtension());
+        }
     }
 }

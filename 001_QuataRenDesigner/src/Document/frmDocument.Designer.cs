@@ -29,6 +29,15 @@ namespace QuataRen.Designer.Document
             this.lblGlobalValues = new System.Windows.Forms.ToolStripLabel();
             this.cbGlobalValues = new System.Windows.Forms.ToolStripComboBox();
             this.toolSeparator2 = new System.Windows.Forms.ToolStripSeparator();
+            this.btnPanel = new System.Windows.Forms.ToolStripButton();
+            this.btnCondition = new System.Windows.Forms.ToolStripButton();
+            this.btnDataformat = new System.Windows.Forms.ToolStripButton();
+            this.btnFilters = new System.Windows.Forms.ToolStripButton();
+            this.btnChartData = new System.Windows.Forms.ToolStripButton();
+            this.toolSeparator3 = new System.Windows.Forms.ToolStripSeparator();
+            this.btnGlobalCondition = new System.Windows.Forms.ToolStripButton();
+            this.btnGlobalDataformat = new System.Windows.Forms.ToolStripButton();
+            this.btnGlobalFilters = new System.Windows.Forms.ToolStripButton();
             this.axOffice = new OfficeControl.AxOfficeControl();
             this.toolMenu.SuspendLayout();
             this.SuspendLayout();
@@ -48,7 +57,16 @@ namespace QuataRen.Designer.Document
             this.toolSeparator1,
             this.lblGlobalValues,
             this.cbGlobalValues,
-            this.toolSeparator2});
+            this.toolSeparator2,
+            this.btnPanel,
+            this.btnCondition,
+            this.btnDataformat,
+            this.btnFilters,
+            this.btnChartData,
+            this.toolSeparator3,
+            this.btnGlobalCondition,
+            this.btnGlobalDataformat,
+            this.btnGlobalFilters});
             this.toolMenu.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
             this.toolMenu.Location = new System.Drawing.Point(0, 0);
             this.toolMenu.Name = "toolMenu";
@@ -132,6 +150,58 @@ namespace QuataRen.Designer.Document
             // 
             this.toolSeparator2.Name = "toolSeparator2";
             // 
+            // btnPanel
+            // 
+            this.btnPanel.Name = "btnPanel";
+            this.btnPanel.Text = "属性";
+            this.btnPanel.Click += new System.EventHandler(this.btnPanel_Click);
+            // 
+            // btnCondition
+            // 
+            this.btnCondition.Name = "btnCondition";
+            this.btnCondition.Text = "条件";
+            this.btnCondition.Click += new System.EventHandler(this.btnCondition_Click);
+            // 
+            // btnDataformat
+            // 
+            this.btnDataformat.Name = "btnDataformat";
+            this.btnDataformat.Text = "格式";
+            this.btnDataformat.Click += new System.EventHandler(this.btnDataformat_Click);
+            // 
+            // btnFilters
+            // 
+            this.btnFilters.Name = "btnFilters";
+            this.btnFilters.Text = "筛选";
+            this.btnFilters.Click += new System.EventHandler(this.btnFilters_Click);
+            // 
+            // btnChartData
+            // 
+            this.btnChartData.Name = "btnChartData";
+            this.btnChartData.Text = "图表数据";
+            this.btnChartData.Click += new System.EventHandler(this.btnChartData_Click);
+            // 
+            // toolSeparator3
+            // 
+            this.toolSeparator3.Name = "toolSeparator3";
+            // 
+            // btnGlobalCondition
+            // 
+            this.btnGlobalCondition.Name = "btnGlobalCondition";
+            this.btnGlobalCondition.Text = "全局值条件";
+            this.btnGlobalCondition.Click += new System.EventHandler(this.btnGlobalCondition_Click);
+            // 
+            // btnGlobalDataformat
+            // 
+            this.btnGlobalDataformat.Name = "btnGlobalDataformat";
+            this.btnGlobalDataformat.Text = "全局值格式";
+            this.btnGlobalDataformat.Click += new System.EventHandler(this.btnGlobalDataformat_Click);
+            // 
+            // btnGlobalFilters
+            // 
+            this.btnGlobalFilters.Name = "btnGlobalFilters";
+            this.btnGlobalFilters.Text = "全局值筛选";
+            this.btnGlobalFilters.Click += new System.EventHandler(this.btnGlobalFilters_Click);
+            // 
             // axOffice
             // 
             this.axOffice.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -165,6 +235,15 @@ namespace QuataRen.Designer.Document
         private System.Windows.Forms.ToolStripSeparator toolSeparator1;
         private System.Windows.Forms.ToolStripLabel lblGlobalValues;
         private System.Windows.Forms.ToolStripSeparator toolSeparator2;
+        private System.Windows.Forms.ToolStripButton btnPanel;
+        private System.Windows.Forms.ToolStripButton btnCondition;
+        private System.Windows.Forms.ToolStripButton btnDataformat;
+        private System.Windows.Forms.ToolStripButton btnFilters;
+        private System.Windows.Forms.ToolStripButton btnChartData;
+        private System.Windows.Forms.ToolStripSeparator toolSeparator3;
+        private System.Windows.Forms.ToolStripButton btnGlobalCondition;
+        private System.Windows.Forms.ToolStripButton btnGlobalDataformat;
+        private System.Windows.Forms.ToolStripButton btnGlobalFilters;
         public System.Windows.Forms.ToolStrip toolMenu;
         public System.Windows.Forms.ToolStripComboBox cbDs;
         public System.Windows.Forms.ToolStripComboBox cbFields;

@@ -95,6 +95,10 @@ namespace QuataRen.Designer.Document
             }
             bm.ValueType = TemplateXml.BookmarkValueType.Datasource;
             bm.ShowType = (BookmarkShowType)(cbShowType.SelectedIndex + 1);
+            if (bm.ShowType == BookmarkShowType.WordTable)
+            {
+                bm.BookmarkWordTable.Extension = frmExtension.Extension;
+            }
             bm.BookmarkDatasource.SourceName = cbDs.Text;
             bm.BookmarkDatasource.FieldName = cbFields.Text;
             txtBookmarkname.Text = name;
@@ -155,6 +159,79 @@ namespace QuataRen.Designer.Document
                 if (cbFields.Items.Contains(bm.BookmarkDatasource.FieldName))
                     cbFields.SelectedItem = bm.BookmarkDatasource.FieldName;
             }
+        }
+
+        /// <summary>
+        /// Opens a per-bookmark dialog for the bookmark named in txtBookmarkname.
+        /// </summary>
+        private void OpenForBookmark(Action<Bookmark> open)
+        {
+            Bookmark bm = Global.curConfig == null ? null : Global.curConfig.Bookmarks.BookmarkS[txtBookmarkname.Text.Trim()];
+            if (bm == null)
+            {
+                MessageBox.Show("请先设置或读取书签！");
+                return;
+            }
+            open(bm);
+        }
+
+        /// <summary>
+        /// Opens a global-value dialog for the value chosen in cbGlobalValues.
+        /// </summary>
+        private void OpenForGlobalValue(Action<GlobalValue> open)
+        {
+            GlobalValue gv = Global.curConfig == null ? null : Global.curConfig.GlobalValues.GlobalValueS[cbGlobalValues.Text];
+            if (gv == null)
+            {
+                MessageBox.Show("请先选择全局值！");
+                return;
+            }
+            open(gv);
+        }
+
+        private void btnPanel_Click(object sender, EventArgs e)
+        {
+            OpenForBookmark(bm => new frmPanel().ShowDialog(this));
+        }
+
+        private void btnCondition_Click(object sender, EventArgs e)
+        {
+            OpenForBookmark(bm => new frmCondition(bm, null).ShowDialog(this));
+        }
+
+        private void btnDataformat_Click(object sender, EventArgs e)
+        {
+            OpenForBookmark(bm => new frmDataformat(bm, null).ShowDialog(this));
+        }
+
+        private void btnFilters_Click(object sender, EventArgs e)
+        {
+            OpenForBookmark(bm => new frmFilters(bm).ShowDialog(this));
+        }
+
+        private void btnChartData_Click(object sender, EventArgs e)
+        {
+            OpenForBookmark(bm =>
+            {
+                frmChartData f = new frmChartData();
+                f.BookMarkName = bm.Name;
+                f.ShowDialog(this);
+            });
+        }
+
+        private void btnGlobalCondition_Click(object sender, EventArgs e)
+        {
+            OpenForGlobalValue(gv => new frmCondition(null, gv).ShowDialog(this));
+        }
+
+        private void btnGlobalDataformat_Click(object sender, EventArgs e)
+        {
+            OpenForGlobalValue(gv => new frmDataformat(null, gv).ShowDialog(this));
+        }
+
+        private void btnGlobalFilters_Click(object sender, EventArgs e)
+        {
+            OpenForGlobalValue(gv => new frmFilters(gv).ShowDialog(this));
         }
 
         private void frmDocument_FormClosed(object sender, FormClosedEventArgs e)
