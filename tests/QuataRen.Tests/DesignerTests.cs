@@ -139,6 +139,36 @@ namespace QuataRen.Tests
         }
 
         [Fact]
+        public void AConfigsGlobalValuesAreListedAndAFormatSetInTheirDialogIsSaved()
+        {
+            string docx = NewDocx("Total");
+            var main = new frmMain();
+            main.Show();
+            frmDocument frm = main.OpenDocument(docx);
+            Global.curConfig.GlobalValues.GlobalValueS.Add(new GlobalValue { Name = "rate" });
+            Global.curConfig.GlobalValues.GlobalValueS.Add(new GlobalValue { Name = "year" });
+            Assert.True(main.SaveDocument());
+            frm.Close();
+
+            frm = main.OpenDocument(docx);
+            Assert.Equal(new[] { "rate", "year" }, frm.cbGlobalValues.Items.Cast<string>());
+            using (var f = new frmDataformat(null, Global.curConfig.GlobalValues.GlobalValueS["year"]))
+            {
+                f.Show();
+                ((RadioButton)Member(f, "rbNumber")).Checked = true;
+                ((TextBox)Member(f, "txtValue")).Text = "0.00";
+                Click(f, "btnOk_Click");
+            }
+            Assert.True(main.SaveDocument());
+            string configPath = Global.DocumentConfig;
+            main.Close();
+
+            GlobalValue year = Config.MappingFromFileName(configPath).GlobalValues.GlobalValueS["year"];
+            Assert.Equal(DataFormatType.Number, year.Dataformat.DataFormatType);
+            Assert.Equal("0.00", year.Dataformat.FormatString.Text);
+        }
+
+        [Fact]
         public void TheParameterFormGeneratesTheReportFromTheOpenTemplate()
         {
             new ReportSample(); // the engine sample: sales rows and DataSource.xml naming "db"
