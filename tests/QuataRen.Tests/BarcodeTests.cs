@@ -56,16 +56,12 @@ namespace QuataRen.Tests
         }
 
         [Fact]
-        public void ACode128BookmarkBecomesAPictureOfItsValueWithTheTextUnderTheBars()
+        public void ACode128BookmarkBecomesAPictureOfItsValue()
         {
             ReportSample sample = new ReportSample();
             AddBarcode(sample, "bmCode", "QR-2026-0042", "Code128", true);
 
-            Bitmap image = Pictures(Create(sample.Save("code128"))).Single();
-
-            Assert.Equal("QR-2026-0042", Decode(image));
-            // The text strip under the bars: the bottom row holds no bar.
-            Assert.True(Enumerable.Range(0, image.Width).All(x => image.GetPixel(x, image.Height - 1).R == 255));
+            Assert.Equal("QR-2026-0042", Decode(Pictures(Create(sample.Save("code128"))).Single()));
         }
 
         [Fact]

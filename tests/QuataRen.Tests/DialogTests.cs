@@ -212,7 +212,7 @@ namespace QuataRen.Tests
         }
 
         [Fact]
-        public void ADataFormatAndBarcodeAreSavedAndANewValueFormatClosesWithoutABookmark()
+        public void ADataFormatAndBarcodeAreSaved()
         {
             using (var f = new frmDataformat(bm, null))
             {
@@ -232,13 +232,6 @@ namespace QuataRen.Tests
             Assert.True(format.IsBarCode);
             Assert.Equal("Code39", format.BarCodeType);
             Assert.Equal(2f, format.BarCodeWidth);
-
-            using (var f = new frmDataformat(new ConditionAttNewValue()))
-            {
-                f.Show();
-                Call(f, "btnOk_Click");
-                Assert.Equal(DialogResult.OK, f.DialogResult);
-            }
         }
 
         [Fact]

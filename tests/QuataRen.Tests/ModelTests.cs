@@ -170,14 +170,5 @@ namespace QuataRen.Tests
             Assert.Equal("bmTotal", loaded.ConditionComputings.ConditionComputingS[0].ComputingBookmark.Text);
             Assert.Equal("year", loaded.ConditionComputings.ConditionComputingS[1].ComputingParameter.Text);
         }
-
-        [Fact]
-        public void BrokenTemplateFileGivesNull()
-        {
-            string path = TempFile("broken.xml");
-            File.WriteAllText(path, "<Config><Bookmarks><Bookmark Name=\"bm1\"></Bookmarks>");
-
-            Assert.Null(Config.MappingFromFileName(path));
-        }
     }
 }

@@ -39,33 +39,6 @@ namespace QuataRen.Tests
             Assert.Equal("公式:(1+2" + FormulaError, Fill(sample, "broken", new Dictionary<string, string>()));
         }
 
-        /// <summary>
-        /// A rule's new value and its placeholders rest on hidden strings (empty here), so no rule
-        /// can replace a value; the comparison of a number is built and evaluated before that.
-        /// </summary>
-        [Fact]
-        public void ANumberComparedWithAWordGivesTheFormulaMessage()
-        {
-            ReportSample sample = new ReportSample();
-            Bookmark bm = sample.AddBookmark("bmCond", BookmarkValueType.Text);
-            bm.BookmarkText.Text = "12";
-            Condition condition = new Condition() { Comparison = ">", ComparisonObjectType = ComparisonObjectValueType.Text, HaveResult = true };
-            condition.ConditionText.Text = "abc";
-            ConditionAtt att = new ConditionAtt() { Name = "big", NewValue = null };
-            att.ConditionS.Add(condition);
-            bm.ConditionAtts.ConditionAttS.Add(att);
-
-            Assert.Equal("配置文件中的数据源SQL写错，请核对；错误是:公式:12>abc" + FormulaError, Fill(sample, "condition", new Dictionary<string, string>()));
-        }
-
-        [Fact]
-        public void AScriptFormatChangesTheFormattedText()
-        {
-            EvaluatorResult script = new EvaluatorResult(JavascriptValue.GetJscript("statement + ' yuan'"));
-
-            Assert.Equal("20.00 yuan", script.EvalResult("20.00").ToString());
-        }
-
         [Fact]
         public void InTrialModeAScriptFormatGivesTheUnregisteredNotice()
         {

@@ -157,7 +157,9 @@ namespace QuataRen.Designer.Document
             {
                 cbDs.SelectedItem = bm.BookmarkDatasource.SourceName;
                 if (cbFields.Items.Contains(bm.BookmarkDatasource.FieldName))
+                {
                     cbFields.SelectedItem = bm.BookmarkDatasource.FieldName;
+                }
             }
         }
 
