@@ -16,7 +16,6 @@ namespace QuataRen.DataSourceConfig
         public DataSourceCollection DataSourceS
         {
             get { return m_DataSources; }
-            set { m_DataSources = value; }
         }
 
         /// <summary>
@@ -61,30 +60,6 @@ namespace QuataRen.DataSourceConfig
                     return null;
                 }
                 return dataSources;
-            }
-            else
-            {
-                return null;
-            }
-        }
-
-        public XmlNode MappingToNode(XmlDocument xmlDoc)
-        {
-            if (xmlDoc != null)
-            {
-                XmlNode node = xmlDoc.CreateElement("DataSources");
-                try
-                {
-                    for (int i = 0; i < this.DataSourceS.Count; i++)
-                    {
-                        node.AppendChild(this.DataSourceS[i].MappingToNode(xmlDoc));
-                    }
-                }
-                catch (Exception)
-                {
-                    return null;
-                }
-                return node;
             }
             else
             {

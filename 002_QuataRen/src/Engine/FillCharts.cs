@@ -119,7 +119,7 @@ namespace QuataRen.Engine
                         // per series after it. Columns past Z get an empty name from
                         // GetExcelColumnName.
                         int columnCle = shellData.Elements<Row>().First().Descendants<Cell>().Count();
-                        var tableRef = GetExcelColumnName(columnCle - 1) + 1; // the header row alone when no value cell is written
+                        var tableRef = GetExcelColumnName(columnCle - 1) + 1;
 
 
                         for (int i = 0; i < dtLongitudinal.Rows.Count; i++)
@@ -235,7 +235,6 @@ namespace QuataRen.Engine
                                         cell.CellValue = new CellValue(tempColumnValue);
                                         cell.DataType = new EnumValue<CellValues>(CellValues.Number);
                                     }
-                                    // Every written value cell moves the table's end corner.
                                     tableRef = colName + (i + 2);
                                 }
 

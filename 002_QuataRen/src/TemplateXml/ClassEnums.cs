@@ -89,15 +89,7 @@ namespace QuataRen.TemplateXml
         默认 = Value,
         Complete = Value,
         UnKown = Value,
-        Label = Value,
-
-        // The names the designer lists, same numbers
-        取值 = Value,
-        合计 = Sum,
-        个数 = Count,
-        平均数 = Average,
-        最大值 = Max,
-        最小值 = Min
+        Label = Value
     }
 
     /// <summary>
@@ -138,16 +130,7 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 数据源 (as the designer spells it)
         /// </summary>
-        DataSource = Datasource,
-
-        // The names the designer lists, same numbers; an unset value (0) reads as 无
-        无 = 0,
-        字符 = Text,
-        参数 = Parameter,
-        数据源 = Datasource,
-        书签 = Bookmark,
-        公式 = Computing,
-        全局值 = GlobalValue
+        DataSource = Datasource
     }
 
     /// <summary>
@@ -178,13 +161,7 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 计算
         /// </summary>
-        Computing = 5,
-
-        // The names the designer lists, same numbers
-        字符 = Text,
-        参数 = Parameter,
-        数据源 = Datasource,
-        公式 = Computing
+        Computing = 5
     }
 
     /// <summary>
@@ -269,13 +246,7 @@ namespace QuataRen.TemplateXml
         /// <summary>
         /// 表格(Word)
         /// </summary>
-        WordTable=4,
-
-        // The names the designer lists, same numbers
-        文本 = Text,
-        图表 = Chart,
-        Excel表格 = ExcelTable,
-        Word表格 = WordTable
+        WordTable=4
     }
 
     /// <summary>
@@ -312,7 +283,6 @@ namespace QuataRen.TemplateXml
         字符 = Text,
         参数 = Parameter,
         数据源 = Datasource,
-        书签 = Bookmark,
-        公式 = Computing
+        书签 = Bookmark
     }
 }

@@ -10,21 +10,10 @@ namespace QuataRen.TemplateXml
 	{
 		private ConditionAttCollection _conditionAtts;
 
-		private Bookmark _bookmark;
-
 		public ConditionAttCollection ConditionAttS
 		{
 			get { return _conditionAtts; }
 			set { _conditionAtts = value; }
-		}
-
-		/// <summary>
-		/// The bookmark that owns these conditions, null for a global value's.
-		/// </summary>
-		public Bookmark Bookmark
-		{
-			get { return _bookmark; }
-			set { _bookmark = value; }
 		}
 
 		public static ConditionAtts MappingFromNode(XmlNode node)
@@ -39,7 +28,6 @@ namespace QuataRen.TemplateXml
 				ConditionAtts rptT = new ConditionAtts();
 				try
 				{
-					rptT.Bookmark = bookmark;
 					XmlNodeList attNodeL = node.SelectNodes("Att");
 					if (attNodeL != null)
 					{
