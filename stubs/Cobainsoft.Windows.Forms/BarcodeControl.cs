@@ -14,6 +14,7 @@ namespace Cobainsoft.Windows.Forms
 {
     public class BarcodeControl
     {
+        /// <summary>Set by the caller (empty); not drawn.</summary>
         public string CopyRight { get; set; } = string.Empty;
 
         public BarcodeType BarcodeType { get; set; } = BarcodeType.Code128;
@@ -25,47 +26,36 @@ namespace Cobainsoft.Windows.Forms
 
         /// <summary>
         /// Draws Data as a barcode of width x height pixels (wider where the code needs more) and
-        /// writes it in the given format to fileName when one is given and to stream when one is given
-        /// (left at position 0). showText writes the text under the bars; showCopyRight writes CopyRight
-        /// above them.
+        /// writes it in the given format to stream (left at position 0). showText writes the text
+        /// under the bars. The caller passes false for showCopyRight and null for fileName.
         /// </summary>
         public void MakeImage(ImageFormat imageFormat, int width, int height, bool showText, bool showCopyRight, string fileName, Stream stream)
         {
             Font font = new Font(FontFamily.GenericSansSerif, 10f, GraphicsUnit.Pixel);
             int lineHeight = font.Height + 2;
-            string copyRight = showCopyRight ? CopyRight ?? string.Empty : string.Empty;
-            int top = copyRight.Length > 0 ? lineHeight : 0;
             int bottom = showText ? lineHeight : 0;
 
             BarcodeWriter writer = new BarcodeWriter();
             writer.Format = ToBarcodeFormat(BarcodeType);
             writer.Options = BarcodeType == BarcodeType.PDF417Trunc ? new PDF417EncodingOptions { Compact = true } : new EncodingOptions();
             writer.Options.Width = Math.Max(width, 0);
-            writer.Options.Height = Math.Max(height - top - bottom, 1);
+            writer.Options.Height = Math.Max(height - bottom, 1);
             writer.Options.PureBarcode = true;
             writer.Options.Hints[EncodeHintType.CHARACTER_SET] = "UTF-8";
 
             using (Bitmap bars = writer.Write(Data))
-            using (Bitmap image = new Bitmap(bars.Width, bars.Height + top + bottom))
+            using (Bitmap image = new Bitmap(bars.Width, bars.Height + bottom))
             {
                 using (Graphics g = Graphics.FromImage(image))
                 {
                     g.Clear(Color.White);
-                    g.DrawImage(bars, 0, top, bars.Width, bars.Height);
+                    g.DrawImage(bars, 0, 0, bars.Width, bars.Height);
                     StringFormat centre = new StringFormat { Alignment = StringAlignment.Center };
-                    if (top > 0)
-                    {
-                        g.DrawString(copyRight, font, Brushes.Black, new RectangleF(0, 0, image.Width, lineHeight), centre);
-                    }
                     if (bottom > 0)
                     {
                         string text = BarcodeType == BarcodeType.Code3of9 && ShowCode39StartStop ? "*" + Data + "*" : Data;
-                        g.DrawString(text, font, Brushes.Black, new RectangleF(0, top + bars.Height, image.Width, lineHeight), centre);
+                        g.DrawString(text, font, Brushes.Black, new RectangleF(0, bars.Height, image.Width, lineHeight), centre);
                     }
-                }
-                if (!string.IsNullOrEmpty(fileName))
-                {
-                    image.Save(fileName, imageFormat);
                 }
                 if (stream != null)
                 {

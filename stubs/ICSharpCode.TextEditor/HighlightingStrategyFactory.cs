@@ -1,15 +1,9 @@
 // Stands in for ICSharpCode.TextEditor.Document (DefaultDocument, HighlightingStrategyFactory) of the
-// ICSharpCode.TextEditor library, not served here: the strategy is only kept by name; highlighting does nothing.
+// ICSharpCode.TextEditor library, not served here: the strategy holds nothing; highlighting does nothing.
 namespace ICSharpCode.TextEditor.Document
 {
     public class DefaultHighlightingStrategy
     {
-        public DefaultHighlightingStrategy(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
     }
 
     public class DefaultDocument
@@ -21,7 +15,7 @@ namespace ICSharpCode.TextEditor.Document
     {
         public static DefaultHighlightingStrategy CreateHighlightingStrategy(string name)
         {
-            return new DefaultHighlightingStrategy(name);
+            return new DefaultHighlightingStrategy();
         }
     }
 }

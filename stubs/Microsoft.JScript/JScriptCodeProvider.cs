@@ -19,11 +19,6 @@ namespace Microsoft.JScript
 
         private static int assemblyCount = 0;
 
-        public override string FileExtension
-        {
-            get { return "js"; }
-        }
-
         [Obsolete]
         public override ICodeGenerator CreateGenerator()
         {
@@ -103,7 +98,6 @@ namespace Microsoft.JScript
                     throw new Exception("Method name expected in class " + type.Name);
                 }
                 string methodName = memberWords[memberWords.Length - 1];
-                bool isStatic = Array.IndexOf(memberWords, "static") >= 0;
                 pos++;
                 string paramText = ReadUntil(source, ref pos, ')');
                 pos++;
@@ -122,7 +116,7 @@ namespace Microsoft.JScript
                         paramNames.Add(parts[parts.Length - 1]);
                     }
                 }
-                bindings.Add(DefineMethod(type, methodName, isStatic, paramNames.ToArray(), body));
+                bindings.Add(DefineMethod(type, methodName, paramNames.ToArray(), body));
                 SkipSpace(source, ref pos);
             }
             if (pos >= source.Length)
@@ -135,7 +129,7 @@ namespace Microsoft.JScript
 
         // The method hands its arguments to a delegate held in a static field of the type; the delegate
         // calls the JavaScript function in a Jint engine made (and so syntax-checked) here.
-        private static Action<Type> DefineMethod(TypeBuilder type, string methodName, bool isStatic, string[] paramNames, string body)
+        private static Action<Type> DefineMethod(TypeBuilder type, string methodName, string[] paramNames, string body)
         {
             Engine engine = new Engine();
             engine.Execute("function " + ScriptFunctionName + "(" + string.Join(",", paramNames) + "){" + body + "\n}");
@@ -154,8 +148,7 @@ namespace Microsoft.JScript
             {
                 paramTypes[i] = typeof(object);
             }
-            MethodAttributes attributes = MethodAttributes.Public | (isStatic ? MethodAttributes.Static : MethodAttributes.HideBySig);
-            MethodBuilder method = type.DefineMethod(methodName, attributes, typeof(object), paramTypes);
+            MethodBuilder method = type.DefineMethod(methodName, MethodAttributes.Public | MethodAttributes.Static, typeof(object), paramTypes);
             for (int i = 0; i < paramNames.Length; i++)
             {
                 method.DefineParameter(i + 1, ParameterAttributes.None, paramNames[i]);
@@ -168,7 +161,7 @@ namespace Microsoft.JScript
             {
                 il.Emit(OpCodes.Dup);
                 il.Emit(OpCodes.Ldc_I4, i);
-                il.Emit(OpCodes.Ldarg, isStatic ? i : i + 1);
+                il.Emit(OpCodes.Ldarg, i);
                 il.Emit(OpCodes.Stelem_Ref);
             }
             il.Emit(OpCodes.Callvirt, typeof(Func<object[], object>).GetMethod("Invoke"));

@@ -29,8 +29,6 @@ namespace ThoughtWorks.QRCode.Codec
             H
         }
 
-        private const string AlphaNumericChars = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ $%*+-./:";
-
         public ENCODE_MODE QRCodeEncodeMode { get; set; } = ENCODE_MODE.BYTE;
 
         /// <summary>Pixels per module.</summary>
@@ -42,20 +40,10 @@ namespace ThoughtWorks.QRCode.Codec
         public ERROR_CORRECTION QRCodeErrorCorrect { get; set; } = ERROR_CORRECTION.M;
 
         /// <summary>
-        /// The QR code of content (its text as bytes of encoding in BYTE mode). NUMERIC and
-        /// ALPHA_NUMERIC take only the characters of those modes.
+        /// The QR code of content, its text as bytes of encoding (the caller sets BYTE mode).
         /// </summary>
         public Bitmap Encode(string content, Encoding encoding)
         {
-            foreach (char c in content)
-            {
-                if ((QRCodeEncodeMode == ENCODE_MODE.NUMERIC && (c < '0' || c > '9'))
-                    || (QRCodeEncodeMode == ENCODE_MODE.ALPHA_NUMERIC && AlphaNumericChars.IndexOf(c) < 0))
-                {
-                    throw new ArgumentException("Character '" + c + "' cannot be encoded in mode " + QRCodeEncodeMode);
-                }
-            }
-
             Dictionary<EncodeHintType, object> hints = new Dictionary<EncodeHintType, object>();
             hints[EncodeHintType.ERROR_CORRECTION] = ToLevel(QRCodeErrorCorrect);
             hints[EncodeHintType.CHARACTER_SET] = encoding.WebName;
