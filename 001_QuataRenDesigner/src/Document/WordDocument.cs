@@ -41,7 +41,6 @@ namespace QuataRen.Designer.Document
                 object WordApp = InvokeMember.GetObjPeoperty(app, "Application");
                 object WordSelect = InvokeMember.GetObjPeoperty(WordApp, "Selection");
                 object range = InvokeMember.GetObjPeoperty(WordSelect, "Range");
-                // Adds a bookmark of that name around the selection range to the document's Bookmarks.
                 InvokeMember.CallObjMethod(InvokeMember.GetObjPeoperty(WordDocument, "Bookmarks"), "Add", new object[] { Name, range });
                 ret = true;
             }
@@ -55,7 +54,6 @@ namespace QuataRen.Designer.Document
         {
             object app = InvokeMember.GetObjPeoperty(Global.CurDocForm.axOffice, "Application");
             object ActiveDocument = InvokeMember.GetObjPeoperty(app, "ActiveDocument");
-            // Every bookmark of the document, as SelectBookmark reads them.
             object Bookmarks = InvokeMember.GetObjPeoperty(ActiveDocument, "BookMarks");//存储BookMark对象信息,还可以遍历查找BookMark的Range
             return Bookmarks;
         }

@@ -58,14 +58,14 @@ namespace QuataRen.Designer.Document
 
                 this.cbDsY.Text = bm.BookmarkChart.CrossDs.SourceName;
                 this.cbFieldY.Text = bm.BookmarkChart.CrossDs.FieldName;
-                if (bm.BookmarkChart.DataList.DataDsS.Count > 0 && bm.BookmarkChart.DataList.DataDsS[0] != null)
+                if (bm.BookmarkChart.DataList.DataDsS.Count > 0)
                 {
-                    this.cbDsData.Text = bm.BookmarkChart.DataList.DataDsS[0].SourceName;
-                    this.cbFieldData.Text = bm.BookmarkChart.DataList.DataDsS[0].FieldName;
                     // Only the first data entry is shown and edited in this dialog. Further
                     // entries are reached through the other-sources dialog.
                     if (bm.BookmarkChart.DataList.DataDsS[0] != null)//20120811 加判断
                     {
+                        this.cbDsData.Text = bm.BookmarkChart.DataList.DataDsS[0].SourceName;
+                        this.cbFieldData.Text = bm.BookmarkChart.DataList.DataDsS[0].FieldName;
                         this.cbColumnToRow.Checked = bm.BookmarkChart.DataList.DataDsS[0].IsColumnToRow;
                     }
                 }

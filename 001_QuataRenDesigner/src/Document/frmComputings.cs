@@ -5,21 +5,17 @@ using QuataRen.TemplateXml;
 namespace QuataRen.Designer.Document
 {
     /// <summary>
-    /// The computing operands of one owner as rows of CtrlComputing (each row writes its own
-    /// operand) and the formula that joins them, handed in and out through strFormula. The owner
-    /// is the bookmark, the global value or the condition, whichever is not null, in that order.
+    /// The computing operands of a condition as rows of CtrlComputing (each row writes its own
+    /// operand) and the formula that joins them, handed in and out through strFormula. frmCondition
+    /// passes (null, null, condition): the bookmark and the global value are not read.
     /// </summary>
     public class frmComputings : Form
     {
         public string strFormula = string.Empty;
-        private Bookmark bm;
-        private GlobalValue gv;
         private Condition con;
 
         public frmComputings(Bookmark _bm, GlobalValue _gv, Condition _con)
         {
-            bm = _bm;
-            gv = _gv;
             con = _con;
             InitializeComponent();
         }
@@ -27,21 +23,7 @@ namespace QuataRen.Designer.Document
         private void frmComputings_Load(object sender, EventArgs e)
         {
             txtFormula.Text = strFormula;
-            if (bm != null)
-            {
-                foreach (BookmarkComputing com in bm.BookmarkComputings.BookmarkComputingS)
-                {
-                    AddRow(new CtrlComputing(com, null));
-                }
-            }
-            else if (gv != null)
-            {
-                foreach (BookmarkComputing com in gv.BookmarkComputings.BookmarkComputingS)
-                {
-                    AddRow(new CtrlComputing(com, null));
-                }
-            }
-            else if (con != null)
+            if (con != null)
             {
                 foreach (ConditionComputing conCom in con.ConditionComputings.ConditionComputingS)
                 {
@@ -57,13 +39,7 @@ namespace QuataRen.Designer.Document
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (bm != null || gv != null)
-            {
-                BookmarkComputing com = new BookmarkComputing();
-                (bm != null ? bm.BookmarkComputings : gv.BookmarkComputings).BookmarkComputingS.Add(com);
-                AddRow(new CtrlComputing(com, null));
-            }
-            else if (con != null)
+            if (con != null)
             {
                 ConditionComputing conCom = new ConditionComputing();
                 con.ConditionComputings.ConditionComputingS.Add(conCom);
@@ -83,14 +59,7 @@ namespace QuataRen.Designer.Document
                 {
                     continue;
                 }
-                if (row.com != null)
-                {
-                    (bm != null ? bm.BookmarkComputings : gv.BookmarkComputings).BookmarkComputingS.Remove(row.com);
-                }
-                else if (row.conCom != null)
-                {
-                    con.ConditionComputings.ConditionComputingS.Remove(row.conCom);
-                }
+                con.ConditionComputings.ConditionComputingS.Remove(row.conCom);
                 panelRows.Controls.RemoveAt(i);
             }
         }

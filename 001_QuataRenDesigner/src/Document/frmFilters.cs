@@ -560,7 +560,6 @@ namespace QuataRen.Designer.Document
                     default:
                         break;
                 }
-                Line += item.AfterSign;    //后部分括号
                 // The "Filter" tag is what tree_NodeMouseClick requires before it reads the node.
                 node.Tag = "Filter";
                 node.ToolTipText = kvp.Key.ToString();

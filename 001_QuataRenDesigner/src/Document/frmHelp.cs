@@ -8,13 +8,8 @@ namespace QuataRen.Designer.Document
     /// </summary>
     public class frmHelp : Form
     {
-        public string FormName;
-        public string ControlName;
-
         public frmHelp(string formName, string controlName)
         {
-            FormName = formName;
-            ControlName = controlName;
             this.Name = "frmHelp";
             this.Text = formName + "." + controlName;
             this.ClientSize = new System.Drawing.Size(400, 300);
