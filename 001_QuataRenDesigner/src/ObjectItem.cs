@@ -22,5 +22,19 @@ namespace QuataRen.Designer
             get { return _value; }
             set { _value = value; }
         }
+
+        /// <summary>
+        /// Selects the ObjectItem of cb whose Value is the given enum number; nothing when none is.
+        /// </summary>
+        internal static void SelectByValue(ComboBox cb, int value)
+        {
+            foreach (ObjectItem item in cb.Items)
+            {
+                if (item.Value == value.ToString())
+                {
+                    cb.SelectedItem = item;
+                }
+            }
+        }
     }
 }

@@ -547,11 +547,7 @@ namespace QuataRen.Designer.Document
             BindDataListType();
             BindValueType();
             LoadGlobalValues();
-            cbDs.Items.Clear();
-            foreach (TemplateXml.DataSource ds in Global.curConfig.DataSources.DataSourceS)
-            {
-                cbDs.Items.Add(ds.Name);
-            }
+            cbDs.Items.AddRange(Global.curConfig.DataSources.DataSourceS.Select(ds => ds.Name).ToArray());
             if (cbDs.Items.Count > 0)
             {
                 cbDs.SelectedIndex = 0;
@@ -569,13 +565,7 @@ namespace QuataRen.Designer.Document
 
         private void ShowValue(TemplateXml.ComputingValueType valueType, string text, string parameter, string bookmark, string globalValue, ComputingDataSource ds)
         {
-            foreach (ObjectItem item in cbValueType.Items)
-            {
-                if (item.Value == ((int)valueType).ToString())
-                {
-                    cbValueType.SelectedItem = item;
-                }
-            }
+            ObjectItem.SelectByValue(cbValueType, (int)valueType);
             switch ((ComputingValueType)valueType)
             {
                 case ComputingValueType.字符:
@@ -590,13 +580,7 @@ namespace QuataRen.Designer.Document
                 case ComputingValueType.数据源:
                     cbDs.Text = ds.SourceName;
                     cbFields.Text = ds.FieldName;
-                    foreach (ObjectItem item in cbListType.Items)
-                    {
-                        if (item.Value == ((int)ds.ListType).ToString())
-                        {
-                            cbListType.SelectedItem = item;
-                        }
-                    }
+                    ObjectItem.SelectByValue(cbListType, (int)ds.ListType);
                     if (ds.FilterGroupName.Length > 0 || ds.Filters.FilterS.Count > 0)
                     {
                         this.btnFilter.ForeColor = Color.Red;

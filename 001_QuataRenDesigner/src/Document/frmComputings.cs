@@ -11,7 +11,6 @@ namespace QuataRen.Designer.Document
     /// </summary>
     public class frmComputings : Form
     {
-        public string strFormula = string.Empty;
         private Condition con;
 
         public frmComputings(Bookmark _bm, GlobalValue _gv, Condition _con)
@@ -20,15 +19,20 @@ namespace QuataRen.Designer.Document
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The formula in its text box; the caller reads it when the dialog returns OK.
+        /// </summary>
+        public string strFormula
+        {
+            get { return txtFormula.Text; }
+            set { txtFormula.Text = value; }
+        }
+
         private void frmComputings_Load(object sender, EventArgs e)
         {
-            txtFormula.Text = strFormula;
-            if (con != null)
+            foreach (ConditionComputing conCom in con.ConditionComputings.ConditionComputingS)
             {
-                foreach (ConditionComputing conCom in con.ConditionComputings.ConditionComputingS)
-                {
-                    AddRow(new CtrlComputing(null, conCom));
-                }
+                AddRow(new CtrlComputing(null, conCom));
             }
         }
 
@@ -39,12 +43,9 @@ namespace QuataRen.Designer.Document
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            if (con != null)
-            {
-                ConditionComputing conCom = new ConditionComputing();
-                con.ConditionComputings.ConditionComputingS.Add(conCom);
-                AddRow(new CtrlComputing(null, conCom));
-            }
+            ConditionComputing conCom = new ConditionComputing();
+            con.ConditionComputings.ConditionComputingS.Add(conCom);
+            AddRow(new CtrlComputing(null, conCom));
         }
 
         /// <summary>
@@ -52,75 +53,25 @@ namespace QuataRen.Designer.Document
         /// </summary>
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            for (int i = panelRows.Controls.Count - 1; i >= 0; i--)
-            {
-                CtrlComputing row = (CtrlComputing)panelRows.Controls[i];
-                if (!row.cbCheck.Checked)
-                {
-                    continue;
-                }
-                con.ConditionComputings.ConditionComputingS.Remove(row.conCom);
-                panelRows.Controls.RemoveAt(i);
-            }
-        }
-
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            strFormula = txtFormula.Text;
-            this.DialogResult = DialogResult.OK;
-            this.Close();
+            DialogControls.DeleteCheckedRows<CtrlComputing>(panelRows, row => row.cbCheck.Checked, row => con.ConditionComputings.ConditionComputingS.Remove(row.conCom));
         }
 
         private FlowLayoutPanel panelRows;
         private TextBox txtFormula;
-        private Button btnAdd;
-        private Button btnDelete;
-        private Button btnOk;
-        private Button btnCancel;
 
         private void InitializeComponent()
         {
-            this.panelRows = new FlowLayoutPanel();
-            this.txtFormula = new TextBox();
-            this.btnAdd = new Button();
-            this.btnDelete = new Button();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
-            this.panelRows.AutoScroll = true;
-            this.panelRows.FlowDirection = FlowDirection.TopDown;
-            this.panelRows.WrapContents = false;
-            this.panelRows.Location = new System.Drawing.Point(12, 12);
-            this.panelRows.Size = new System.Drawing.Size(700, 260);
+            this.panelRows = DialogControls.AddRows(this, 700, 260);
+            this.txtFormula = new TextBox();
             this.txtFormula.Location = new System.Drawing.Point(12, 280);
             this.txtFormula.Size = new System.Drawing.Size(700, 21);
-            this.btnAdd.Location = new System.Drawing.Point(12, 310);
-            this.btnAdd.Size = new System.Drawing.Size(75, 23);
-            this.btnAdd.Text = "添加";
-            this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
-            this.btnDelete.Location = new System.Drawing.Point(93, 310);
-            this.btnDelete.Size = new System.Drawing.Size(75, 23);
-            this.btnDelete.Text = "删除";
-            this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
-            this.btnOk.Location = new System.Drawing.Point(556, 310);
-            this.btnOk.Size = new System.Drawing.Size(75, 23);
-            this.btnOk.Text = "确定";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(637, 310);
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.Text = "取消";
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(724, 345);
-            this.Controls.Add(this.panelRows);
             this.Controls.Add(this.txtFormula);
-            this.Controls.Add(this.btnAdd);
-            this.Controls.Add(this.btnDelete);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Name = "frmComputings";
-            this.Load += new EventHandler(this.frmComputings_Load);
+            DialogControls.AddButton(this, "添加", 12, 310, DialogResult.None, this.btnAdd_Click);
+            DialogControls.AddButton(this, "删除", 93, 310, DialogResult.None, this.btnDelete_Click);
+            DialogControls.AddButton(this, "确定", 556, 310, DialogResult.OK, null);
+            this.CancelButton = DialogControls.AddButton(this, "取消", 637, 310, DialogResult.Cancel, null);
+            DialogControls.SetUp(this, "frmComputings", 724, 345, this.frmComputings_Load);
             this.ResumeLayout(false);
         }
     }

@@ -344,20 +344,8 @@ namespace QuataRen.Designer.Document
         /// </summary>
         private void lbCondition_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string strText = lbConditions.Text;
-            ConditionAtt att = null;
-            if (bm != null)
-            {
-                att = bm.ConditionAtts.ConditionAttS[strText];
-            }
-            else if (gv != null)
-            {
-                att = gv.ConditionAtts.ConditionAttS[strText];
-            }
-            else if (cg != null)
-            {
-                att = cg.ConditionAttS[strText];
-            }
+            ConditionAttCollection atts = bm != null ? bm.ConditionAtts.ConditionAttS : gv != null ? gv.ConditionAtts.ConditionAttS : cg != null ? cg.ConditionAttS : null;
+            ConditionAtt att = atts != null ? atts[lbConditions.Text] : null;
             int iSelIdx = lbCondition.SelectedIndex;
             if (att == null || iSelIdx < 0 || iSelIdx >= att.ConditionS.Count)
             {
@@ -378,7 +366,7 @@ namespace QuataRen.Designer.Document
             txtMax.Text = condition.ResultMax.ToString();
             rbOr.Checked = condition.LogicSymbol == "或";
             rbAnd.Checked = !rbOr.Checked;
-            SelectByValue(cbValueType, Convert.ToInt16(condition.ComparisonObjectType));
+            ObjectItem.SelectByValue(cbValueType, Convert.ToInt16(condition.ComparisonObjectType));
             switch ((ComparisonObjectValueType)condition.ComparisonObjectType)
             {
                 case ComparisonObjectValueType.字符:
@@ -393,25 +381,11 @@ namespace QuataRen.Designer.Document
                 case ComparisonObjectValueType.数据源:
                     cbDs.Text = condition.ConditionDatasource.SourceName;
                     cbFields.Text = condition.ConditionDatasource.FieldName;
-                    SelectByValue(cbListType, Convert.ToInt16(condition.ConditionDatasource.ListType));
+                    ObjectItem.SelectByValue(cbListType, Convert.ToInt16(condition.ConditionDatasource.ListType));
                     break;
                 case ComparisonObjectValueType.公式:
                     txtText.Text = condition.ConditionComputings.OperatorString;
                     break;
-            }
-        }
-
-        /// <summary>
-        /// Selects the ObjectItem whose Value is the given enum number; nothing when none is.
-        /// </summary>
-        private void SelectByValue(ComboBox cb, int value)
-        {
-            foreach (ObjectItem item in cb.Items)
-            {
-                if (item.Value == value.ToString())
-                {
-                    cb.SelectedItem = item;
-                }
             }
         }
 

@@ -42,60 +42,19 @@ namespace QuataRen.Designer.Document
 
         private void btnDelete_Click(object sender, EventArgs e)
         {
-            for (int i = panelRows.Controls.Count - 1; i >= 0; i--)
-            {
-                CtrlDataDs row = (CtrlDataDs)panelRows.Controls[i];
-                if (row.cbDelete.Checked)
-                {
-                    bm.BookmarkChart.DataList.DataDsS.Remove(row.dataDs);
-                    panelRows.Controls.RemoveAt(i);
-                }
-            }
-        }
-
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            this.DialogResult = DialogResult.OK;
-            this.Close();
+            DialogControls.DeleteCheckedRows<CtrlDataDs>(panelRows, row => row.cbDelete.Checked, row => bm.BookmarkChart.DataList.DataDsS.Remove(row.dataDs));
         }
 
         private FlowLayoutPanel panelRows;
-        private Button btnAdd;
-        private Button btnDelete;
-        private Button btnOk;
 
         private void InitializeComponent()
         {
-            this.panelRows = new FlowLayoutPanel();
-            this.btnAdd = new Button();
-            this.btnDelete = new Button();
-            this.btnOk = new Button();
             this.SuspendLayout();
-            this.panelRows.AutoScroll = true;
-            this.panelRows.FlowDirection = FlowDirection.TopDown;
-            this.panelRows.WrapContents = false;
-            this.panelRows.Location = new System.Drawing.Point(12, 12);
-            this.panelRows.Size = new System.Drawing.Size(560, 300);
-            this.btnAdd.Location = new System.Drawing.Point(12, 320);
-            this.btnAdd.Size = new System.Drawing.Size(75, 23);
-            this.btnAdd.Text = "添加";
-            this.btnAdd.Click += new EventHandler(this.btnAdd_Click);
-            this.btnDelete.Location = new System.Drawing.Point(93, 320);
-            this.btnDelete.Size = new System.Drawing.Size(75, 23);
-            this.btnDelete.Text = "删除";
-            this.btnDelete.Click += new EventHandler(this.btnDelete_Click);
-            this.btnOk.Location = new System.Drawing.Point(497, 320);
-            this.btnOk.Size = new System.Drawing.Size(75, 23);
-            this.btnOk.Text = "确定";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.ClientSize = new System.Drawing.Size(584, 355);
-            this.Controls.Add(this.panelRows);
-            this.Controls.Add(this.btnAdd);
-            this.Controls.Add(this.btnDelete);
-            this.Controls.Add(this.btnOk);
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Name = "frmMoreDataDs";
-            this.Load += new EventHandler(this.frmMoreDataDs_Load);
+            this.panelRows = DialogControls.AddRows(this, 560, 300);
+            DialogControls.AddButton(this, "添加", 12, 320, DialogResult.None, this.btnAdd_Click);
+            DialogControls.AddButton(this, "删除", 93, 320, DialogResult.None, this.btnDelete_Click);
+            DialogControls.AddButton(this, "确定", 497, 320, DialogResult.OK, null);
+            DialogControls.SetUp(this, "frmMoreDataDs", 584, 355, this.frmMoreDataDs_Load);
             this.ResumeLayout(false);
         }
     }

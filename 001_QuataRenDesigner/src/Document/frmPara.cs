@@ -12,16 +12,23 @@ namespace QuataRen.Designer.Document
     public class frmPara : Form
     {
         public bool IsGloalb;
-        public string strValue = string.Empty;
 
         public frmPara()
         {
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The text in its text box; the caller reads it when the dialog returns OK.
+        /// </summary>
+        public string strValue
+        {
+            get { return txtValue.Text; }
+            set { txtValue.Text = value; }
+        }
+
         private void frmPara_Load(object sender, EventArgs e)
         {
-            txtValue.Text = strValue;
             foreach (TemplateXml.DataSource ds in Global.curConfig.DataSources.DataSourceS)
             {
                 foreach (Parameter parameter in ds.Parameters.ParameterS)
@@ -49,49 +56,25 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        private void btnOk_Click(object sender, EventArgs e)
-        {
-            strValue = txtValue.Text;
-            this.DialogResult = DialogResult.OK;
-            this.Close();
-        }
-
         private ListBox lbItems;
         private TextBox txtValue;
-        private Button btnOk;
-        private Button btnCancel;
 
         private void InitializeComponent()
         {
-            this.lbItems = new ListBox();
-            this.txtValue = new TextBox();
-            this.btnOk = new Button();
-            this.btnCancel = new Button();
             this.SuspendLayout();
+            this.lbItems = new ListBox();
             this.lbItems.Location = new System.Drawing.Point(12, 12);
             this.lbItems.Size = new System.Drawing.Size(260, 160);
             this.lbItems.DoubleClick += new EventHandler(this.lbItems_DoubleClick);
+            this.Controls.Add(this.lbItems);
+            this.txtValue = new TextBox();
             this.txtValue.Location = new System.Drawing.Point(12, 180);
             this.txtValue.Size = new System.Drawing.Size(260, 21);
-            this.btnOk.Location = new System.Drawing.Point(116, 210);
-            this.btnOk.Size = new System.Drawing.Size(75, 23);
-            this.btnOk.Text = "确定";
-            this.btnOk.Click += new EventHandler(this.btnOk_Click);
-            this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(197, 210);
-            this.btnCancel.Size = new System.Drawing.Size(75, 23);
-            this.btnCancel.Text = "取消";
-            this.AcceptButton = this.btnOk;
-            this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(284, 245);
-            this.Controls.Add(this.lbItems);
             this.Controls.Add(this.txtValue);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
+            this.AcceptButton = DialogControls.AddButton(this, "确定", 116, 210, DialogResult.OK, null);
+            this.CancelButton = DialogControls.AddButton(this, "取消", 197, 210, DialogResult.Cancel, null);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.StartPosition = FormStartPosition.CenterParent;
-            this.Name = "frmPara";
-            this.Load += new EventHandler(this.frmPara_Load);
+            DialogControls.SetUp(this, "frmPara", 284, 245, this.frmPara_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

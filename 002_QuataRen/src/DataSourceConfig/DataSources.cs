@@ -23,16 +23,7 @@ namespace QuataRen.DataSourceConfig
         /// </summary>
         public static DataSources MappingFromFileName(string fileName)
         {
-            try
-            {
-                XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(fileName);
-                return MappingFromNode(xmlDoc.SelectSingleNode("DataSources"));
-            }
-            catch (Exception)
-            {
-                return null;
-            }
+            return MappingFromNode(TemplateXml.XmlUtility.LoadNode(fileName, "DataSources"));
         }
 
         /// <summary>

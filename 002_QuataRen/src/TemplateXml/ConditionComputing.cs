@@ -39,51 +39,25 @@ namespace QuataRen.TemplateXml
         public ComputingGlobalValue ComputingGlobalValue { get; set; }
 
         /// <summary>
-        /// A missing child, or one that fails to read, keeps the default from the constructor.
+        /// Read as BookmarkComputing reads its node (the operator is not kept): a missing child, or
+        /// one that fails to read, keeps the default from the constructor.
         /// </summary>
         public static ConditionComputing MappingFromNode(XmlNode node)
         {
-            if (node != null)
+            BookmarkComputing bookmark_computing = BookmarkComputing.MappingFromNode(node);
+            if (bookmark_computing == null)
             {
-                ConditionComputing condition_computing = new ConditionComputing();
-                try
-                {
-                    ComputingText computing_text = ComputingText.MappingFromNode(node.SelectSingleNode("ComputingText"));
-                    if (computing_text != null)
-                    {
-                        condition_computing.ComputingText = computing_text;
-                    }
-                    ComputingParameter computing_parameter = ComputingParameter.MappingFromNode(node.SelectSingleNode("ComputingParameter"));
-                    if (computing_parameter != null)
-                    {
-                        condition_computing.ComputingParameter = computing_parameter;
-                    }
-                    ComputingDataSource computing_datasource = ComputingDataSource.MappingFromNode(node.SelectSingleNode("ComputingDataSource"));
-                    if (computing_datasource != null)
-                    {
-                        condition_computing.ComputingDataSource = computing_datasource;
-                    }
-                    ComputingBookmark computing_bookmark = ComputingBookmark.MappingFromNode(node.SelectSingleNode("ComputingBookmark"));
-                    if (computing_bookmark != null)
-                    {
-                        condition_computing.ComputingBookmark = computing_bookmark;
-                    }
-                    ComputingGlobalValue computing_global = ComputingGlobalValue.MappingFromNode(node.SelectSingleNode("ComputingGlobalValue"));
-                    if (computing_global != null)
-                    {
-                        condition_computing.ComputingGlobalValue = computing_global;
-                    }
-
-                    String attributes_text = Common.GetNodeAttributes(node, "computingvaluetype");
-                    condition_computing.ComputingValueType = (ComputingValueType)Convert.ToInt16(attributes_text);
-                }
-                catch (Exception)
-                {
-                    return null;
-                }
-                return condition_computing;
+                return null;
             }
-            return null;
+            return new ConditionComputing
+            {
+                ComputingValueType = bookmark_computing.ComputingValueType,
+                ComputingText = bookmark_computing.ComputingText,
+                ComputingParameter = bookmark_computing.ComputingParameter,
+                ComputingDataSource = bookmark_computing.ComputingDataSource,
+                ComputingBookmark = bookmark_computing.ComputingBookmark,
+                ComputingGlobalValue = bookmark_computing.ComputingGlobalValue
+            };
         }
 
         /// <summary>

@@ -57,16 +57,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public static Config MappingFromFileName(string fileName)
         {
-            try
-            {
-                XmlDocument xmlDoc = new XmlDocument();
-                xmlDoc.Load(fileName);
-                return MappingFromNode(xmlDoc.SelectSingleNode("Config"));
-            }
-            catch (Exception)
-            {
-                return null;
-            }
+            return MappingFromNode(XmlUtility.LoadNode(fileName, "Config"));
         }
 
         /// <summary>

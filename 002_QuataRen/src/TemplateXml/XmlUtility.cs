@@ -50,5 +50,22 @@ namespace QuataRen.TemplateXml
             }
             return "";
         }
+
+        /// <summary>
+        /// The node that xPath selects in the XML file fileName; null when the file cannot be read.
+        /// </summary>
+        public static XmlNode LoadNode(string fileName, string xPath)
+        {
+            try
+            {
+                XmlDocument xmlDoc = new XmlDocument();
+                xmlDoc.Load(fileName);
+                return xmlDoc.SelectSingleNode(xPath);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
     }
 }
