@@ -194,7 +194,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         GlobalValue = 6,
 
-        // The names the designer lists, same numbers
+        // The names the designer's code writes, same numbers
         字符 = Text,
         参数 = Parameter,
         数据源 = Datasource,
@@ -279,7 +279,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         Computing=5,
 
-        // The names the designer lists, same numbers
+        // The names the designer's code writes, same numbers
         字符 = Text,
         参数 = Parameter,
         数据源 = Datasource,
