@@ -35,20 +35,23 @@ namespace QuataRen.Tests
             ReportSample sample = new ReportSample();
             sample.AddDataSet("all", "db", "select region, amount from sales");
             sample.AddDataSet("region", "db", "select region, amount from sales where region = '[REGION]'");
+            sample.AddDataSet("code", "db", "select '[CODE]' as code");
             sample.AddDataSet("prices", "db", "select price from prices");
             sample.AddDataSet("inGroup", "db", "select price from prices");
             sample.AddDataSet("inGlobal", "db", "select price from prices");
             sample.AddDataBookmark("bmAll", "all", "amount", ListType.Sum).BookmarkDatasource.Filters.FilterS.Add(DataSetFilter("prices"));
             sample.AddDataBookmark("bmRegion", "region", "amount", ListType.Sum);
+            sample.AddDataBookmark("bmCode", "code", "code", ListType.Value);
             sample.Config.FilterGroups.FilterGroupS.Add(new FilterGroup() { Name = "group" });
             sample.Config.FilterGroups.FilterGroupS[0].FilterS.Add(DataSetFilter("inGroup"));
             sample.Config.GlobalValues.GlobalValueS.Add(new TemplateXml.GlobalValue() { Name = "g", ValueType = GlobalValueType.Text });
             sample.Config.GlobalValues.GlobalValueS[0].BookmarkDatasource.Filters.FilterS.Add(DataSetFilter("inGlobal"));
 
-            Fill(sample, new Dictionary<string, string>() { { "REGION", "East" } });
+            Fill(sample, new Dictionary<string, string>() { { "REGION", "East" }, { "CODE", "A$0" } });
 
             Assert.Equal(new long[] { 10, 20, 30 }, DataSource.List()["all"].Rows.Cast<DataRow>().Select(r => (long)r["amount"]));
             Assert.Equal(new long[] { 10, 30 }, DataSource.List()["region"].Rows.Cast<DataRow>().Select(r => (long)r["amount"]));
+            Assert.Equal("A$0", DataSource.List()["code"].Rows[0]["code"]);
             Assert.Equal(1234567.891, DataSource.List()["prices"].Rows[0]["price"]);
             Assert.True(DataSource.List().ContainsKey("inGroup") && DataSource.List().ContainsKey("inGlobal"));
         }
@@ -70,7 +73,8 @@ namespace QuataRen.Tests
             GlobalValues.List().Clear();
             GlobalValues.Add("ID", "1");
             GlobalValues.Add("IDX", "2");
-            Assert.Equal("a = 2 and b = 1", DataSource.ReplaceRef("a = %IDX and b = %ID"));
+            GlobalValues.Add("CODE", "A$0");
+            Assert.Equal("a = 2 and b = 1 and c = 'A$0'", DataSource.ReplaceRef("a = %IDX and b = %ID and c = '%CODE'"));
         }
     }
 }

@@ -246,12 +246,12 @@ namespace QuataRen.Data
             Dictionary<string, string> Vars = Paras.List();
             foreach (KeyValuePair<string, string> var in Vars)
             {
-                str = Regex.Replace(str, Regex.Escape("[" + var.Key + "]"), var.Value, RegexOptions.IgnoreCase);
+                str = Regex.Replace(str, Regex.Escape("[" + var.Key + "]"), var.Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             Vars = GlobalValues.List();
             foreach (KeyValuePair<string, string> var in Vars)
             {
-                str = Regex.Replace(str, "%" + Regex.Escape(var.Key) + "(?!\\w)", var.Value, RegexOptions.IgnoreCase);
+                str = Regex.Replace(str, "%" + Regex.Escape(var.Key) + "(?!\\w)", var.Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             return str;
         }
