@@ -131,11 +131,12 @@ namespace QuataRen.Tests
                 Assert.Equal(new[] { "bm1", "bm2" }, starts.Keys.OrderBy(k => k));
                 Assert.Equal("Total", starts["bm1"].Ancestors<W.Paragraph>().Single().InnerText);
             }
-            Bookmark bm = Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm1"];
+            BookmarkCollection books = Config.MappingFromFileName(configPath).Bookmarks.BookmarkS;
+            Bookmark bm = books["bm1"];
             Assert.Equal(TemplateXml.BookmarkValueType.Datasource, bm.ValueType);
             Assert.Equal("sales", bm.BookmarkDatasource.SourceName);
             Assert.Equal("amount", bm.BookmarkDatasource.FieldName);
-            Assert.Equal(BookmarkShowType.WordTable, Config.MappingFromFileName(configPath).Bookmarks.BookmarkS["bm2"].ShowType);
+            Assert.Equal(BookmarkShowType.WordTable, books["bm2"].ShowType);
         }
 
         [Fact]
