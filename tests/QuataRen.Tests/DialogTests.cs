@@ -13,7 +13,8 @@ namespace QuataRen.Tests
 {
     /// <summary>
     /// The bookmark dialogs under Xvfb, driven through their own handlers: controls are set, the
-    /// OK (or add) handler is called, the model is read. No path that shows a message box is taken.
+    /// OK (or add) handler is called, the model is read. A message box that a refused OK shows is
+    /// closed by a timer; no other path that shows one is taken.
     /// </summary>
     [Collection("Designer")]
     public class DialogTests : IDisposable
@@ -214,14 +215,29 @@ namespace QuataRen.Tests
         [Fact]
         public void ADataFormatAndBarcodeAreSaved()
         {
+            bm.BookmarkDataformat.IsUserPlug = true;
+            bm.BookmarkDataformat.PlugName.Text = "p";
             using (var f = new frmDataformat(bm, null))
+            using (var boxCloser = new Timer { Interval = 50 })
             {
+                boxCloser.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms)
+                    {
+                        if (box.GetType().Name == "MessageBoxForm") { box.Close(); break; }
+                    }
+                };
+                boxCloser.Start();
                 f.Show();
                 Get<RadioButton>(f, "rbNumber").Checked = true;
                 Get<TextBox>(f, "txtValue").Text = "0.00";
+                Get<RadioButton>(f, "rbJavascript").Checked = true;
+                Get<Control>(f, "txtScript").Text = "value";
                 Get<CheckBox>(f, "IsUserBarCode").Checked = true;
                 var codes = Get<CheckedListBox>(f, "lbBarCode");
                 codes.SetItemChecked(codes.Items.IndexOf("Code39"), true);
+                Get<TextBox>(f, "txtBarWidth").Text = "";
+                Call(f, "btnOk_Click"); // refused: no width
                 Get<TextBox>(f, "txtBarWidth").Text = "2";
                 Get<TextBox>(f, "txtBarHeight").Text = "1";
                 Call(f, "btnOk_Click");
@@ -232,6 +248,8 @@ namespace QuataRen.Tests
             Assert.True(format.IsBarCode);
             Assert.Equal("Code39", format.BarCodeType);
             Assert.Equal(2f, format.BarCodeWidth);
+            Assert.Equal("", format.PlugName.Text);
+            Assert.Equal("value", format.ScriptCode.Text);
         }
 
         [Fact]

@@ -759,6 +759,22 @@ namespace QuataRen.Designer.Document
                 this.Close();
                 return;
             }
+            // The bar code input is checked before anything is written, so a refused OK leaves
+            // the bookmark as it was.
+            float barWidth = 0, barHeight = 0;
+            if (bm != null && IsUserBarCode.Checked)
+            {
+                if (lbBarCode.CheckedItems.Count == 0)
+                {
+                    MessageBox.Show("请选择条码类型!");
+                    return;
+                }
+                if (!float.TryParse(txtBarWidth.Text, out barWidth) || !float.TryParse(txtBarHeight.Text, out barHeight))
+                {
+                    MessageBox.Show("请输入条码的宽度和高度!");
+                    return;
+                }
+            }
             if (rbText.Checked)
             {
                 if(bm!=null)
@@ -836,24 +852,19 @@ namespace QuataRen.Designer.Document
                 else if (rbJavascript.Checked && txtScript.Text.Length > 0)
                 {
                     bm.BookmarkDataformat.IsUserPlug = true;
+                    bm.BookmarkDataformat.PlugName.Text = "";
                     bm.BookmarkDataformat.ScriptCode.Text = txtScript.Text;
                 }
                 else
                 {
                     bm.BookmarkDataformat.IsUserPlug = false;
                 }
-              
-                if (IsUserBarCode.Checked && lbBarCode.CheckedItems.Count == 0)
-                {
-                    MessageBox.Show("请选择条码类型!");
-                    return;
-                }
 
                 if (IsUserBarCode.Checked)
                 {
                     bm.BookmarkDataformat.IsBarCode = true;
-                    bm.BookmarkDataformat.BarCodeWidth = float.Parse(txtBarWidth.Text);
-                    bm.BookmarkDataformat.BarCodeHeight = float.Parse(txtBarHeight.Text);
+                    bm.BookmarkDataformat.BarCodeWidth = barWidth;
+                    bm.BookmarkDataformat.BarCodeHeight = barHeight;
                 }
                 else
                 {
@@ -881,6 +892,7 @@ namespace QuataRen.Designer.Document
                 else if (rbJavascript.Checked && txtScript.Text.Length > 0)
                 {
                     gv.Dataformat.IsUserPlug = true;
+                    gv.Dataformat.PlugName.Text = "";
                     gv.Dataformat.ScriptCode.Text = txtScript.Text;
                 }
                 else
