@@ -81,7 +81,7 @@ namespace QuataRen.Designer
         {
             bool bl=false;
 
-            for (int i = 0; i < iCount; i++)
+            for (int i = 0; i < Document.Global.curConfig.DataSources.DataSourceS.Count; i++)
             {
                 // The comparison is ordinal and case-sensitive, so "DB_4" does not block "db_4".
                 if (Document.Global.curConfig.DataSources.DataSourceS[i].Name == "db_" + newId)

@@ -238,6 +238,13 @@ namespace QuataRen.Tests
             Assert.Equal("select * from t where id=[id]", ds.Sql.Text);
             Assert.Equal("db", ds.SourceName);
             Assert.Equal("1", ds.Parameters.ParameterS["id"].Text);
+
+            Global.curConfig.DataSources.DataSourceS.Add(NewDataSet("db_3"));
+            using (var next = new frmDatabaseManager(""))
+            {
+                next.Show();
+                Assert.Equal("db_4", ((TextBox)Member(next, "txtDsName")).Text);
+            }
         }
 
         [Fact]
