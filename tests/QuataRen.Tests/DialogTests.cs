@@ -295,6 +295,11 @@ namespace QuataRen.Tests
                 Get<ComboBox>(f, "cbFieldData").SelectedItem = "b";
             }
             bm.BookmarkChart.DataList.DataDsS.Add(more);
+            using (var f = new frmChartData())
+            {
+                f.Show();
+                Get<CheckBox>(f, "cbColumnToRow").Checked = true; // no bookmark bound
+            }
             using (var f = new frmMoreDataDs(bm))
             {
                 f.Show();

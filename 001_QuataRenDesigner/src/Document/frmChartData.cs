@@ -138,7 +138,8 @@ namespace QuataRen.Designer.Document
         /// </summary>
         private void cbColumnToRow_CheckedChanged(object sender, EventArgs e)
         {
-            DataList dataList = bm.BookmarkChart.DataList;
+            // With no bookmark bound the entry is a scratch one, as the combo handlers write nothing.
+            DataList dataList = bm == null ? new DataList() : bm.BookmarkChart.DataList;
             if (dataList == null)
             {
                 dataList = new DataList();
@@ -306,7 +307,7 @@ namespace QuataRen.Designer.Document
 
         private void btnFilter_Click(object sender, EventArgs e)
         {
-            DataList dataList = bm.BookmarkChart.DataList;
+            DataList dataList = bm == null ? new DataList() : bm.BookmarkChart.DataList;
             if (dataList == null)
             {
                 dataList = new DataList();
