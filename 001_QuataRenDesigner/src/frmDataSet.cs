@@ -80,8 +80,10 @@ namespace QuataRen.Designer
                         }
                         else
                         {
-                            DataSource.frmSqlSearch frmSqlQuery = new DataSource.frmSqlSearch(dt);
-                            frmSqlQuery.ShowDialog();
+                            using (DataSource.frmSqlSearch frmSqlQuery = new DataSource.frmSqlSearch(dt))
+                            {
+                                frmSqlQuery.ShowDialog();
+                            }
                         }
                     }
                 }
@@ -138,16 +140,18 @@ namespace QuataRen.Designer
             if (Global.IsInialPara())
             {
                 string _savePath = Global.CurDocForm.axOffice.DocFileName;
-                frmDatabaseManager frmDatabaseM = new frmDatabaseManager("");
-                DialogResult result = frmDatabaseM.ShowDialog();
-
-                if (result == DialogResult.OK)
+                using (frmDatabaseManager frmDatabaseM = new frmDatabaseManager(""))
                 {
-                    RefreshDs(frmDatabaseM.returnDsName, false);
-                    RefreshConfig();
-                    // The order matters: RefreshDs must fill the fields before the tree and the
-                    // document-wide lists are rebuilt.
-                    Global.RefreshDsAndFields();
+                    DialogResult result = frmDatabaseM.ShowDialog();
+
+                    if (result == DialogResult.OK)
+                    {
+                        RefreshDs(frmDatabaseM.returnDsName, false);
+                        RefreshConfig();
+                        // The order matters: RefreshDs must fill the fields before the tree and the
+                        // document-wide lists are rebuilt.
+                        Global.RefreshDsAndFields();
+                    }
                 }
             }
             else
@@ -233,24 +237,26 @@ namespace QuataRen.Designer
             if (node != null && node.Level == 0) //数据源节点
             {
                 _dsName = node.Text;
-                frmDatabaseManager frmDatabaseM = new frmDatabaseManager(_dsName);
-                try
+                using (frmDatabaseManager frmDatabaseM = new frmDatabaseManager(_dsName))
                 {
-                    DialogResult result = frmDatabaseM.ShowDialog();
-                    if (result == DialogResult.OK)
+                    try
                     {
-                        RefreshDs(frmDatabaseM.returnDsName, false);
-                        RefreshConfig();
-                        Global.RefreshDsAndFields();
-                        if (IsExpanded)
+                        DialogResult result = frmDatabaseM.ShowDialog();
+                        if (result == DialogResult.OK)
                         {
-                            tvDs.Nodes[index].Expand();
+                            RefreshDs(frmDatabaseM.returnDsName, false);
+                            RefreshConfig();
+                            Global.RefreshDsAndFields();
+                            if (IsExpanded)
+                            {
+                                tvDs.Nodes[index].Expand();
+                            }
                         }
                     }
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
                 }
             }
         }

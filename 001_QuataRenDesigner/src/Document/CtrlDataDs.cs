@@ -147,8 +147,10 @@ namespace QuataRen.Designer.Document
         {
             if (dataDs != null)
             {
-                frmFilters f = new frmFilters(null, null, dataDs, null, null, null);
-                f.ShowDialog();
+                using (frmFilters f = new frmFilters(null, null, dataDs, null, null, null))
+                {
+                    f.ShowDialog();
+                }
             }
         }
     }

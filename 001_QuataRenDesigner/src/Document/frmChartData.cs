@@ -323,15 +323,19 @@ namespace QuataRen.Designer.Document
                 dataList.DataDsS.Add(ds);
             }
             // The filter dialog receives the first data entry itself.
-            frmFilters frm = new frmFilters(ds);
-            frm.ShowDialog();
+            using (frmFilters frm = new frmFilters(ds))
+            {
+                frm.ShowDialog();
+            }
         }
 
         private void btnMoreDataDs_Click(object sender, EventArgs e)
         {
             // The bookmark is passed as it is. It is null when no bookmark name was set.
-            frmMoreDataDs frm = new frmMoreDataDs(this.bm);
-            frm.ShowDialog();
+            using (frmMoreDataDs frm = new frmMoreDataDs(this.bm))
+            {
+                frm.ShowDialog();
+            }
         }
     }
 }
