@@ -94,8 +94,8 @@ namespace QuataRen.Designer.Document
                 // The config that Global.InialPara built and loaded for this document.
                 strXMLPath = Global.DocumentConfig;
             }
-            // With no document path strXMLPath stays empty; SaveRefValue then swallows the
-            // failure, sl stays empty and the no-parameters label is shown.
+            // With no document path strXMLPath stays empty; SaveRefValue then shows the failure,
+            // sl stays empty and the no-parameters label is shown.
             SaveRefValue(strXMLPath);
             int count = sl.Count;
             // Rows are 36 pixels apart, row i at y 35 + i*36, so the first branch places row 0
@@ -290,8 +290,9 @@ namespace QuataRen.Designer.Document
                 // it was.
                 sl = new SortedList(paras);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 
