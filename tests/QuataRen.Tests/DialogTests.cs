@@ -181,6 +181,12 @@ namespace QuataRen.Tests
             {
                 f.Show();
                 Call(f, "btnAdd_Click");
+                Get<TextBox>(f, "txtEdit").Text = "x";
+                Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                Call(f, "txtEdit_Leave");
+                Get<TextBox>(f, "txtEdit").Text = " ";
+                Call(f, "txtEdit_Leave");
+                Assert.Equal("过滤规则1", Get<ListBox>(f, "lbConditions").Text);
                 Get<RadioButton>(f, "rbResult").Checked = true;
                 Get<ComboBox>(f, "cbOpearte").SelectedItem = "大于";
                 Get<TextBox>(f, "txtText").Text = "10";
@@ -198,6 +204,13 @@ namespace QuataRen.Tests
                 Assert.True(Get<RadioButton>(f, "rbResult").Checked);
                 Get<TextBox>(f, "txtText").Text = "11";
                 Call(f, "btnEdit_Click");
+                Call(f, "btnAdd_Click");
+                Call(f, "btnAdd_Click");
+                // What btnDelete_Click does once its question is answered: rule set 2 goes.
+                Get<ListBox>(f, "lbConditions").Items.RemoveAt(1);
+                bm.ConditionAtts.ConditionAttS.RemoveAt(1);
+                Call(f, "btnAdd_Click");
+                Assert.Equal("过滤规则4", bm.ConditionAtts.ConditionAttS[2].Name);
             }
             ConditionAtt att = bm.ConditionAtts.ConditionAttS["过滤规则1"];
             Condition condition = att.ConditionS[0];

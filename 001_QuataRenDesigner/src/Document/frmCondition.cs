@@ -81,9 +81,9 @@ namespace QuataRen.Designer.Document
             // are not saved back as user edits.
             IsLoad = true;
             cbNewDs.Left = txtNewValue.Left;
-            // The field combo is placed relative to the data source combo's width. This happens in
-            // Load, after InitializeComponent has laid things out.
-            cbNewFields.Left = cbNewDs.Width + 30;
+            // The field combo is placed right of the data source combo. This happens in Load, after
+            // InitializeComponent has laid things out.
+            cbNewFields.Left = cbNewDs.Left + cbNewDs.Width + 16;
 
             txtEdit.KeyDown += new KeyEventHandler(txtEdit_KeyDown);
             txtEdit.Leave += new EventHandler(txtEdit_Leave);
@@ -530,18 +530,18 @@ namespace QuataRen.Designer.Document
             lbConditions.SelectedIndex = lbConditions.Items.Count - 1;
         }
 
-        private string GetAttId(int iCount)
+        private string GetAttId(int iCount, int iStep = 1)
         {
-            // The candidate number starts one above the current count and rises until IsExistsId
-            // finds no rule set with that name among the first iCount entries.
-            string strValue = (iCount + 1).ToString();
+            // The candidate number starts one above the current count and rises by iStep until
+            // IsExistsId finds no rule set with that name among the iCount existing entries.
+            string strValue = (iCount + iStep).ToString();
             if (!IsExistsId(iCount, strValue))
             {
                 return strValue;
             }
             else
             {
-                return GetAttId(iCount + 1);
+                return GetAttId(iCount, iStep + 1);
             }
         }
         /// <summary>
@@ -797,13 +797,17 @@ namespace QuataRen.Designer.Document
         private void txtEdit_KeyDown(object sender, KeyEventArgs e)
         {
             string text = txtEdit.Text.Trim();
-            // Enter with a blank name does nothing. Escape hides the editor without renaming.
+            // Enter with a blank name does nothing. Escape puts the old name back before hiding
+            // the editor, so the Leave that hiding raises renames nothing.
             if (text.Trim().Length > 0 && e.KeyCode == Keys.Enter)
             {
                 UpdateGroupName();
             }
             if (e.KeyCode == Keys.Escape)
+            {
+                txtEdit.Text = lbConditions.Text;
                 txtEdit.Visible = false;
+            }
         }
         private void UpdateGroupName()
         {
@@ -843,9 +847,12 @@ namespace QuataRen.Designer.Document
         private void txtEdit_Leave(object sender, EventArgs e)
         {
             // The editor is hidden before saving, so losing focus commits the rename the same way
-            // Enter does.
+            // Enter does, and like Enter a blank name renames nothing.
             txtEdit.Visible = false;
-            UpdateGroupName();
+            if (txtEdit.Text.Trim().Length > 0)
+            {
+                UpdateGroupName();
+            }
         }
         private void btnDelete_Click(object sender, EventArgs e)
         {
