@@ -130,6 +130,10 @@ namespace QuataRen.Tests
                 Call(f, "btnAddbracket_Click");
                 bm.BookmarkDatasource.FilterGroupName = gv.BookmarkDatasource.FilterGroupName = "过滤组1";
                 Get<ListBox>(f, "lbGroup").SelectedIndex = 0;
+                Get<TextBox>(f, "txtEdit").Text = "x";
+                Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                Call(f, "txtEdit_Leave");
+                Assert.Equal("过滤组1", bm.BookmarkDatasource.FilterGroupName);
                 Get<TextBox>(f, "txtEdit").Text = "g";
                 Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Return));
             }

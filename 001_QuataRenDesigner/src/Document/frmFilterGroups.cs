@@ -26,7 +26,8 @@ namespace QuataRen.Designer.Document
         {
             string strNew = txtEdit.Text.Trim();
            
-            // Return only commits a non-empty name. Escape hides the editor without committing.
+            // Return only commits a non-empty name. Escape puts the old name back before hiding
+            // the editor, so the Leave that hiding raises renames nothing.
             if (strNew.Trim().Length > 0&&e.KeyCode==Keys.Return )
             {
                 UpdateGroupName();
@@ -35,6 +36,7 @@ namespace QuataRen.Designer.Document
 
             if (e.KeyCode == Keys.Escape)
             {
+                txtEdit.Text = lbGroup.Text;
                 txtEdit.Visible = false;
                 return;
             }
@@ -146,7 +148,7 @@ namespace QuataRen.Designer.Document
         void txtEdit_Leave(object sender, EventArgs e)
         {
             // Losing focus commits the edit. This also runs after Escape hides the box, if hiding
-            // moves focus away.
+            // moves focus away; Escape has put the old name back by then.
             txtEdit.Visible = false;
             UpdateGroupName();
 
@@ -498,6 +500,13 @@ namespace QuataRen.Designer.Document
                 // with the current control values.
                 int iIndex = Convert.ToInt16(tree.SelectedNode.ToolTipText);
                 Filter model = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text].FilterS[iIndex];
+                // As in btnAdd_Click, every filter of a group uses the same source data source.
+                FilterCollection others = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text].FilterS;
+                if (others.Count > 1 && others[iIndex == 0 ? 1 : 0].SourceName != cbSourceDs.Text)
+                {
+                    MessageBox.Show("选择的对象应与组内第一个对象属于同一数据源");
+                    return;
+                }
                 GetNewOrEditItem(model);
                 BindTree();
             }
