@@ -168,12 +168,20 @@ namespace QuataRen.Tests
                 tree.SelectedNode = tree.Nodes[1];
                 Get<TextBox>(f, "txtValue").Text = "9";
                 Call(f, "btnEdit_Click");
+                Get<TextBox>(f, "txtValue").Text = "4";
+                Call(f, "btnAdd_Click");
+                Call(f, "tree_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0));
+                Get<ComboBox>(f, "cbObjectType").SelectedIndex = 2; // 数据源
+                Get<ComboBox>(f, "cbDs").SelectedItem = "ds2";
+                Call(f, "btnAdd_Click");
                 Call(f, "btnOk_Click");
             }
+            Assert.NotSame(bm.BookmarkDatasource.Filters.FilterS[0].FilterDatasource.Filters, bm.BookmarkDatasource.Filters.FilterS[3].FilterDatasource.Filters);
             FilterCollection filters = SavedAndRead().Bookmarks.BookmarkS["bm1"].BookmarkDatasource.Filters.FilterS;
-            Assert.Equal(2, filters.Count);
+            Assert.Equal(4, filters.Count);
             Assert.Equal("1", filters[0].FilterText.Text);
             Assert.Equal("9", filters[1].FilterText.Text);
+            Assert.Equal("4", filters[2].FilterText.Text);
             Assert.Equal("(", filters[0].BeforeSign);
             Assert.Equal(")", filters[1].AfterSign);
         }

@@ -570,7 +570,7 @@ namespace QuataRen.Designer.Document
         private ListBox lbGroup;
         private TextBox txtTips;
         private CheckBox cbUserGroup;
-        private Dictionary<int, ItemFilter> ItemFilters = new Dictionary<int, ItemFilter>();
+        private SortedDictionary<int, ItemFilter> ItemFilters = new SortedDictionary<int, ItemFilter>();
         private TextBox txtGroupName;
         private Button btnRef;
         private Button btnFilter;

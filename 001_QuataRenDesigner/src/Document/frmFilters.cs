@@ -560,6 +560,7 @@ namespace QuataRen.Designer.Document
                     default:
                         break;
                 }
+                Line += item.AfterSign;    //后部分括号
                 // The "Filter" tag is what tree_NodeMouseClick requires before it reads the node.
                 node.Tag = "Filter";
                 node.ToolTipText = kvp.Key.ToString();
@@ -581,13 +582,13 @@ namespace QuataRen.Designer.Document
             if (item != null)
             {
                 //添加序号
-                Dictionary<int, ItemFilter>.KeyCollection keyCol = ItemFilters.Keys;
+                SortedDictionary<int, ItemFilter>.KeyCollection keyCol = ItemFilters.Keys;
                 int id = 0;
                 if (keyCol.Count > 0)
                 {
                      // Keys come from max + 1, not from Count, so they stay unique after
-                     // deletions. For example, with keys {0, 2} the next key is 3. An empty
-                     // dictionary starts at 0.
+                     // deletions and the sorted keys keep the order of adding. For example, with
+                     // keys {0, 2} the next key is 3. An empty dictionary starts at 0.
                      id = keyCol.Max() + 1;
                 }
                 ItemFilters.Add(id, item);
@@ -664,9 +665,9 @@ namespace QuataRen.Designer.Document
                     }
                     if (TempItem != null)
                     {
-                        // The nested filter collection of the last clicked condition is assigned
-                        // by reference, so both items then share one Filters object.
-                        Item1.FilterDatasource.Filters = TempItem.FilterDatasource.Filters;
+                        // The nested filters of the last clicked condition are copied, so each
+                        // item keeps its own Filters object.
+                        Item1.FilterDatasource.Filters = Filters.MappingFromNode(TempItem.FilterDatasource.Filters.MappingToNode(new System.Xml.XmlDocument()));
                     }
                     break;
                 default:
@@ -897,7 +898,7 @@ namespace QuataRen.Designer.Document
                     if (bm != null)
                     {
                         // ItemFilter values are added directly as Filter, so the owner keeps the
-                        // very objects edited in this dialog, in dictionary enumeration order.
+                        // very objects edited in this dialog, in key order.
                         bm.BookmarkDatasource.Filters.FilterS.Add(item);
                     }
                     else if (com != null)
