@@ -301,33 +301,37 @@ namespace QuataRen.Designer.Document
             string curBookmark = Global.CurDocForm.txtBookmarkname.Text.Trim();
             if (com != null)
             {
-                frmFilters frm = new frmFilters(com);
-                frm.ShowDialog();
-                if (frm.DialogResult == System.Windows.Forms.DialogResult.OK)
+                using (frmFilters frm = new frmFilters(com))
                 {
-                    if (com.ComputingDataSource.FilterGroupName.Length > 0 || com.ComputingDataSource.Filters.FilterS.Count > 0)
+                    frm.ShowDialog();
+                    if (frm.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
-                        this.btnFilter.ForeColor = Color.Red;
-                    }
-                    else
-                    {
-                        this.btnFilter.ForeColor = Color.Black;
+                        if (com.ComputingDataSource.FilterGroupName.Length > 0 || com.ComputingDataSource.Filters.FilterS.Count > 0)
+                        {
+                            this.btnFilter.ForeColor = Color.Red;
+                        }
+                        else
+                        {
+                            this.btnFilter.ForeColor = Color.Black;
+                        }
                     }
                 }
             }
             else if (conCom != null)
             {
-                frmFilters frm = new frmFilters(conCom);
-                frm.ShowDialog();
-                if (frm.DialogResult == System.Windows.Forms.DialogResult.OK)
+                using (frmFilters frm = new frmFilters(conCom))
                 {
-                    if (conCom.ComputingDataSource.FilterGroupName.Length > 0 || conCom.ComputingDataSource.Filters.FilterS.Count > 0)
+                    frm.ShowDialog();
+                    if (frm.DialogResult == System.Windows.Forms.DialogResult.OK)
                     {
-                        this.btnFilter.ForeColor = Color.Red;
-                    }
-                    else
-                    {
-                        this.btnFilter.ForeColor = Color.Black;
+                        if (conCom.ComputingDataSource.FilterGroupName.Length > 0 || conCom.ComputingDataSource.Filters.FilterS.Count > 0)
+                        {
+                            this.btnFilter.ForeColor = Color.Red;
+                        }
+                        else
+                        {
+                            this.btnFilter.ForeColor = Color.Black;
+                        }
                     }
                 }
             }

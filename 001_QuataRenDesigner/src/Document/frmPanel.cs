@@ -16,8 +16,10 @@ namespace QuataRen.Designer.Document
         private void btnFilter_Click(object sender, EventArgs e)
         {
             
-            frmFilterGroups frm = new frmFilterGroups();
-            frm.ShowDialog();
+            using (frmFilterGroups frm = new frmFilterGroups())
+            {
+                frm.ShowDialog();
+            }
         }
 
         private bool bIsComputing;
@@ -367,8 +369,10 @@ namespace QuataRen.Designer.Document
 
                 // The filter dialog receives the bookmark's computing object, so any filters set
                 // in it belong to that bookmark.
-                frmFilters frm = new frmFilters(book.BookmarkComputing);                
-                frm.ShowDialog();
+                using (frmFilters frm = new frmFilters(book.BookmarkComputing))
+                {
+                    frm.ShowDialog();
+                }
             }
         }
 
