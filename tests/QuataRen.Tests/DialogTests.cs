@@ -131,6 +131,10 @@ namespace QuataRen.Tests
                 Call(f, "btnAddbracket_Click");
                 bm.BookmarkDatasource.FilterGroupName = gv.BookmarkDatasource.FilterGroupName = "过滤组1";
                 Get<ListBox>(f, "lbGroup").SelectedIndex = 0;
+                Get<TextBox>(f, "txtEdit").Text = "x";
+                Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                Call(f, "txtEdit_Leave");
+                Assert.Equal("过滤组1", bm.BookmarkDatasource.FilterGroupName);
                 Get<TextBox>(f, "txtEdit").Text = "g";
                 Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Return));
             }
@@ -165,12 +169,20 @@ namespace QuataRen.Tests
                 tree.SelectedNode = tree.Nodes[1];
                 Get<TextBox>(f, "txtValue").Text = "9";
                 Call(f, "btnEdit_Click");
+                Get<TextBox>(f, "txtValue").Text = "4";
+                Call(f, "btnAdd_Click");
+                Call(f, "tree_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0));
+                Get<ComboBox>(f, "cbObjectType").SelectedIndex = 2; // 数据源
+                Get<ComboBox>(f, "cbDs").SelectedItem = "ds2";
+                Call(f, "btnAdd_Click");
                 Call(f, "btnOk_Click");
             }
+            Assert.NotSame(bm.BookmarkDatasource.Filters.FilterS[0].FilterDatasource.Filters, bm.BookmarkDatasource.Filters.FilterS[3].FilterDatasource.Filters);
             FilterCollection filters = SavedAndRead().Bookmarks.BookmarkS["bm1"].BookmarkDatasource.Filters.FilterS;
-            Assert.Equal(2, filters.Count);
+            Assert.Equal(4, filters.Count);
             Assert.Equal("1", filters[0].FilterText.Text);
             Assert.Equal("9", filters[1].FilterText.Text);
+            Assert.Equal("4", filters[2].FilterText.Text);
             Assert.Equal("(", filters[0].BeforeSign);
             Assert.Equal(")", filters[1].AfterSign);
         }
@@ -182,6 +194,12 @@ namespace QuataRen.Tests
             {
                 f.Show();
                 Call(f, "btnAdd_Click");
+                Get<TextBox>(f, "txtEdit").Text = "x";
+                Call(f, "txtEdit_KeyDown", null, new KeyEventArgs(Keys.Escape));
+                Call(f, "txtEdit_Leave");
+                Get<TextBox>(f, "txtEdit").Text = " ";
+                Call(f, "txtEdit_Leave");
+                Assert.Equal("过滤规则1", Get<ListBox>(f, "lbConditions").Text);
                 Get<RadioButton>(f, "rbResult").Checked = true;
                 Get<ComboBox>(f, "cbOpearte").SelectedItem = "大于";
                 Get<TextBox>(f, "txtText").Text = "10";
@@ -199,6 +217,13 @@ namespace QuataRen.Tests
                 Assert.True(Get<RadioButton>(f, "rbResult").Checked);
                 Get<TextBox>(f, "txtText").Text = "11";
                 Call(f, "btnEdit_Click");
+                Call(f, "btnAdd_Click");
+                Call(f, "btnAdd_Click");
+                // What btnDelete_Click does once its question is answered: rule set 2 goes.
+                Get<ListBox>(f, "lbConditions").Items.RemoveAt(1);
+                bm.ConditionAtts.ConditionAttS.RemoveAt(1);
+                Call(f, "btnAdd_Click");
+                Assert.Equal("过滤规则4", bm.ConditionAtts.ConditionAttS[2].Name);
             }
             ConditionAtt att = bm.ConditionAtts.ConditionAttS["过滤规则1"];
             Condition condition = att.ConditionS[0];
