@@ -81,10 +81,14 @@ namespace QuataRen.Tests
             text.BookmarkText.Text = "first";
             Create("first.docx", sample.Save("first"), new Dictionary<string, string>());
             text.BookmarkText.Text = "second";
+            // Two bookmarks that refer to each other show an error instead of recursing.
+            sample.AddBookmark("bmLoopA", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmLoopB";
+            sample.AddBookmark("bmLoopB", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmLoopA";
 
             List<string> texts = Create("second.docx", sample.Save("second"), new Dictionary<string, string>());
 
-            Assert.Equal(new[] { "second", "second", Notice, "" }, texts);
+            string loop = "配置文件中的数据源SQL写错，请核对；错误是:书签:{0} 标记错误，引用形成循环，请检查配置";
+            Assert.Equal(new[] { "second", "second", string.Format(loop, "bmLoopB"), string.Format(loop, "bmLoopA"), Notice, "" }, texts);
         }
 
         [Fact]

@@ -21,6 +21,10 @@ namespace QuataRen.Engine
         /// Every failure branch in this class sets this flag to false.
         /// </summary>
         internal static bool IsFillSuccess = false;
+        /// <summary>
+        /// Bookmarks that GetBookmarkValue is computing now; one met again refers back to itself.
+        /// </summary>
+        private static readonly HashSet<string> ResolvingBookmarks = new HashSet<string>();
 
         /// <summary>
         /// 根据书签生成文本结果
@@ -93,8 +97,9 @@ namespace QuataRen.Engine
                         break;
                     }
                 case TemplateXml.BookmarkValueType.Bookmark:
-                    // Only a direct self-reference is rejected. The referenced bookmark is
-                    // resolved through GetBookmarkValue, which may compute it now.
+                    // A direct self-reference is rejected here. The referenced bookmark is
+                    // resolved through GetBookmarkValue, which may compute it now and rejects a
+                    // longer loop of references.
                     if (xmlBookMarkNode.BookmarkBookmark.Text == "" || xmlBookMarkNode.BookmarkBookmark.Text == xmlBookMarkNode.Name)
                     {
                         throw new Exception("书签:" + xmlBookMarkNode.Name + " 标记错误，不能引用自己，请检查配置");
@@ -456,7 +461,7 @@ namespace QuataRen.Engine
         /// A cached value is returned first. Otherwise the bookmark is computed from the template
         /// with conditions off, and that computation caches the result when the bookmark is not a
         /// plugin. The result is an empty string when the key is not cached and no template
-        /// configuration is set.
+        /// configuration is set. A bookmark whose computation comes back to itself throws.
         /// </summary>
         internal static string GetBookmarkValue(string key)
         {
@@ -470,7 +475,18 @@ namespace QuataRen.Engine
                         TemplateConfig.Bookmarks.BookmarkS[key];
                     if (template != null)
                     {
-                        return newValue(template, false);
+                        if (!ResolvingBookmarks.Add(key))
+                        {
+                            throw new Exception("书签:" + key + " 标记错误，引用形成循环，请检查配置");
+                        }
+                        try
+                        {
+                            return newValue(template, false);
+                        }
+                        finally
+                        {
+                            ResolvingBookmarks.Remove(key);
+                        }
                     }
                 }
             }
