@@ -80,12 +80,19 @@ namespace QuataRen.Tests
             Bookmark count = sample.AddDataBookmark("bmReaching", "sales", "amount", ListType.Count);
             count.ShowType = BookmarkShowType.WordTable;
             count.BookmarkDatasource.Filters.FilterS.Add(reaching);
+            // The largest amount above this row's; none is above the last row's.
+            Filter above = new Filter() { FieldName = "amount", Comparison = ">", ComparisonObjectType = ComparisonObjectValueType.Datasource };
+            above.FilterDatasource.SourceName = "sales";
+            above.FilterDatasource.FieldName = "amount";
+            Bookmark max = sample.AddDataBookmark("bmAbove", "sales", "amount", ListType.Max);
+            max.ShowType = BookmarkShowType.WordTable;
+            max.BookmarkDatasource.Filters.FilterS.Add(above);
 
             using (WordprocessingDocument doc = WordprocessingDocument.Open(Create(sample, "table"), false))
             {
                 List<string> rows = doc.MainDocumentPart.Document.Body.Descendants<W.TableRow>()
                     .Select(r => string.Join("|", r.Elements<W.TableCell>().Select(c => c.InnerText))).ToList();
-                Assert.Equal(new[] { "East|10|20|3", "West|20|40|2", "East|30|60|1" }, rows);
+                Assert.Equal(new[] { "East|10|20|3|30", "West|20|40|2|30", "East|30|60|1|0" }, rows);
             }
         }
 

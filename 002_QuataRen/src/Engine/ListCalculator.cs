@@ -112,15 +112,14 @@ namespace QuataRen.Engine
                     result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Sum().ToString();
                     break;
                 case ListType.Average:
-                    // Average, Max and Min over no rows throw InvalidOperationException, because
-                    // LINQ gives no value for an empty decimal sequence.
-                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Average().ToString();
+                    // Average, Max and Min over no rows give 0, as Sum does.
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Average().ToString();
                     break;
                 case ListType.Max:
-                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Max().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Max().ToString();
                     break;
                 case ListType.Min:
-                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Min().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Min().ToString();
                     break;
                 default:
                     // Value mode joins every matching field value, adding one separator after each
@@ -206,9 +205,9 @@ namespace QuataRen.Engine
                 }
             }
 
-            // Selection and aggregation errors, such as bad filter syntax, an empty Average, or a
-            // type cast, are rethrown with the table name added. Only the message of the inner
-            // exception is kept.
+            // Selection and aggregation errors, such as bad filter syntax or a type cast, are
+            // rethrown with the table name added. Only the message of the inner exception is
+            // kept.
             try
             {
                 DataRow[] rows = table.Select(filterExpression);
@@ -221,13 +220,13 @@ namespace QuataRen.Engine
                         result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Sum().ToString();
                         break;
                     case ListType.Average:
-                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Average().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Average().ToString();
                         break;
                     case ListType.Max:
-                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Max().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Max().ToString();
                         break;
                     case ListType.Min:
-                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Min().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Min().ToString();
                         break;
                     default:
                         foreach (DataRow row in rows)
