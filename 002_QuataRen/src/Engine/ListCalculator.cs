@@ -75,6 +75,9 @@ namespace QuataRen.Engine
                         }
                         break;
                 }
+                // The value becomes a string literal of the Select expression, so a quote in it
+                // is doubled to stay part of the value.
+                compareValue = (compareValue ?? "").Replace("'", "''");
 
                 // The logic symbol is put in front of every filter but the first, so with filters
                 // A, B and C the expression reads "A and B and C" without a leading connector.
@@ -98,8 +101,8 @@ namespace QuataRen.Engine
             }
 
             // The expression is passed to DataTable.Select, so each compared value is spliced into
-            // its syntax as text. An empty filter collection leaves it empty, and Select then
-            // returns every row.
+            // its syntax as text, its quotes doubled above. An empty filter collection leaves it
+            // empty, and Select then returns every row.
             DataRow[] rows = table.Select(filterExpression);
             switch (listType)
             {
@@ -188,6 +191,7 @@ namespace QuataRen.Engine
                         }
                         break;
                 }
+                compareValue = (compareValue ?? "").Replace("'", "''");
 
                 if (filterCount > 0)
                 {
