@@ -147,6 +147,8 @@ namespace QuataRen.Tests
             Assert.Equal("bmRef", lfilters[2].FilterBookmark.Text);
             Assert.NotNull(loaded.ConditionGroups.ConditionGroupS["cg1"]);
             Assert.Equal("-", loaded.Defindeds.DefindedS.NullValueShow.Value);
+            ParameterParameter parameterText = ParameterParameter.MappingFromNode(new ParameterParameter() { Text = "year" }.MappingToNode(new XmlDocument()));
+            Assert.Equal("year", parameterText.Text);
         }
 
         [Fact]

@@ -37,14 +37,15 @@ namespace QuataRen.TemplateXml
     }
 
     /// <summary>
-    /// Writes an empty ParameterParameter element; Text is not written, so a read after a write
-    /// gives an empty Text.
+    /// Writes Text as the inner text of a ParameterParameter element, where MappingFromNode reads
+    /// it.
     /// </summary>
     public  XmlNode MappingToNode(XmlDocument xmlDoc)
     {
         if (xmlDoc != null)
         {
             XmlNode xmlNode = xmlDoc.CreateElement("ParameterParameter");
+            xmlNode.InnerText = Text;
             return xmlNode;
         }
         return null;
