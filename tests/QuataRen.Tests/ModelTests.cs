@@ -99,6 +99,7 @@ namespace QuataRen.Tests
             config.FilterGroups.FilterGroupS.Add(group);
             config.ConditionGroups.ConditionGroupS.Add(new ConditionGroup() { Name = "cg1" });
             config.Defindeds.DefindedS.Add(new Definded() { Name = "NullValueShow", Value = "-", Enable = true });
+            config.Defindeds.DefindedS.NotUseCondition = new Definded() { Enable = true };
 
             string path = TempFile("report.xml");
             Assert.True(config.Save(path));
@@ -147,6 +148,9 @@ namespace QuataRen.Tests
             Assert.Equal("bmRef", lfilters[2].FilterBookmark.Text);
             Assert.NotNull(loaded.ConditionGroups.ConditionGroupS["cg1"]);
             Assert.Equal("-", loaded.Defindeds.DefindedS.NullValueShow.Value);
+            Assert.True(loaded.Defindeds.DefindedS.NotUseCondition.Enable);
+            DefindedCollection defindeds = new DefindedCollection() { NullValueShow = new Definded() { Value = "-", Enable = true } };
+            Assert.True(defindeds.NullValueShow.Enable && defindeds.NullValueShow.Value == "-");
             ParameterParameter parameterText = ParameterParameter.MappingFromNode(new ParameterParameter() { Text = "year" }.MappingToNode(new XmlDocument()));
             Assert.Equal("year", parameterText.Text);
         }

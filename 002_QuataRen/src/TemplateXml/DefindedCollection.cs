@@ -55,7 +55,8 @@ namespace QuataRen.TemplateXml
             }
             set
             {
-                this["NullValueShow"].Value =value.Value;
+                this.NullValueShow.Value = value.Value;
+                this.NullValueShow.Enable = value.Enable;
             }
         }
         /// <summary>
@@ -77,7 +78,8 @@ namespace QuataRen.TemplateXml
             }
             set
             {
-                this["NotUseCondition"].Value = value.Value;
+                this.NotUseCondition.Value = value.Value;
+                this.NotUseCondition.Enable = value.Enable;
             }
         }
         /// <summary>
@@ -100,7 +102,8 @@ namespace QuataRen.TemplateXml
             }
             set
             {
-                this["UserPlaceholder"].Value = value.Value;
+                this.UserPlaceholder.Value = value.Value;
+                this.UserPlaceholder.Enable = value.Enable;
             }
         }
     }
