@@ -184,8 +184,6 @@ namespace QuataRen.Data
                         throw new Exception("请检查是否定义了数据源:" + dsName);
                     }
 
-                    PelmevelDataSource pelmevelDs = DataSourceFactory.CreateInstance(ds.ConnectionString.Text, ds.DataSourceType);
-
                     string sql = dataSource.Sql.Text;
                     sql = ReplaceRef(sql);
 
@@ -195,6 +193,7 @@ namespace QuataRen.Data
                         Logger.WriteLog(dsName + " ds===> " + dataSource.Name + " ===>" + sql, "2.QuataRen数据源", false);
                         DataSet ds_set = new DataSet();
                         string[] tableNames = new string[] { rows[i] };
+                        PelmevelDataSource pelmevelDs = DataSourceFactory.CreateInstance(ds.ConnectionString.Text, ds.DataSourceType);
                         try
                         {
                             pelmevelDs.FillDataset(sql, ds_set, tableNames);
