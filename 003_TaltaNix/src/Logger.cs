@@ -132,6 +132,8 @@ namespace TaltaNix
         /// <param name="ErrMessage">日志内容</param>
         /// <param name="LogName">日志名称</param>
         /// <param name="UserName">用户名</param>
+        /// <remarks>One call at a time: a rotation's copy and emptying and every append run alone.</remarks>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static string WriteLog(string ErrMessage, string LogName, string UserName, bool IsTitle)
         {
             if (!string.IsNullOrEmpty(UserName) && !UserName.StartsWith("/"))
