@@ -75,6 +75,9 @@ namespace QuataRen.Engine
                         }
                         break;
                 }
+                // The value becomes a string literal of the Select expression, so a quote in it
+                // is doubled to stay part of the value.
+                compareValue = (compareValue ?? "").Replace("'", "''");
 
                 // The logic symbol is put in front of every filter but the first, so with filters
                 // A, B and C the expression reads "A and B and C" without a leading connector.
@@ -98,8 +101,8 @@ namespace QuataRen.Engine
             }
 
             // The expression is passed to DataTable.Select, so each compared value is spliced into
-            // its syntax as text. An empty filter collection leaves it empty, and Select then
-            // returns every row.
+            // its syntax as text, its quotes doubled above. An empty filter collection leaves it
+            // empty, and Select then returns every row.
             DataRow[] rows = table.Select(filterExpression);
             switch (listType)
             {
@@ -112,15 +115,14 @@ namespace QuataRen.Engine
                     result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Sum().ToString();
                     break;
                 case ListType.Average:
-                    // Average, Max and Min over no rows throw InvalidOperationException, because
-                    // LINQ gives no value for an empty decimal sequence.
-                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Average().ToString();
+                    // Average, Max and Min over no rows give 0, as Sum does.
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Average().ToString();
                     break;
                 case ListType.Max:
-                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Max().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Max().ToString();
                     break;
                 case ListType.Min:
-                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Min().ToString();
+                    result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Min().ToString();
                     break;
                 default:
                     // Value mode joins every matching field value, adding one separator after each
@@ -189,6 +191,7 @@ namespace QuataRen.Engine
                         }
                         break;
                 }
+                compareValue = (compareValue ?? "").Replace("'", "''");
 
                 if (filterCount > 0)
                 {
@@ -206,9 +209,9 @@ namespace QuataRen.Engine
                 }
             }
 
-            // Selection and aggregation errors, such as bad filter syntax, an empty Average, or a
-            // type cast, are rethrown with the table name added. Only the message of the inner
-            // exception is kept.
+            // Selection and aggregation errors, such as bad filter syntax or a type cast, are
+            // rethrown with the table name added. Only the message of the inner exception is
+            // kept.
             try
             {
                 DataRow[] rows = table.Select(filterExpression);
@@ -221,13 +224,13 @@ namespace QuataRen.Engine
                         result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Sum().ToString();
                         break;
                     case ListType.Average:
-                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Average().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Average().ToString();
                         break;
                     case ListType.Max:
-                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Max().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Max().ToString();
                         break;
                     case ListType.Min:
-                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).Min().ToString();
+                        result = rows.Select(row => Convert.ToDecimal(row[fieldName])).DefaultIfEmpty().Min().ToString();
                         break;
                     default:
                         foreach (DataRow row in rows)
