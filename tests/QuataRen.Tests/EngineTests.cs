@@ -1,7 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
 using QuataRen.Engine;
 using QuataRen.TemplateXml;
 using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace QuataRen.Tests
 {
@@ -85,6 +90,30 @@ namespace QuataRen.Tests
             List<string> texts = Create("second.docx", sample.Save("second"), new Dictionary<string, string>());
 
             Assert.Equal(new[] { "second", "second", Notice, "" }, texts);
+        }
+
+        [Fact]
+        public void ABookmarkWithoutItsOwnRunFillsTheMarkerRunOfTheNextParagraph()
+        {
+            ReportSample sample = new ReportSample();
+            sample.AddBookmark("bmEmpty", BookmarkValueType.Text).BookmarkText.Text = "first";
+            sample.AddBookmark("bmTwoRuns", BookmarkValueType.Text).BookmarkText.Text = "second";
+            string config = sample.Save("marker");
+            // bmEmpty wraps nothing and its marker run "#0#" sits in a hyperlink of the next paragraph;
+            // bmTwoRuns wraps two plain runs and its marker run "#1#" is the next paragraph's.
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(Path.ChangeExtension(config, ".docx"), true))
+            {
+                List<W.Paragraph> paragraphs = doc.MainDocumentPart.Document.Body.Elements<W.Paragraph>().ToList();
+                paragraphs[0].RemoveAllChildren<W.Run>();
+                paragraphs[0].InsertAfterSelf(new W.Paragraph(new W.Run(new W.Text("Total: ") { Space = SpaceProcessingModeValues.Preserve }), new W.Hyperlink(new W.Run(new W.Text("#0#")))));
+                paragraphs[1].GetFirstChild<W.Run>().InsertAfterSelf(new W.Run(new W.Text("y")));
+                paragraphs[1].GetFirstChild<W.Run>().GetFirstChild<W.Text>().Text = "x";
+                paragraphs[1].InsertAfterSelf(new W.Paragraph(new W.Run(new W.Text("#1#"))));
+            }
+
+            List<string> texts = Create("marker.docx", config, new Dictionary<string, string>());
+
+            Assert.Equal(new[] { "", "Total: first", "xy", "second", Notice, "" }, texts);
         }
 
         [Fact]

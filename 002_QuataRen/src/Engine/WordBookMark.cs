@@ -76,11 +76,16 @@ namespace QuataRen.Engine
             if (((OpenXmlElement)targetWordBooksStart).Parent.NextSibling() != null
                 && ((OpenXmlElement)targetWordBooksStart).Parent.NextSibling().OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") != -1)
             {
+                // A run found in this paragraph is taken only if it holds the marker; else the next
+                // paragraph is searched.
                 ht = GetBeyondContentLength(nextWord, wordBeforeBookmarkElement, targetWordBooksStart, currentLength);
-                if (ht[Constgs.WORD_ELEMENT] == null)
+                if (ht[Constgs.WORD_ELEMENT] == null || ((OpenXmlElement)ht[Constgs.WORD_ELEMENT]).OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") == -1)
                 {
-                    ht = GetBeyondContentLength(next2Word, wordBeforeBookmarkElement, targetWordBooksStart, currentLength);
-                    if (ht[Constgs.WORD_ELEMENT] == null)
+                    if (next2Word != null)
+                    {
+                        ht = GetBeyondContentLength(next2Word, wordBeforeBookmarkElement, targetWordBooksStart, currentLength);
+                    }
+                    if (ht[Constgs.WORD_ELEMENT] == null || ((OpenXmlElement)ht[Constgs.WORD_ELEMENT]).OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") == -1)
                     {
                         ht = FindBeyondContentLength(targetWordBooksStart, ((OpenXmlElement)targetWordBooksStart).Parent.NextSibling(), configKey);
                     }
@@ -178,7 +183,7 @@ namespace QuataRen.Engine
                 }
                 else
                 {
-                    length += removeBeyondContent(beyondElement, _element, bookmarkId, rPosition, position, currentLevel++);
+                    length += removeBeyondContent(beyondElement, _element, bookmarkId, rPosition, position, currentLevel + 1);
                 }
                 currentPosition++;
             }
@@ -212,7 +217,7 @@ namespace QuataRen.Engine
                     }
                     else
                     {
-                        beyondHt = recursivelyGetbeyondElementBeforeElement(_element, rPosition++);
+                        beyondHt = recursivelyGetbeyondElementBeforeElement(_element, rPosition + 1);
                     }
                     break;
                 }
