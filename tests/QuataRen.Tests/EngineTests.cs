@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using QuataRen.Engine;
@@ -84,12 +85,21 @@ namespace QuataRen.Tests
             Bookmark text = sample.AddBookmark("bmText", BookmarkValueType.Text);
             sample.AddBookmark("bmRef", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmText";
             text.BookmarkText.Text = "first";
-            Create("first.docx", sample.Save("first"), new Dictionary<string, string>());
+            string first = sample.Save("first");
+            Create("first.docx", first, new Dictionary<string, string>());
             text.BookmarkText.Text = "second";
+            string second = sample.Save("second");
 
-            List<string> texts = Create("second.docx", sample.Save("second"), new Dictionary<string, string>());
+            List<string> texts = Create("second.docx", second, new Dictionary<string, string>());
 
             Assert.Equal(new[] { "second", "second", Notice, "" }, texts);
+            // Two reports made at the same time read their own values too.
+            for (int i = 0; i < 10; i++)
+            {
+                Task<List<string>> other = Task.Run(() => Create("first.docx", first, new Dictionary<string, string>()));
+                Assert.Equal(new[] { "second", "second", Notice, "" }, Create("second.docx", second, new Dictionary<string, string>()));
+                Assert.Equal(new[] { "first", "first", Notice, "" }, other.Result);
+            }
         }
 
         [Fact]

@@ -57,6 +57,11 @@ namespace QuataRen.Engine
         private bool _fillSucc = true;
 
         /// <summary>
+        /// Held while a report is made, because the static lists it fills are shared by all calls.
+        /// </summary>
+        private static readonly object CreateLock = new object();
+
+        /// <summary>
         /// Create an analysis report
         /// </summary>
         /// <param name="docName">Report file name</param>
@@ -68,171 +73,174 @@ namespace QuataRen.Engine
         {
             GetComputerCode get = new GetComputerCode();
             get.IsReg();
-            Config config = Config.MappingFromFileName(configPath);
-            if (config == null)
+            lock (CreateLock)
             {
-                ErrMessage = "配置错误";
-                return false;
-            }
-            Engine.FillTexts.TemplateConfig = config;
-            FillWordTables.xmlConfig = config;
-            _nullValueShowRule = config.Defindeds.DefindedS.NullValueShow;
-            _is2LenghDefindded = config.Defindeds.DefindedS.UserPlaceholder;
-            // Keys are upper-cased so parameter lookups ignore case. Two keys that differ only by
-            // case make Dictionary.Add throw ArgumentException.
-            Dictionary<string, string> toUpperRefs = new Dictionary<string, string>();
-            foreach (KeyValuePair<string, string> p in Refs)
-            {
-                toUpperRefs.Add(p.Key.ToUpper(), p.Value);
-            }
-            // These lists are shared across calls, so they are cleared before each report to stop
-            // values from the previous one leaking in.
-            Paras.List().Clear();
-            Paras.SaveRefValue(config, toUpperRefs);
-            WordTables.List.Clear();
-            Registry.NameRegistry.GetEntries().Clear();
-            //GlobalValue
-            GlobalValues.List().Clear();
-            GlobalValues.SaveInital(config, GlobalValueType.Text);
-            GlobalValues.SaveInital(config, GlobalValueType.Parameter);
-            //DataSource
-            DataSource.List().Clear();
-            // Data sources are inserted in two passes around plugin loading. Datasource and
-            // computing globals are saved in between, after the plugins are available.
-            DataSource.InsertDictionary(config, false);
-            Plugins.List().Clear();
-            Plugins.DataList().Clear();
-            Plugins.LoadAllPlugs();
-            // This must follow LoadAllPlugs and the first InsertDictionary pass, because these
-            // globals draw on those sources.
-            GlobalValues.SaveInital(config, GlobalValueType.Datasource);
-            GlobalValues.SaveInital(config, GlobalValueType.Computing);
-            DataSource.InsertDictionary(config, true);
-            //文档实例化
-            string file;
-            string filetemp = string.Empty;
-            if (HttpContext.Current == null)
-            {
-                // Outside a web request, the template is the .docx of the config's name, with the
-                // "MO.XML\" folder swapped for "MO.Word\". Output goes to "mo" under the
-                // application base.
-                file = Path.ChangeExtension(configPath.Replace(@"MO.XML\", "MO.Word\\"), ".docx");
-                string path1 = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "/mo/";
-                if (!Directory.Exists(path1))
+                Config config = Config.MappingFromFileName(configPath);
+                if (config == null)
                 {
-                    Directory.CreateDirectory(path1);
+                    ErrMessage = "配置错误";
+                    return false;
                 }
-                docName = path1 + docName;
-            }
-            else
-            {
-                string docPath1 = HttpContext.Current.Server.MapPath("/mo/");
-                string tempFilePath1 = HttpContext.Current.Server.MapPath("/mo_model/");
-                if (!Directory.Exists(docPath1))
+                Engine.FillTexts.TemplateConfig = config;
+                FillWordTables.xmlConfig = config;
+                _nullValueShowRule = config.Defindeds.DefindedS.NullValueShow;
+                _is2LenghDefindded = config.Defindeds.DefindedS.UserPlaceholder;
+                // Keys are upper-cased so parameter lookups ignore case. Two keys that differ only by
+                // case make Dictionary.Add throw ArgumentException.
+                Dictionary<string, string> toUpperRefs = new Dictionary<string, string>();
+                foreach (KeyValuePair<string, string> p in Refs)
                 {
-                    Directory.CreateDirectory(docPath1);
+                    toUpperRefs.Add(p.Key.ToUpper(), p.Value);
                 }
-                // In a web request, docName may be a full path to an existing template. Otherwise
-                // it is treated as a file name under mo_model/word.
-                if (!File.Exists(docName))
+                // These lists are shared across calls, so they are cleared before each report to stop
+                // values from the previous one leaking in.
+                Paras.List().Clear();
+                Paras.SaveRefValue(config, toUpperRefs);
+                WordTables.List.Clear();
+                Registry.NameRegistry.GetEntries().Clear();
+                //GlobalValue
+                GlobalValues.List().Clear();
+                GlobalValues.SaveInital(config, GlobalValueType.Text);
+                GlobalValues.SaveInital(config, GlobalValueType.Parameter);
+                //DataSource
+                DataSource.List().Clear();
+                // Data sources are inserted in two passes around plugin loading. Datasource and
+                // computing globals are saved in between, after the plugins are available.
+                DataSource.InsertDictionary(config, false);
+                Plugins.List().Clear();
+                Plugins.DataList().Clear();
+                Plugins.LoadAllPlugs();
+                // This must follow LoadAllPlugs and the first InsertDictionary pass, because these
+                // globals draw on those sources.
+                GlobalValues.SaveInital(config, GlobalValueType.Datasource);
+                GlobalValues.SaveInital(config, GlobalValueType.Computing);
+                DataSource.InsertDictionary(config, true);
+                //文档实例化
+                string file;
+                string filetemp = string.Empty;
+                if (HttpContext.Current == null)
                 {
-                    file = tempFilePath1 + "word/" + docName;
+                    // Outside a web request, the template is the .docx of the config's name, with the
+                    // "MO.XML\" folder swapped for "MO.Word\". Output goes to "mo" under the
+                    // application base.
+                    file = Path.ChangeExtension(configPath.Replace(@"MO.XML\", "MO.Word\\"), ".docx");
+                    string path1 = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "/mo/";
+                    if (!Directory.Exists(path1))
+                    {
+                        Directory.CreateDirectory(path1);
+                    }
+                    docName = path1 + docName;
                 }
                 else
                 {
-                    file = docName;
-                }
-                Random ran = new Random();
-                filetemp = docName;
-                if (filetemp.IndexOf("/") != -1)
-                {
-                    string[] stArray;
-                    stArray = filetemp.Split('/');
-                    filetemp = stArray[stArray.Length - 1];
-                }
-                if (filetemp.IndexOf("\\") != -1)
-                {
-                    string[] stArray;
-                    stArray = filetemp.Split('\\');
-                    filetemp = stArray[stArray.Length - 1];
-                }
-                // The output name gets a time stamp plus "___" and a random number from 0 to 999,
-                // so repeated runs do not overwrite each other. For example, "sales.docx" becomes
-                // "sales" + stamp + "___417.docx". filetemp is also what builds the returned Url
-                // and LocalPath.
-                filetemp = filetemp.Replace(".docx", "") + DateTime.Now.ToString("yyyyMMddHHmmss") + "___" + ran.Next(0, 1000).ToString() + ".docx";
-                docName = docPath1 + "/" + filetemp;
-            }
-            // The template is copied over any existing output file, and only the copy is edited.
-            File.Copy(file, docName, true);
-            using (WordprocessingDocument doc = WordprocessingDocument.Open(docName, true))
-            {
-                MainDocumentPart mainPart = doc.MainDocumentPart;
-                IEnumerable<BookmarkStart> items = mainPart.Document.Body.Descendants<BookmarkStart>();
-                int textFillCount = 0;     //已填充文本条数
-                int chartFillCount = 0;    //已填充图表条数
-                foreach (BookmarkStart start in items) //循环所有要填充的段落
-                {
-                    if (config.Bookmarks.BookmarkS[(String)start.Name] != null)
+                    string docPath1 = HttpContext.Current.Server.MapPath("/mo/");
+                    string tempFilePath1 = HttpContext.Current.Server.MapPath("/mo_model/");
+                    if (!Directory.Exists(docPath1))
                     {
-                        Bookmark bookmark = config.Bookmarks.BookmarkS[(String)start.Name];
-                        // In trial mode the scan stops once more than ten text or table bookmarks
-                        // and at least one chart have been handled, because nothing else could
-                        // still be filled.
-                        if (Reg.IsRegSucess == false && textFillCount > 9 && chartFillCount > 0)
+                        Directory.CreateDirectory(docPath1);
+                    }
+                    // In a web request, docName may be a full path to an existing template. Otherwise
+                    // it is treated as a file name under mo_model/word.
+                    if (!File.Exists(docName))
+                    {
+                        file = tempFilePath1 + "word/" + docName;
+                    }
+                    else
+                    {
+                        file = docName;
+                    }
+                    Random ran = new Random();
+                    filetemp = docName;
+                    if (filetemp.IndexOf("/") != -1)
+                    {
+                        string[] stArray;
+                        stArray = filetemp.Split('/');
+                        filetemp = stArray[stArray.Length - 1];
+                    }
+                    if (filetemp.IndexOf("\\") != -1)
+                    {
+                        string[] stArray;
+                        stArray = filetemp.Split('\\');
+                        filetemp = stArray[stArray.Length - 1];
+                    }
+                    // The output name gets a time stamp plus "___" and a random number from 0 to 999,
+                    // so repeated runs do not overwrite each other. For example, "sales.docx" becomes
+                    // "sales" + stamp + "___417.docx". filetemp is also what builds the returned Url
+                    // and LocalPath.
+                    filetemp = filetemp.Replace(".docx", "") + DateTime.Now.ToString("yyyyMMddHHmmss") + "___" + ran.Next(0, 1000).ToString() + ".docx";
+                    docName = docPath1 + "/" + filetemp;
+                }
+                // The template is copied over any existing output file, and only the copy is edited.
+                File.Copy(file, docName, true);
+                using (WordprocessingDocument doc = WordprocessingDocument.Open(docName, true))
+                {
+                    MainDocumentPart mainPart = doc.MainDocumentPart;
+                    IEnumerable<BookmarkStart> items = mainPart.Document.Body.Descendants<BookmarkStart>();
+                    int textFillCount = 0;     //已填充文本条数
+                    int chartFillCount = 0;    //已填充图表条数
+                    foreach (BookmarkStart start in items) //循环所有要填充的段落
+                    {
+                        if (config.Bookmarks.BookmarkS[(String)start.Name] != null)
                         {
-                            break;
-                        }
-                        // Returns 1 for text or table bookmarks and 2 for charts, and the caller
-                        // uses this to advance the trial counters.
-                        int fillType = FillBookmarkType(doc, start, bookmark, textFillCount, chartFillCount);
-                        if (fillType == 1)
-                        {
-                            textFillCount++;
-                        }
-                        if (fillType == 2)
-                        {
-                            chartFillCount++;
+                            Bookmark bookmark = config.Bookmarks.BookmarkS[(String)start.Name];
+                            // In trial mode the scan stops once more than ten text or table bookmarks
+                            // and at least one chart have been handled, because nothing else could
+                            // still be filled.
+                            if (Reg.IsRegSucess == false && textFillCount > 9 && chartFillCount > 0)
+                            {
+                                break;
+                            }
+                            // Returns 1 for text or table bookmarks and 2 for charts, and the caller
+                            // uses this to advance the trial counters.
+                            int fillType = FillBookmarkType(doc, start, bookmark, textFillCount, chartFillCount);
+                            if (fillType == 1)
+                            {
+                                textFillCount++;
+                            }
+                            if (fillType == 2)
+                            {
+                                chartFillCount++;
+                            }
                         }
                     }
+                    // In trial mode a red notice paragraph is appended at the end of the body, before its
+                    // section properties.
+                    if (Reg.IsRegSucess == false)
+                    {
+                        AppendInfoTxt(doc);
+                    }
+                    doc.Close();
                 }
-                // In trial mode a red notice paragraph is appended at the end of the body, before its
-                // section properties.
-                if (Reg.IsRegSucess == false)
+                string url = string.Empty;
+                if (HttpContext.Current != null)
                 {
-                    AppendInfoTxt(doc);
+                    string hostpath = HttpContext.Current.Request.Url.Host;
+                    if (HttpContext.Current.Request.Url.Port != 80)
+                    {
+                        hostpath += ":" + HttpContext.Current.Request.Url.Port;
+                    }
+                    string path = HttpContext.Current.Request.Path;
+                    // Only the directory part of the request path is kept. The report folder "mo" is
+                    // appended under it.
+                    path = path.Substring(0, path.LastIndexOf('/'));
+                    path = hostpath + url + "/" + path + "/mo/" + filetemp;
+                    path = path.Replace(@"\", "/");
+                    // Doubled slashes from the joins are collapsed, and then "://" is restored after
+                    // the host port. For example, "host:8080//app/mo/x.docx" becomes
+                    // "host:8080/app/mo/x.docx".
+                    path = path.Replace("//", "/");
+                    path = path.Replace(":/", "://");
+                    Url = "http://" + path;
+                    LocalPath = HttpContext.Current.Server.MapPath("/mo/" + filetemp);
                 }
-                doc.Close();
-            }
-            string url = string.Empty;
-            if (HttpContext.Current != null)
-            {
-                string hostpath = HttpContext.Current.Request.Url.Host;
-                if (HttpContext.Current.Request.Url.Port != 80)
+                else
                 {
-                    hostpath += ":" + HttpContext.Current.Request.Url.Port;
+                    Url = docName;
+                    LocalPath = docName;
                 }
-                string path = HttpContext.Current.Request.Path;
-                // Only the directory part of the request path is kept. The report folder "mo" is
-                // appended under it.
-                path = path.Substring(0, path.LastIndexOf('/'));
-                path = hostpath + url + "/" + path + "/mo/" + filetemp;
-                path = path.Replace(@"\", "/");
-                // Doubled slashes from the joins are collapsed, and then "://" is restored after
-                // the host port. For example, "host:8080//app/mo/x.docx" becomes
-                // "host:8080/app/mo/x.docx".
-                path = path.Replace("//", "/");
-                path = path.Replace(":/", "://");
-                Url = "http://" + path;
-                LocalPath = HttpContext.Current.Server.MapPath("/mo/" + filetemp);
+                FileName = filetemp;
+                return true;
             }
-            else
-            {
-                Url = docName;
-                LocalPath = docName;
-            }
-            FileName = filetemp;
-            return true;
         }
         /// <summary>
         /// Fill Text Or Table Or Chart
