@@ -215,22 +215,19 @@ namespace QuataRen.Engine
                 if (HttpContext.Current != null)
                 {
                     string hostpath = HttpContext.Current.Request.Url.Host;
-                    if (HttpContext.Current.Request.Url.Port != 80)
+                    if (!HttpContext.Current.Request.Url.IsDefaultPort)
                     {
                         hostpath += ":" + HttpContext.Current.Request.Url.Port;
                     }
-                    string path = HttpContext.Current.Request.Path;
-                    // Only the directory part of the request path is kept. The report folder "mo" is
-                    // appended under it.
-                    path = path.Substring(0, path.LastIndexOf('/'));
-                    path = hostpath + url + "/" + path + "/mo/" + filetemp;
+                    // The report was saved in the "mo" folder of the site root (MapPath("/mo/")
+                    // above), so the Url names that folder under the host.
+                    string path = hostpath + url + "/mo/" + filetemp;
                     path = path.Replace(@"\", "/");
                     // Doubled slashes from the joins are collapsed, and then "://" is restored after
-                    // the host port. For example, "host:8080//app/mo/x.docx" becomes
-                    // "host:8080/app/mo/x.docx".
+                    // the host port.
                     path = path.Replace("//", "/");
                     path = path.Replace(":/", "://");
-                    Url = "http://" + path;
+                    Url = HttpContext.Current.Request.Url.Scheme + "://" + path;
                     LocalPath = HttpContext.Current.Server.MapPath("/mo/" + filetemp);
                 }
                 else
@@ -472,7 +469,7 @@ namespace QuataRen.Engine
             }
             // A barcode is drawn only for a successful, non-plugin fill. Otherwise the text value
             // is inserted as is.
-            if (bookmark.BookmarkDataformat.IsBarCode && Engine.FillTexts.IsFillSuccess && !bookmark.IsUserPlugin)
+            if (bookmark.BookmarkDataformat.IsBarCode && _fillSucc && !bookmark.IsUserPlugin)
             {
                 // In trial mode only one barcode is generated while Reg.iBarCodeCount is above
                 // zero. Every later barcode bookmark gets a notice text instead.
