@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using DocumentFormat.OpenXml.Drawing.Charts;
 using DocumentFormat.OpenXml.Packaging;
@@ -120,11 +121,30 @@ namespace QuataRen.Tests
             sample.AddDataSet("sales", "db", "select region, amount from sales");
             AddChart(sample, "bmFirst", "west");
             AddChart(sample, "bmSecond", "sales");
+            string config = sample.Save("charts");
+            // The first chart's template caches two points, one more than its data has.
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(Path.ChangeExtension(config, ".docx"), true))
+            {
+                ChartPart chart = (ChartPart)doc.MainDocumentPart.GetPartById(doc.MainDocumentPart.Document.Descendants<ChartReference>().First().Id);
+                StringCache categories = chart.ChartSpace.Descendants<CategoryAxisData>().First().StringReference.StringCache;
+                categories.PointCount.Val = 2;
+                categories.Append(new StringPoint(new NumericValue("old2")) { Index = 1 });
+                NumberingCache values = chart.ChartSpace.Descendants<Values>().First().NumberReference.NumberingCache;
+                values.PointCount.Val = 2;
+                values.Append(new NumericPoint(new NumericValue("5")) { Index = 1 });
+            }
 
-            string report = Create(sample, "charts");
+            CreateAnalysisReport created = new CreateAnalysisReport();
+            Assert.True(created.Create("charts.docx", config, new Dictionary<string, string>()), created.ErrMessage);
+            string report = created.LocalPath;
 
             Assert.Equal(new[] { "West", "20", "Sheet1!$A$2:$A$2", "Sheet1!$B$2:$B$2", "category,series", "West,20", "A1:B2" }, ChartData(report, 0));
             Assert.Equal(new[] { "old", "0", "Sheet1!$A$2:$A$2", "Sheet1!$B$2:$B$2", "category,series", "old,0", "A1:B2" }, ChartData(report, 1));
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(report, false))
+            {
+                ChartPart chart = (ChartPart)doc.MainDocumentPart.GetPartById(doc.MainDocumentPart.Document.Descendants<ChartReference>().First().Id);
+                Assert.Equal(new uint[] { 1, 1, 1 }, chart.ChartSpace.Descendants<PointCount>().Select(c => c.Val.Value));
+            }
         }
     }
 }

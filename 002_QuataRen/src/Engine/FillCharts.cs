@@ -71,8 +71,7 @@ namespace QuataRen.Engine
             if (part != null)
             {
                 ChartPart chart = (ChartPart)part;
-                Stream stream = chart.EmbeddedPackagePart.GetStream(); // 打开图表工作薄
-
+                using (Stream stream = chart.EmbeddedPackagePart.GetStream()) // 打开图表工作薄
                 using (SpreadsheetDocument workbook = SpreadsheetDocument.Open(stream, true))
                 {
                     WorkbookPart workbookPart = workbook.WorkbookPart; // 得到图表工作薄对象
@@ -187,8 +186,7 @@ namespace QuataRen.Engine
                                     }
                                 }
 
-                                // An empty result is written as "-", even into cells typed as
-                                // Number.
+                                // An empty result is written as "-", into a cell typed as text.
                                 if (String.IsNullOrEmpty(tempColumnValue))
                                 {
                                     tempColumnValue = "-";
@@ -227,13 +225,13 @@ namespace QuataRen.Engine
                                         tempRow.Append(cell);
 
                                         cell.CellValue = new CellValue(tempColumnValue);
-                                        cell.DataType = new EnumValue<CellValues>(CellValues.Number);
+                                        cell.DataType = new EnumValue<CellValues>(tempColumnValue == "-" ? CellValues.String : CellValues.Number);
                                     }
                                     else
                                     {
                                         cell = tempRow.Elements<Cell>().ToList()[j];
                                         cell.CellValue = new CellValue(tempColumnValue);
-                                        cell.DataType = new EnumValue<CellValues>(CellValues.Number);
+                                        cell.DataType = new EnumValue<CellValues>(tempColumnValue == "-" ? CellValues.String : CellValues.Number);
                                     }
                                     tableRef = colName + (i + 2);
                                 }
@@ -305,6 +303,15 @@ namespace QuataRen.Engine
                             #endregion
                         }
 
+
+                        // Template points past the data's last row are removed and the point counts
+                        // cut to the rows, so the chart shows no stale template points.
+                        foreach (OpenXmlElement data in listSeriesData.Cast<OpenXmlElement>().Concat(chart.ChartSpace.Descendants<Values>()))
+                        {
+                            data.Descendants<StringPoint>().Where(p => p.Index >= dtLongitudinal.Rows.Count).ToList().ForEach(p => p.Remove());
+                            data.Descendants<NumericPoint>().Where(p => p.Index >= dtLongitudinal.Rows.Count).ToList().ForEach(p => p.Remove());
+                            data.Descendants<PointCount>().Where(c => c.Val > dtLongitudinal.Rows.Count).ToList().ForEach(c => c.Val = (uint)dtLongitudinal.Rows.Count);
+                        }
 
                         // The worksheet is saved before the workbook is disposed, so the edited
                         // cells are written back into the embedded package stream.
