@@ -121,6 +121,7 @@ namespace QuataRen.Engine
                         Byte[] arr = ms.ToArray();
                         str64 = Convert.ToBase64String(arr);
                     }
+                    img.Dispose();
                 }
             }
             return str64;

@@ -22,9 +22,11 @@ namespace QuataRen.Engine
             switch (xmlBookMarkNode.ValueType)
             {
                 case BookmarkValueType.Datasource:
-                    // A missing source leaves dtbl null, because TryGetValue overwrites the out
-                    // variable on failure.
-                    DataSource.List().TryGetValue(xmlBookMarkNode.BookmarkDatasource.SourceName, out dtbl);
+                    // A missing source stops the fill with an error naming it.
+                    if (!DataSource.List().TryGetValue(xmlBookMarkNode.BookmarkDatasource.SourceName, out dtbl))
+                    {
+                        throw new Exception("未能获取到数据：" + xmlBookMarkNode.BookmarkDatasource.SourceName + "对应的数据集");
+                    }
 
 
                     break;
@@ -200,7 +202,7 @@ namespace QuataRen.Engine
             if (all.Count > 0)
             {
                 Run run = tc.Descendants<Run>().First();
-                Text txt = run.Descendants<Text>().First();
+                Text txt = run.Descendants<Text>().FirstOrDefault() ?? run.AppendChild(new Text());
                 return txt;
             }
             else
