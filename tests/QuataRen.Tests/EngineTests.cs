@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using QuataRen.Engine;
 using QuataRen.TemplateXml;
@@ -103,27 +102,32 @@ namespace QuataRen.Tests
         }
 
         [Fact]
-        public void ABookmarkWithoutItsOwnRunFillsTheMarkerRunOfTheNextParagraph()
+        public void ABookmarkFillsItsMarkerRunInTheNextParagraphOrAHyperlinkPaddedToItsOldText()
         {
             ReportSample sample = new ReportSample();
+            sample.Config.Defindeds.DefindedS.UserPlaceholder.Enable = true;
             sample.AddBookmark("bmEmpty", BookmarkValueType.Text).BookmarkText.Text = "first";
             sample.AddBookmark("bmTwoRuns", BookmarkValueType.Text).BookmarkText.Text = "second";
+            sample.AddBookmark("bmLink", BookmarkValueType.Text).BookmarkText.Text = "y";
             string config = sample.Save("marker");
-            // bmEmpty wraps nothing and its marker run "#0#" sits in a hyperlink of the next paragraph;
-            // bmTwoRuns wraps two plain runs and its marker run "#1#" is the next paragraph's.
+            // bmEmpty wraps nothing and its marker run "#0#" sits in a hyperlink of the next, centred paragraph;
+            // bmTwoRuns wraps two plain runs and its marker run "#1#" is the next paragraph's;
+            // bmLink wraps "ab" and a hyperlink holding its marker run "#2#".
             using (WordprocessingDocument doc = WordprocessingDocument.Open(Path.ChangeExtension(config, ".docx"), true))
             {
                 List<W.Paragraph> paragraphs = doc.MainDocumentPart.Document.Body.Elements<W.Paragraph>().ToList();
                 paragraphs[0].RemoveAllChildren<W.Run>();
-                paragraphs[0].InsertAfterSelf(new W.Paragraph(new W.Run(new W.Text("Total: ") { Space = SpaceProcessingModeValues.Preserve }), new W.Hyperlink(new W.Run(new W.Text("#0#")))));
+                paragraphs[0].InsertAfterSelf(new W.Paragraph(new W.ParagraphProperties(new W.Justification() { Val = W.JustificationValues.Center }), new W.Hyperlink(new W.Run(new W.Text("#0#")))));
                 paragraphs[1].GetFirstChild<W.Run>().InsertAfterSelf(new W.Run(new W.Text("y")));
                 paragraphs[1].GetFirstChild<W.Run>().GetFirstChild<W.Text>().Text = "x";
                 paragraphs[1].InsertAfterSelf(new W.Paragraph(new W.Run(new W.Text("#1#"))));
+                paragraphs[2].GetFirstChild<W.Run>().InsertAfterSelf(new W.Hyperlink(new W.Run(new W.Text("#2#"))));
+                paragraphs[2].GetFirstChild<W.Run>().GetFirstChild<W.Text>().Text = "ab";
             }
 
             List<string> texts = Create("marker.docx", config, new Dictionary<string, string>());
 
-            Assert.Equal(new[] { "", "Total: first", "xy", "second", Notice, "" }, texts);
+            Assert.Equal(new[] { "", "first", "xy", "second", "y    ", Notice, "" }, texts);
         }
 
         [Fact]

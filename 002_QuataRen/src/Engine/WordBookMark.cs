@@ -105,7 +105,12 @@ namespace QuataRen.Engine
                         nextWord.Remove();
                     }
 
-                    currentLength += CalculateLengthGBK(nextWord.InnerText);
+                    // A run found beside the bookmark start was measured from the start on; a marker
+                    // run found deeper was not, so this sibling's text is added to its length.
+                    if (ht[Constgs.WORD_ELEMENT] != null && ((OpenXmlElement)ht[Constgs.WORD_ELEMENT]).Parent != targetWordBooksStart.Parent)
+                    {
+                        ht[Constgs.WORD_LENGTH] = (int)ht[Constgs.WORD_LENGTH] + CalculateLengthGBK(nextWord.InnerText);
+                    }
                 }
             }
 
