@@ -1,7 +1,12 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using DocumentFormat.OpenXml.Packaging;
 using QuataRen.Engine;
 using QuataRen.TemplateXml;
 using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace QuataRen.Tests
 {
@@ -79,16 +84,54 @@ namespace QuataRen.Tests
             Bookmark text = sample.AddBookmark("bmText", BookmarkValueType.Text);
             sample.AddBookmark("bmRef", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmText";
             text.BookmarkText.Text = "first";
-            Create("first.docx", sample.Save("first"), new Dictionary<string, string>());
+            string first = sample.Save("first");
+            Create("first.docx", first, new Dictionary<string, string>());
             text.BookmarkText.Text = "second";
             // Two bookmarks that refer to each other show an error instead of recursing.
             sample.AddBookmark("bmLoopA", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmLoopB";
             sample.AddBookmark("bmLoopB", BookmarkValueType.Bookmark).BookmarkBookmark.Text = "bmLoopA";
+            string second = sample.Save("second");
 
-            List<string> texts = Create("second.docx", sample.Save("second"), new Dictionary<string, string>());
+            List<string> texts = Create("second.docx", second, new Dictionary<string, string>());
 
             string loop = "配置文件中的数据源SQL写错，请核对；错误是:书签:{0} 标记错误，引用形成循环，请检查配置";
             Assert.Equal(new[] { "second", "second", string.Format(loop, "bmLoopB"), string.Format(loop, "bmLoopA"), Notice, "" }, texts);
+            // Two reports made at the same time read their own values too.
+            for (int i = 0; i < 10; i++)
+            {
+                Task<List<string>> other = Task.Run(() => Create("first.docx", first, new Dictionary<string, string>()));
+                Assert.Equal(texts, Create("second.docx", second, new Dictionary<string, string>()));
+                Assert.Equal(new[] { "first", "first", Notice, "" }, other.Result);
+            }
+        }
+
+        [Fact]
+        public void ABookmarkFillsItsMarkerRunInTheNextParagraphOrAHyperlinkPaddedToItsOldText()
+        {
+            ReportSample sample = new ReportSample();
+            sample.Config.Defindeds.DefindedS.UserPlaceholder.Enable = true;
+            sample.AddBookmark("bmEmpty", BookmarkValueType.Text).BookmarkText.Text = "first";
+            sample.AddBookmark("bmTwoRuns", BookmarkValueType.Text).BookmarkText.Text = "second";
+            sample.AddBookmark("bmLink", BookmarkValueType.Text).BookmarkText.Text = "y";
+            string config = sample.Save("marker");
+            // bmEmpty wraps nothing and its marker run "#0#" sits in a hyperlink of the next, centred paragraph;
+            // bmTwoRuns wraps two plain runs and its marker run "#1#" is the next paragraph's;
+            // bmLink wraps "ab" and a hyperlink holding its marker run "#2#".
+            using (WordprocessingDocument doc = WordprocessingDocument.Open(Path.ChangeExtension(config, ".docx"), true))
+            {
+                List<W.Paragraph> paragraphs = doc.MainDocumentPart.Document.Body.Elements<W.Paragraph>().ToList();
+                paragraphs[0].RemoveAllChildren<W.Run>();
+                paragraphs[0].InsertAfterSelf(new W.Paragraph(new W.ParagraphProperties(new W.Justification() { Val = W.JustificationValues.Center }), new W.Hyperlink(new W.Run(new W.Text("#0#")))));
+                paragraphs[1].GetFirstChild<W.Run>().InsertAfterSelf(new W.Run(new W.Text("y")));
+                paragraphs[1].GetFirstChild<W.Run>().GetFirstChild<W.Text>().Text = "x";
+                paragraphs[1].InsertAfterSelf(new W.Paragraph(new W.Run(new W.Text("#1#"))));
+                paragraphs[2].GetFirstChild<W.Run>().InsertAfterSelf(new W.Hyperlink(new W.Run(new W.Text("#2#"))));
+                paragraphs[2].GetFirstChild<W.Run>().GetFirstChild<W.Text>().Text = "ab";
+            }
+
+            List<string> texts = Create("marker.docx", config, new Dictionary<string, string>());
+
+            Assert.Equal(new[] { "", "first", "xy", "second", "y    ", Notice, "" }, texts);
         }
 
         [Fact]
