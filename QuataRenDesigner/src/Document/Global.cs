@@ -144,8 +144,7 @@ namespace QuataRen.Designer.Document
             if (!File.Exists(strPath))
             {
                 //如果模版Xml文件不存在：创建一个新的文档并赋值
-                Config curConfig_ = new Config();
-                curConfig = curConfig_;
+                curConfig = new Config();
             }
             else
             {
