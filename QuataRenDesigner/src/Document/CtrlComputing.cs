@@ -197,11 +197,11 @@ namespace QuataRen.Designer.Document
                             com.ComputingDataSource.SourceName = cbDs.Text;
                             com.ComputingDataSource.FieldName = cbFields.Text;
                             // With no list style selected, List is stored as the default.
-                            ObjectItem item1 = (ObjectItem)cbListType.SelectedItem;
-                            if (item1 != null)
+                            ObjectItem listTypeItem = (ObjectItem)cbListType.SelectedItem;
+                            if (listTypeItem != null)
                             {
 
-                                com.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(item1.Value);
+                                com.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(listTypeItem.Value);
 
 
                             }
@@ -244,10 +244,10 @@ namespace QuataRen.Designer.Document
                             conCom.ComputingDataSource.SourceName = cbDs.Text;
                             conCom.ComputingDataSource.FieldName = cbFields.Text;
                             // Same fallback to List as the branch above.
-                            ObjectItem item1 = (ObjectItem)cbListType.SelectedItem;
-                            if (item1 != null)
+                            ObjectItem listTypeItem = (ObjectItem)cbListType.SelectedItem;
+                            if (listTypeItem != null)
                             {
-                                conCom.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(item1.Value);
+                                conCom.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(listTypeItem.Value);
 
                             }
                             else
