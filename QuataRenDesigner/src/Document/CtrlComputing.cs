@@ -201,7 +201,7 @@ namespace QuataRen.Designer.Document
                             if (listTypeItem != null)
                             {
 
-                                com.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(listTypeItem.Value);
+                                com.ComputingDataSource.ListType = (TemplateXml.ListType)Convert.ToInt16(listTypeItem.Value);
 
 
                             }
@@ -247,7 +247,7 @@ namespace QuataRen.Designer.Document
                             ObjectItem listTypeItem = (ObjectItem)cbListType.SelectedItem;
                             if (listTypeItem != null)
                             {
-                                conCom.ComputingDataSource.ListType = (TemplateXml.ListType)(Int32)Convert.ToInt16(listTypeItem.Value);
+                                conCom.ComputingDataSource.ListType = (TemplateXml.ListType)Convert.ToInt16(listTypeItem.Value);
 
                             }
                             else

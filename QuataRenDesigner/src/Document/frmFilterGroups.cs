@@ -408,7 +408,7 @@ namespace QuataRen.Designer.Document
                 case ComparisonObjectValueType.字符:
                     if (txtValue.Text.Trim() == "")
                     {
-                        MessageBox.Show("比较目标类型为" + ((ComparisonObjectValueType)type ).ToString()+ "，选项内容不能为空");
+                        MessageBox.Show("比较目标类型为" + type.ToString()+ "，选项内容不能为空");
                         return null;
                     }
                 break;
