@@ -125,8 +125,8 @@ namespace QuataRen.Designer.Document
 
             BindValueType();
             BindDataListType();
-            ObjectItem item1 = (ObjectItem)cbValueType.SelectedItem;
-            CtrlSeting(item1.Value);
+            ObjectItem valueTypeItem = (ObjectItem)cbValueType.SelectedItem;
+            CtrlSeting(valueTypeItem.Value);
             cbDs.Items.Clear();
             foreach (DataSource ds in Global.curConfig.DataSources.DataSourceS)
             {
@@ -330,8 +330,8 @@ namespace QuataRen.Designer.Document
                 // index addresses the same condition.
                 if (iSelIdx > -1 && att.ConditionS[iSelIdx] != null)
                 {
-                    Condition condition1 = att.ConditionS[iSelIdx];
-                    frmFilters f = new frmFilters(null, null, null, null,null,condition1);
+                    Condition condition = att.ConditionS[iSelIdx];
+                    frmFilters f = new frmFilters(null, null, null, null,null,condition);
                     f.ShowDialog();
                 }
             }
@@ -766,7 +766,7 @@ namespace QuataRen.Designer.Document
                 int iSelIdx = lbCondition.SelectedIndex;
                 if (iSelIdx > -1 && att.ConditionS[iSelIdx] != null)
                 {
-                    Condition condition1 = att.ConditionS[iSelIdx];
+                    Condition condition = att.ConditionS[iSelIdx];
                     att.ConditionS.RemoveAt(iSelIdx);
                 }
             }
@@ -1178,8 +1178,8 @@ namespace QuataRen.Designer.Document
                 int iSelIdx = lbCondition.SelectedIndex;
                 if (iSelIdx > -1 && att.ConditionS[iSelIdx] != null)
                 {
-                    Condition condition1 = att.ConditionS[iSelIdx];
-                    frmComputings f = new frmComputings(null, null, condition1);
+                    Condition condition = att.ConditionS[iSelIdx];
+                    frmComputings f = new frmComputings(null, null, condition);
                     // The formula dialog starts from the text box and writes the result back to
                     // it. The condition itself takes the formula only when Add or Edit is pressed.
                     f.strFormula = txtText.Text;
