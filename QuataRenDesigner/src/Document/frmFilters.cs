@@ -288,10 +288,10 @@ namespace QuataRen.Designer.Document
         private void BindDataListType()
         {
             List<string> Names = Enum.GetNames(typeof(ListType)).ToList<string>();
-            Array dd = Enum.GetValues(typeof(ListType));
+            Array values = Enum.GetValues(typeof(ListType));
             int index = Names.Count;
             ObjectItem item;
-            foreach (int id in dd)
+            foreach (int id in values)
             {
                 item = new ObjectItem();
                 item.Text = Enum.GetName(typeof(ListType), id);
@@ -440,10 +440,10 @@ namespace QuataRen.Designer.Document
         private void BindValueType()
         {
             List<string> Names = Enum.GetNames(typeof(ComparisonObjectValueType)).ToList<string>();
-            Array dd = Enum.GetValues(typeof(ComparisonObjectValueType));
+            Array values = Enum.GetValues(typeof(ComparisonObjectValueType));
             int index = Names.Count;
             ObjectItem item;
-            foreach (int id in dd)
+            foreach (int id in values)
             {
                 item = new ObjectItem();
                 item.Text = Enum.GetName(typeof(ComparisonObjectValueType), id);
@@ -601,13 +601,13 @@ namespace QuataRen.Designer.Document
         /// <summary>
         /// 获取新对象或被修改的对象
         /// </summary>
-        /// <param name="Item1"></param>
+        /// <param name="item"></param>
         /// <returns></returns>
-        private ItemFilter GetNewOrEditItem(ItemFilter Item1)
+        private ItemFilter GetNewOrEditItem(ItemFilter item)
         {
-            if (Item1 == null)
+            if (item == null)
             {
-                Item1 = new ItemFilter();
+                item = new ItemFilter();
             }
             ObjectItem objectType = (ObjectItem)cbObjectType.SelectedItem;
             ComparisonObjectValueType objectValueType = (ComparisonObjectValueType)Convert.ToInt16(objectType.Value);
@@ -642,32 +642,32 @@ namespace QuataRen.Designer.Document
             switch (objectValueType)
             {
                 case ComparisonObjectValueType.参数:
-                    Item1.FilterParameter.Text = txtValue.Text;
+                    item.FilterParameter.Text = txtValue.Text;
                     break;
                 case ComparisonObjectValueType.书签:
-                    Item1.FilterBookmark.Text = txtValue.Text;
+                    item.FilterBookmark.Text = txtValue.Text;
                     break;
                 case ComparisonObjectValueType.字符:
-                    Item1.FilterText.Text = txtValue.Text;
+                    item.FilterText.Text = txtValue.Text;
                     break;
                 case ComparisonObjectValueType.数据源:
-                    Item1.FilterDatasource.SourceName = cbDs.Text;
-                    Item1.FilterDatasource.FieldName = cbTargetFields.Text;
-                    ObjectItem temp = (ObjectItem)cbListType.SelectedItem;
-                    if (temp != null)
+                    item.FilterDatasource.SourceName = cbDs.Text;
+                    item.FilterDatasource.FieldName = cbTargetFields.Text;
+                    ObjectItem listTypeItem = (ObjectItem)cbListType.SelectedItem;
+                    if (listTypeItem != null)
                     {
-                        Item1.FilterDatasource.ListType = (TemplateXml.ListType)Convert.ToInt16(temp.Value);
+                        item.FilterDatasource.ListType = (TemplateXml.ListType)Convert.ToInt16(listTypeItem.Value);
                     }
                     else
                     {
-                        Item1.FilterDatasource.ListType = TemplateXml.ListType.默认;
+                        item.FilterDatasource.ListType = TemplateXml.ListType.默认;
 
                     }
                     if (TempItem != null)
                     {
                         // The nested filters of the last clicked condition are copied, so each
                         // item keeps its own Filters object.
-                        Item1.FilterDatasource.Filters = Filters.MappingFromNode(TempItem.FilterDatasource.Filters.MappingToNode(new System.Xml.XmlDocument()));
+                        item.FilterDatasource.Filters = Filters.MappingFromNode(TempItem.FilterDatasource.Filters.MappingToNode(new System.Xml.XmlDocument()));
                     }
                     break;
                 default:
@@ -678,16 +678,16 @@ namespace QuataRen.Designer.Document
             {
                 // The spaces are part of the stored symbol and are concatenated directly into the
                 // display line.
-                Item1.LogicSymbol = " AND ";
+                item.LogicSymbol = " AND ";
             }
             else
             {
-                Item1.LogicSymbol = " OR ";
+                item.LogicSymbol = " OR ";
             }
-            Item1.FieldName = cbFields.Text;
-            Item1.Comparison = cbComparison.Text;
-            Item1.ComparisonObjectType = (TemplateXml.ComparisonObjectValueType)Convert.ToInt16(objectType.Value);
-            return Item1;
+            item.FieldName = cbFields.Text;
+            item.Comparison = cbComparison.Text;
+            item.ComparisonObjectType = (TemplateXml.ComparisonObjectValueType)Convert.ToInt16(objectType.Value);
+            return item;
         }
         /// <summary>
         /// 单击节点
@@ -1049,11 +1049,11 @@ namespace QuataRen.Designer.Document
                 // ToolTipText is its ItemFilters key. The first checked node gets "(" appended to
                 // BeforeSign, and the last one gets ")" appended to AfterSign.
                 int index = Convert.ToInt16(listNode[0].ToolTipText);
-                Filter Temp = ItemFilters[index];
-                Temp.BeforeSign += "(";
+                Filter filter = ItemFilters[index];
+                filter.BeforeSign += "(";
                 index = Convert.ToInt16(listNode[icount - 1].ToolTipText);
-                Temp = ItemFilters[index];
-                Temp.AfterSign += ")";
+                filter = ItemFilters[index];
+                filter.AfterSign += ")";
                 BindTree();
 
             }
@@ -1080,16 +1080,16 @@ namespace QuataRen.Designer.Document
             if (icount > 1)
             {
                 int index = Convert.ToInt16(listNode[0].ToolTipText);
-                Filter Temp = ItemFilters[index];
+                Filter firstFilter = ItemFilters[index];
                 index = Convert.ToInt16(listNode[icount - 1].ToolTipText);
-                Filter Temp2 = ItemFilters[index];
+                Filter lastFilter = ItemFilters[index];
                 // The test only checks that some bracket is present. The lines below always drop
                 // the first character of BeforeSign and the last character of AfterSign. For
                 // example, "((" becomes "(" and "))" becomes ")".
-                if (Temp.BeforeSign.IndexOf("(") != -1 && Temp2.AfterSign.IndexOf(")") != -1)
+                if (firstFilter.BeforeSign.IndexOf("(") != -1 && lastFilter.AfterSign.IndexOf(")") != -1)
                 {
-                    Temp.BeforeSign = Temp.BeforeSign.Substring(1, Temp.BeforeSign.Length - 1);
-                    Temp2.AfterSign = Temp2.AfterSign.Substring(0, Temp2.AfterSign.Length - 1);
+                    firstFilter.BeforeSign = firstFilter.BeforeSign.Substring(1, firstFilter.BeforeSign.Length - 1);
+                    lastFilter.AfterSign = lastFilter.AfterSign.Substring(0, lastFilter.AfterSign.Length - 1);
                     BindTree();
 
                 }
@@ -1109,8 +1109,8 @@ namespace QuataRen.Designer.Document
             }
             // The nested dialog uses the ItemFilter constructor and writes its result into
             // TempItem.FilterDatasource, the same object held in ItemFilters.
-            frmFilters fff = new frmFilters(TempItem);
-            fff.ShowDialog();
+            frmFilters frm = new frmFilters(TempItem);
+            frm.ShowDialog();
             // Red marks a condition whose data-source value already carries its own filters or a
             // filter group.
             if (TempItem.FilterDatasource.FilterGroupName.Length > 0 || TempItem.FilterDatasource.Filters.FilterS.Count > 0)
