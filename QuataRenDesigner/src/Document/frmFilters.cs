@@ -962,7 +962,7 @@ namespace QuataRen.Designer.Document
             if (filteroup != null)
             {
                 TreeNode node;
-                foreach (Filter Item in filteroup.FilterS)
+                foreach (Filter filter in filteroup.FilterS)
                 {
                     if (index > 0)
                     {
@@ -972,29 +972,29 @@ namespace QuataRen.Designer.Document
                     node = new TreeNode();
                     if (index > 0)
                     {
-                        Line += Item.LogicSymbol;
+                        Line += filter.LogicSymbol;
                     }
-                    Line += Item.BeforeSign;   //前部分括号
-                    Line = Line + "[数据源:" + Item.SourceName + "." + Item.FieldName;    //字段
-                    Line = Line + "] " + Item.Comparison;     //比较值
-                    switch (Item.ComparisonObjectType)
+                    Line += filter.BeforeSign;   //前部分括号
+                    Line = Line + "[数据源:" + filter.SourceName + "." + filter.FieldName;    //字段
+                    Line = Line + "] " + filter.Comparison;     //比较值
+                    switch (filter.ComparisonObjectType)
                     {
                         case QuataRen.TemplateXml.ComparisonObjectValueType.书签:
-                            Line = Line + ":[书签" + Item.FilterBookmark.Text + "]";
+                            Line = Line + ":[书签" + filter.FilterBookmark.Text + "]";
                             break;
                         case QuataRen.TemplateXml.ComparisonObjectValueType.参数:
-                            Line += Item.FilterParameter.Text;
+                            Line += filter.FilterParameter.Text;
                             break;
                         case QuataRen.TemplateXml.ComparisonObjectValueType.字符:
-                            Line = Line + "\"" + Item.FilterText.Text;
+                            Line = Line + "\"" + filter.FilterText.Text;
                             break;
                         case QuataRen.TemplateXml.ComparisonObjectValueType.数据源:
-                            Line = Line + Item.FilterDatasource.SourceName + "." + Item.FilterDatasource.FieldName;
+                            Line = Line + filter.FilterDatasource.SourceName + "." + filter.FilterDatasource.FieldName;
                             break;
                         default:
                             break;
                     }
-                    Line += Item.AfterSign;    //后部分括号
+                    Line += filter.AfterSign;    //后部分括号
                     node.Tag = "Filter";
                     node.ToolTipText = index.ToString();
                     node.Text = Line;
