@@ -744,18 +744,18 @@ namespace QuataRen.Designer.Document
                 FilterGroup model = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text];
 
                 int iIndex = Convert.ToInt16(nodes[0].ToolTipText);
-                Filter f = model.FilterS[iIndex];
+                Filter firstFilter = model.FilterS[iIndex];
                 iIndex = Convert.ToInt16(nodes[iChecked - 1].ToolTipText);
-                Filter f2 = model.FilterS[iIndex];
+                Filter lastFilter = model.FilterS[iIndex];
                 // Removes one level only, and only when both ends still have a bracket. For
                 // example, a before-sign of "((" becomes "(" and an after-sign of "))" becomes
                 // ")".
-                if (f.BeforeSign.IndexOf("(") != -1 && f2.AfterSign.IndexOf(")") != -1)
+                if (firstFilter.BeforeSign.IndexOf("(") != -1 && lastFilter.AfterSign.IndexOf(")") != -1)
                 {
                     // The first character is dropped from the before-sign and the last from the
                     // after-sign, matching where btnAddbracket appends them.
-                    f.BeforeSign = f.BeforeSign.Substring(1, f.BeforeSign.Length - 1);
-                    f2.AfterSign = f2.AfterSign.Substring(0, f2.AfterSign.Length - 1);
+                    firstFilter.BeforeSign = firstFilter.BeforeSign.Substring(1, firstFilter.BeforeSign.Length - 1);
+                    lastFilter.AfterSign = lastFilter.AfterSign.Substring(0, lastFilter.AfterSign.Length - 1);
                     this.BindTree();
                 }
                 
