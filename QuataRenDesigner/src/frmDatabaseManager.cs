@@ -29,12 +29,12 @@ namespace QuataRen.Designer
         {
             // The order fixes the indexes used elsewhere: 0 is tables, 1 is views, 2 is
             // procedures.
-            TreeNode tn1 = new TreeNode("表");
-            TreeNode tn2 = new TreeNode("视图");
-            TreeNode tn3 = new TreeNode("存储过程");
-            tvTables.Nodes.Add(tn1);
-            tvTables.Nodes.Add(tn2);
-            tvTables.Nodes.Add(tn3);
+            TreeNode tablesNode = new TreeNode("表");
+            TreeNode viewsNode = new TreeNode("视图");
+            TreeNode proceduresNode = new TreeNode("存储过程");
+            tvTables.Nodes.Add(tablesNode);
+            tvTables.Nodes.Add(viewsNode);
+            tvTables.Nodes.Add(proceduresNode);
             txtSql.Document.HighlightingStrategy = ICSharpCode.TextEditor.Document.HighlightingStrategyFactory.CreateHighlightingStrategy("SQL");
 
             lblTips.Text = "  引用表达式如：{@表达式} ，在运算中引用普通其他字段值时必须加字段名，如 {@字段名}；";
@@ -109,11 +109,11 @@ namespace QuataRen.Designer
                     pNames.Add(item.Key);
 
                     DataGridViewRow dgr = new DataGridViewRow();
-                    DataGridViewCell dgc = new DataGridViewTextBoxCell();
-                    dgc.Value = item.Key;
+                    DataGridViewCell nameCell = new DataGridViewTextBoxCell();
+                    nameCell.Value = item.Key;
                     // The Tag carries the flag that btnOK_Click stores as Parameter.IsGlobal.
                     // RegParas only ever adds false.
-                    dgc.Tag = item.Value;
+                    nameCell.Tag = item.Value;
 
                     string pValue=string.Empty;
 
@@ -127,10 +127,10 @@ namespace QuataRen.Designer
                         }
                     }
 
-                    DataGridViewCell dgc1 = new DataGridViewTextBoxCell();
-                    dgc1.Value = pValue;
-                    dgr.Cells.Add(dgc);
-                    dgr.Cells.Add(dgc1);
+                    DataGridViewCell valueCell = new DataGridViewTextBoxCell();
+                    valueCell.Value = pValue;
+                    dgr.Cells.Add(nameCell);
+                    dgr.Cells.Add(valueCell);
                     gridParas.Rows.Add(dgr);
                 }
             }
