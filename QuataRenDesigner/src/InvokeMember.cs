@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Reflection;
 
 namespace QuataRen.Designer
@@ -19,7 +18,6 @@ namespace QuataRen.Designer
         /// <param name="member">成员名称</param>
         /// <param name="Params">参数</param>
         /// <returns>获得的值</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static object GetObjPeopertyWithParam(object Obj, string member, object Params)
         {
             System.Type type = Obj.GetType();
@@ -33,7 +31,6 @@ namespace QuataRen.Designer
         /// <param name="Obj">反射对象</param>
         /// <param name="member">成员名称</param>
         /// <returns>获得的值</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static object GetObjPeoperty(object Obj, string member)
         {
             System.Type type = Obj.GetType();
@@ -51,7 +48,6 @@ namespace QuataRen.Designer
         /// <param name="Params">参数</param>
         /// <param name="Values">参数的值</param>
         /// <returns>方法的结果</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static object SetObjPeopertyWithParam(object Obj, string member, object Params, object Values)
         {
             System.Type type = Obj.GetType();
@@ -67,7 +63,6 @@ namespace QuataRen.Designer
         /// <param name="member">属性名称</param>
         /// <param name="Values">属性的值</param>
         /// <returns>方法的结果</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static object SetObjPeoperty(object Obj, string member, object Values)
         {
             System.Type type = Obj.GetType();
@@ -81,7 +76,6 @@ namespace QuataRen.Designer
         /// <param name="member">方法名称</param>
         /// <param name="Params">参数</param>
         /// <returns>方法结果</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static object CallObjMethod(object Obj, string member, object[] Params)
         {
             System.Type type = Obj.GetType();

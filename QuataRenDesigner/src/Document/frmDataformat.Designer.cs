@@ -35,7 +35,6 @@ namespace QuataRen.Designer.Document
         /// 清理所有正在使用的资源。
         /// </summary>
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -51,7 +50,6 @@ namespace QuataRen.Designer.Document
         /// 设计器支持所需的方法 - 不要
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.tabControl1 = new System.Windows.Forms.TabControl();
@@ -477,7 +475,6 @@ namespace QuataRen.Designer.Document
 
         private System.Collections.Generic.Dictionary<string,string[]> dL;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public frmDataformat(QuataRen.TemplateXml.Bookmark _bm,TemplateXml.GlobalValue _gv)
         {
             dL = new System.Collections.Generic.Dictionary<string, string[]>();
@@ -502,7 +499,6 @@ namespace QuataRen.Designer.Document
         private System.Windows.Forms.TextBox txtBarHeight;
         private TemplateXml.ConditionAttNewValue newV;
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public frmDataformat(TemplateXml.ConditionAttNewValue newValue)
         {
             dL = new System.Collections.Generic.Dictionary<string, string[]>();
@@ -512,7 +508,6 @@ namespace QuataRen.Designer.Document
 
         #region 添加数据
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddToDict()
         {
             string[] strText = new string[] { 
@@ -560,7 +555,6 @@ namespace QuataRen.Designer.Document
         }
 
         #region Load Items
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FillToList(string n)
         {
             string[] Obj;
@@ -575,7 +569,6 @@ namespace QuataRen.Designer.Document
         }
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitlbBarCode()
         {
             lbBarCode.Items.Add("Code128A");
@@ -594,7 +587,6 @@ namespace QuataRen.Designer.Document
         #endregion
 
         #region Control Event
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void frmDataformat_Load(object sender, EventArgs e)
         {
             //
@@ -739,12 +731,10 @@ namespace QuataRen.Designer.Document
             }
 
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnOk_Click(object sender, EventArgs e)
         {
             if (bm == null && gv == null)
@@ -904,27 +894,23 @@ namespace QuataRen.Designer.Document
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbText_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear(); 
             txtValue.Text = "";
             txtValue.Enabled = false;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbNumber_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("2");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void lbSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtValue.Text = lbSelect.Text;
             ToSample();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ToSample()
         {
             try
@@ -960,35 +946,30 @@ namespace QuataRen.Designer.Document
 
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbMoney_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("4");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbPrecent_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("3");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbDate_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("5");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbTime_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("6");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void txtValue_TextChanged(object sender, EventArgs e)
         {
             ToSample();
@@ -996,7 +977,6 @@ namespace QuataRen.Designer.Document
         #endregion
         #region Load Plugs
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LoadPlugs()
         {
             for (int i = 0; i < Global.plugins.Count; i++)
@@ -1010,7 +990,6 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void cbUserPlug_CheckedChanged(object sender, EventArgs e)
         {
 
@@ -1020,7 +999,6 @@ namespace QuataRen.Designer.Document
         #endregion
 
         #region Item CheckEvent
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void lbBarCode_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             for(int i=0;i<lbBarCode.Items.Count;i++)
@@ -1032,14 +1010,12 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void txtValue_TextChanged_1(object sender, EventArgs e)
         {
             ToSample();
 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void IsUserBarCode_CheckedChanged(object sender, EventArgs e)
         {
             if (!IsUserBarCode.Checked)
@@ -1054,7 +1030,6 @@ namespace QuataRen.Designer.Document
         }
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbJavascript_CheckedChanged(object sender, EventArgs e)
         {
             if (rbJavascript.Checked)
@@ -1065,7 +1040,6 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbUserPlug_CheckedChanged(object sender, EventArgs e)
         {
             if (rbUserPlug.Checked)
@@ -1075,7 +1049,6 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnScriptHelp_Click(object sender, EventArgs e)
         {
 
@@ -1083,7 +1056,6 @@ namespace QuataRen.Designer.Document
             ofrm.Show();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnCancelP_Click(object sender, EventArgs e)
         {
             rbJavascript.Checked = false;
