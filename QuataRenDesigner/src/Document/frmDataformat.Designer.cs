@@ -473,11 +473,11 @@ namespace QuataRen.Designer.Document
         #endregion
 
 
-        private System.Collections.Generic.Dictionary<string,string[]> dL;
+        private System.Collections.Generic.Dictionary<string,string[]> formatSamples;
 
         public frmDataformat(QuataRen.TemplateXml.Bookmark _bm,TemplateXml.GlobalValue _gv)
         {
-            dL = new System.Collections.Generic.Dictionary<string, string[]>();
+            formatSamples = new System.Collections.Generic.Dictionary<string, string[]>();
             bm = _bm;
             gv = _gv;
             InitializeComponent();
@@ -501,7 +501,7 @@ namespace QuataRen.Designer.Document
         
         public frmDataformat(TemplateXml.ConditionAttNewValue newValue)
         {
-            dL = new System.Collections.Generic.Dictionary<string, string[]>();
+            formatSamples = new System.Collections.Generic.Dictionary<string, string[]>();
             newV = newValue;
             InitializeComponent();
         }
@@ -546,23 +546,23 @@ namespace QuataRen.Designer.Document
                                         "format:日期时间格式  ",
                                         "独立添加文本 ($TEXT:文本)"};
 
-            dL.Add("1", strText);
-            dL.Add("2", strNumber);
-            dL.Add("3", strPrecent);
-            dL.Add("4", strMoney);
-            dL.Add("5", strDate);
-            dL.Add("6", strTime);
+            formatSamples.Add("1", strText);
+            formatSamples.Add("2", strNumber);
+            formatSamples.Add("3", strPrecent);
+            formatSamples.Add("4", strMoney);
+            formatSamples.Add("5", strDate);
+            formatSamples.Add("6", strTime);
         }
 
         #region Load Items
-        private void FillToList(string n)
+        private void FillToList(string formatType)
         {
-            string[] Obj;
-            if (dL.TryGetValue(n, out Obj))
+            string[] samples;
+            if (formatSamples.TryGetValue(formatType, out samples))
             {
-                foreach (string ss in Obj)
+                foreach (string sample in samples)
                 {
-                    this.lbSelect.Items.Add(ss);
+                    this.lbSelect.Items.Add(sample);
                 }
                 txtValue.Text = lbSelect.Items[0].ToString();
             }
@@ -915,30 +915,30 @@ namespace QuataRen.Designer.Document
         {
             try
             {
-                string vv = txtValue.Text;
+                string format = txtValue.Text;
                 if (rbText.Checked)
                 {
                     lblSample.Text = "没有示例";
                 }
                 else if (rbNumber.Checked)
                 {
-                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(vv);
+                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(format);
                 }
                 else if (rbPrecent.Checked)
                 {
-                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(vv);
+                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(format);
                 }
                 else if (rbMoney.Checked)
                 {
-                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(vv);
+                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(format);
                 }
                 else if (rbDate.Checked)
                 {
-                    lblSample.Text = DateTime.Now.ToString(vv);
+                    lblSample.Text = DateTime.Now.ToString(format);
                 }
                 else if (rbTime.Checked)
                 {
-                    lblSample.Text = DateTime.Now.ToString(vv);
+                    lblSample.Text = DateTime.Now.ToString(format);
                 }
             }
             catch (Exception)
