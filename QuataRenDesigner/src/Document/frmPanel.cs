@@ -39,8 +39,8 @@ namespace QuataRen.Designer.Document
             LoadGlobalValues();
 
             // This reads the bookmark into fields only; the controls are filled later by
-            // ShowCtrlValue2, once their item lists exist.
-            ShowCtrlValue();
+            // ShowComputing, once their item lists exist.
+            ReadComputing();
 
             cbGloabelValues.Top = txtText.Top;
             //操作符
@@ -71,19 +71,19 @@ namespace QuataRen.Designer.Document
             // This must run after the value type, data source and global value lists are filled,
             // because setting their selection raises handlers that call SaveToValue and would
             // otherwise overwrite the stored settings with defaults.
-            ShowCtrlValue2();
+            ShowComputing();
         }
 
         /// <summary>
         /// 加载控件中的属性值
         /// </summary>
-        public void ShowCtrlValue2()
+        public void ShowComputing()
         {
             cbComputing.Checked = bIsComputing;
             if (bIsComputing )
             {
                 cbOperators.Text = comOperator; //操作符
-                // ShowCtrlValue stores the enum value, and the combo holds only values above zero
+                // ReadComputing stores the enum value, and the combo holds only values above zero
                 // in enum order, so value N sits at index N-1 (value 1 is index 0). This holds
                 // only while BookmarkValueType has contiguous values starting at 1.
                 cbValueType.SelectedIndex = Convert.ToInt16(iComputingValueType) - 1;
@@ -97,7 +97,7 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        public void ShowCtrlValue()
+        public void ReadComputing()
         {            
             string sname = Global.CurDocForm.txtBookmarkname.Text.Trim();
             if (sname != "")
@@ -123,7 +123,7 @@ namespace QuataRen.Designer.Document
 
                         iComputingValueType = Convert.ToInt16(cmat.ComputingValueType);
                         // The data source type sets strds and strField and leaves txt untouched,
-                        // so ShowCtrlValue2 may still put an older txt into the text box.
+                        // so ShowComputing may still put an older txt into the text box.
                         switch ((ComputingValueType)iComputingValueType)
                         { 
                             case ComputingValueType.字符:
