@@ -25,7 +25,7 @@ namespace QuataRen.Designer.Document
         private bool bIsComputing;
         private string comOperator;
         private int iComputingValueType;
-        private string txt;
+        private string strText;
         private string strds;
         private string strField;
 
@@ -65,8 +65,8 @@ namespace QuataRen.Designer.Document
                 cbDs.SelectedIndex = 0;
             }
 
-            ObjectItem cvs = (ObjectItem)cbValueType.SelectedItem;
-            CtrlSeting(cvs.Value);
+            ObjectItem valueTypeItem = (ObjectItem)cbValueType.SelectedItem;
+            CtrlSeting(valueTypeItem.Value);
 
             // This must run after the value type, data source and global value lists are filled,
             // because setting their selection raises handlers that call SaveToValue and would
@@ -87,13 +87,13 @@ namespace QuataRen.Designer.Document
                 // in enum order, so value N sits at index N-1 (value 1 is index 0). This holds
                 // only while BookmarkValueType has contiguous values starting at 1.
                 cbValueType.SelectedIndex = Convert.ToInt16(iComputingValueType) - 1;
-                txtText.Text = txt; //内容如字符"张三"
+                txtText.Text = strText; //内容如字符"张三"
                 cbDs.Text = strds;
                 cbFields.Text = strField;
-                // txt is shared by the text, parameter, bookmark and global value types, so it
+                // strText is shared by the text, parameter, bookmark and global value types, so it
                 // also fills the global value combo; that list is DropDownList, so a name not in
                 // it leaves the selection unchanged.
-                cbGloabelValues.Text = txt;
+                cbGloabelValues.Text = strText;
             }
         }
 
@@ -116,31 +116,31 @@ namespace QuataRen.Designer.Document
                 bIsComputing = book.IsComputing;
                 if (bIsComputing)
                 {
-                    BookmarkComputing cmat = book.BookmarkComputing;
-                    if (cmat != null)
+                    BookmarkComputing computing = book.BookmarkComputing;
+                    if (computing != null)
                     {
-                        comOperator = cmat.Operator;
+                        comOperator = computing.Operator;
 
-                        iComputingValueType = Convert.ToInt16(cmat.ComputingValueType);
-                        // The data source type sets strds and strField and leaves txt untouched,
-                        // so ShowComputing may still put an older txt into the text box.
+                        iComputingValueType = Convert.ToInt16(computing.ComputingValueType);
+                        // The data source type sets strds and strField and leaves strText untouched,
+                        // so ShowComputing may still put an older strText into the text box.
                         switch ((ComputingValueType)iComputingValueType)
                         { 
                             case ComputingValueType.字符:
-                                txt = cmat.ComputingText.Text;
+                                strText = computing.ComputingText.Text;
                                 break;
                             case ComputingValueType.书签:
-                                txt = cmat.ComputingBookmark.Text;
+                                strText = computing.ComputingBookmark.Text;
                                 break;
                             case ComputingValueType.参数:
-                                txt = cmat.ComputingParameter.Text;
+                                strText = computing.ComputingParameter.Text;
                                 break;
                             case ComputingValueType.数据源:
-                                strds = cmat.ComputingDataSource.SourceName;
-                                strField = cmat.ComputingDataSource.FieldName;
+                                strds = computing.ComputingDataSource.SourceName;
+                                strField = computing.ComputingDataSource.FieldName;
                                 break;
                             case ComputingValueType.全局值:
-                                txt = cmat.ComputingGlobalValue.Text;
+                                strText = computing.ComputingGlobalValue.Text;
                                 break;
 
                         }
@@ -222,10 +222,10 @@ namespace QuataRen.Designer.Document
         /// <param name="e"></param>
         private void cbValueType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ObjectItem cvs = (ObjectItem)cbValueType.SelectedItem;
-            if (cvs != null)
+            ObjectItem valueTypeItem = (ObjectItem)cbValueType.SelectedItem;
+            if (valueTypeItem != null)
             {
-                CtrlSeting(cvs.Value);
+                CtrlSeting(valueTypeItem.Value);
                 // CtrlSeting runs first because for the data source type it selects the first
                 // source and field, and those selections must be in place before they are saved.
                 SaveToValue();
@@ -292,21 +292,21 @@ namespace QuataRen.Designer.Document
                 {
                     return;
                 }
-                BookmarkComputing cmat = book.BookmarkComputing;
+                BookmarkComputing computing = book.BookmarkComputing;
 
-                ObjectItem cvs = (ObjectItem)cbValueType.SelectedItem;
-                if (cvs != null)
+                ObjectItem valueTypeItem = (ObjectItem)cbValueType.SelectedItem;
+                if (valueTypeItem != null)
                 {
                     // The type and operator are saved before the self-reference check, so if that
                     // check returns early, the type is already stored while the bookmark text
                     // keeps its earlier value.
-                    cmat.ComputingValueType = (TemplateXml.ComputingValueType)Convert.ToInt16(cvs.Value);
-                    cmat.Operator = cbOperators.Text;
+                    computing.ComputingValueType = (TemplateXml.ComputingValueType)Convert.ToInt16(valueTypeItem.Value);
+                    computing.Operator = cbOperators.Text;
 
-                    switch ((ComputingValueType)cmat.ComputingValueType)
+                    switch ((ComputingValueType)computing.ComputingValueType)
                     { 
                         case ComputingValueType.字符:
-                            cmat.ComputingText.Text = txtText.Text;
+                            computing.ComputingText.Text = txtText.Text;
                             break;
                         case ComputingValueType.书签:
                             // A bookmark whose value source is its own name would refer to itself
@@ -319,17 +319,17 @@ namespace QuataRen.Designer.Document
                                 return;
                             }
 
-                            cmat.ComputingBookmark.Text = txtText.Text;
+                            computing.ComputingBookmark.Text = txtText.Text;
                             break;
                         case ComputingValueType.参数:
-                            cmat.ComputingParameter.Text = txtText.Text;
+                            computing.ComputingParameter.Text = txtText.Text;
                             break;
                         case ComputingValueType.数据源:
-                            cmat.ComputingDataSource.SourceName = cbDs.Text;
-                            cmat.ComputingDataSource.FieldName = cbFields.Text;
+                            computing.ComputingDataSource.SourceName = cbDs.Text;
+                            computing.ComputingDataSource.FieldName = cbFields.Text;
                             break;
                         case ComputingValueType.全局值:
-                            cmat.ComputingGlobalValue.Text = cbGloabelValues.Text;
+                            computing.ComputingGlobalValue.Text = cbGloabelValues.Text;
                             break;                            
                     }                    
                 }
