@@ -39,12 +39,12 @@ namespace QuataRen.Designer.Document
             List<string> names = Enum.GetNames(typeof(ListType)).ToList<string>();
             Array values = Enum.GetValues(typeof(ListType));
             int capacity = names.Count;
-            foreach (int astate in values)
+            foreach (int value in values)
             {
 
                 ObjectItem item = new ObjectItem();
-                item.Text = Enum.GetName(typeof(ListType), astate);
-                item.Value = astate.ToString();
+                item.Text = Enum.GetName(typeof(ListType), value);
+                item.Value = value.ToString();
                 this.cbListType.Items.Add(item);
             }
             this.cbListType.DisplayMember = "Text";
@@ -80,12 +80,12 @@ namespace QuataRen.Designer.Document
             List<string> names = Enum.GetNames(typeof(ComputingValueType)).ToList<string>();
             Array values = Enum.GetValues(typeof(ComputingValueType));
             int capacity = names.Count;
-            foreach (int astate in values)
+            foreach (int value in values)
             {
                 
                 ObjectItem item = new ObjectItem();
-                item.Text = Enum.GetName(typeof(ComputingValueType), astate);
-                item.Value = astate.ToString();
+                item.Text = Enum.GetName(typeof(ComputingValueType), value);
+                item.Value = value.ToString();
                 this.cbValueType.Items.Add(item);
             }
             this.cbValueType.DisplayMember = "Text";
@@ -277,9 +277,9 @@ namespace QuataRen.Designer.Document
             TemplateXml.DataSource ds = Global.curConfig.DataSources.DataSourceS[cbDs.Text];
             if (ds != null)
             {
-                foreach (TemplateXml.Field dr in ds.Fields.FieldS)
+                foreach (TemplateXml.Field field in ds.Fields.FieldS)
                 {
-                    cbFields.Items.Add(dr.Text);
+                    cbFields.Items.Add(field.Text);
                 }
                 if (cbFields.Items.Count > 0)
                 {

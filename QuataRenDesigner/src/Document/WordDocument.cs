@@ -72,7 +72,7 @@ namespace QuataRen.Designer.Document
             if (count > 0)
             {
                 object book;
-                string temp;
+                string name;
                 // Items are read by 1-based index up to Count; a bookmark whose read throws is
                 // skipped so the search continues.
                 for (int i = 1; i <= count; i++)
@@ -80,9 +80,9 @@ namespace QuataRen.Designer.Document
                     try
                     {
                         book = InvokeMember.CallObjMethod(BookMarks, "Item", new object[] { i });
-                        temp = InvokeMember.GetObjPeoperty(book, "Name").ToString();
+                        name = InvokeMember.GetObjPeoperty(book, "Name").ToString();
                         // The name match is case-sensitive, and only the first match is selected.
-                        if (temp == bmName)
+                        if (name == bmName)
                         {
                             InvokeMember.CallObjMethod(book, "Select", null);
                             break;
