@@ -18,7 +18,7 @@ namespace QuataRen.Designer.Document
     {
         /// <summary>
         /// Inline editor placed over a lbGroup item on double-click to rename the group. It is
-        /// created in code, so its events are wired in frmFilters_Load.
+        /// created in code, so its events are wired in frmFilterGroups_Load.
         /// </summary>
         private TextBox txtEdit = new TextBox();
 
@@ -119,7 +119,7 @@ namespace QuataRen.Designer.Document
             InitializeComponent();
         }
 
-        private void frmFilters_Load(object sender, EventArgs e)
+        private void frmFilterGroups_Load(object sender, EventArgs e)
         {
             lblTips.Text = "双击编辑组名称";
             txtEdit.KeyDown += new KeyEventHandler(txtEdit_KeyDown);
@@ -1205,7 +1205,7 @@ namespace QuataRen.Designer.Document
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "过滤组设置";
-            this.Load += new System.EventHandler(this.frmFilters_Load);
+            this.Load += new System.EventHandler(this.frmFilterGroups_Load);
             this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel1.PerformLayout();
             this.splitContainer2.Panel2.ResumeLayout(false);
