@@ -35,7 +35,6 @@ namespace QuataRen.Designer.Document
         /// 清理所有正在使用的资源。
         /// </summary>
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -51,7 +50,6 @@ namespace QuataRen.Designer.Document
         /// 设计器支持所需的方法 - 不要
         /// 使用代码编辑器修改此方法的内容。
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             this.tabControl1 = new System.Windows.Forms.TabControl();
@@ -475,12 +473,11 @@ namespace QuataRen.Designer.Document
         #endregion
 
 
-        private System.Collections.Generic.Dictionary<string,string[]> dL;
+        private System.Collections.Generic.Dictionary<string,string[]> formatSamples;
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public frmDataformat(QuataRen.TemplateXml.Bookmark _bm,TemplateXml.GlobalValue _gv)
         {
-            dL = new System.Collections.Generic.Dictionary<string, string[]>();
+            formatSamples = new System.Collections.Generic.Dictionary<string, string[]>();
             bm = _bm;
             gv = _gv;
             InitializeComponent();
@@ -502,17 +499,15 @@ namespace QuataRen.Designer.Document
         private System.Windows.Forms.TextBox txtBarHeight;
         private TemplateXml.ConditionAttNewValue newV;
         
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public frmDataformat(TemplateXml.ConditionAttNewValue newValue)
         {
-            dL = new System.Collections.Generic.Dictionary<string, string[]>();
+            formatSamples = new System.Collections.Generic.Dictionary<string, string[]>();
             newV = newValue;
             InitializeComponent();
         }
 
         #region 添加数据
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void AddToDict()
         {
             string[] strText = new string[] { 
@@ -551,31 +546,29 @@ namespace QuataRen.Designer.Document
                                         "format:日期时间格式  ",
                                         "独立添加文本 ($TEXT:文本)"};
 
-            dL.Add("1", strText);
-            dL.Add("2", strNumber);
-            dL.Add("3", strPrecent);
-            dL.Add("4", strMoney);
-            dL.Add("5", strDate);
-            dL.Add("6", strTime);
+            formatSamples.Add("1", strText);
+            formatSamples.Add("2", strNumber);
+            formatSamples.Add("3", strPrecent);
+            formatSamples.Add("4", strMoney);
+            formatSamples.Add("5", strDate);
+            formatSamples.Add("6", strTime);
         }
 
         #region Load Items
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void FillToList(string n)
+        private void FillToList(string formatType)
         {
-            string[] Obj;
-            if (dL.TryGetValue(n, out Obj))
+            string[] samples;
+            if (formatSamples.TryGetValue(formatType, out samples))
             {
-                foreach (string ss in Obj)
+                foreach (string sample in samples)
                 {
-                    this.lbSelect.Items.Add(ss);
+                    this.lbSelect.Items.Add(sample);
                 }
                 txtValue.Text = lbSelect.Items[0].ToString();
             }
         }
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void InitlbBarCode()
         {
             lbBarCode.Items.Add("Code128A");
@@ -594,7 +587,6 @@ namespace QuataRen.Designer.Document
         #endregion
 
         #region Control Event
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void frmDataformat_Load(object sender, EventArgs e)
         {
             //
@@ -739,12 +731,10 @@ namespace QuataRen.Designer.Document
             }
 
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnOk_Click(object sender, EventArgs e)
         {
             if (bm == null && gv == null)
@@ -904,55 +894,51 @@ namespace QuataRen.Designer.Document
             this.DialogResult = DialogResult.OK;
             this.Close();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbText_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear(); 
             txtValue.Text = "";
             txtValue.Enabled = false;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbNumber_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("2");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void lbSelect_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtValue.Text = lbSelect.Text;
             ToSample();
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ToSample()
         {
             try
             {
-                string vv = txtValue.Text;
+                string format = txtValue.Text;
                 if (rbText.Checked)
                 {
                     lblSample.Text = "没有示例";
                 }
                 else if (rbNumber.Checked)
                 {
-                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(vv);
+                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(format);
                 }
                 else if (rbPrecent.Checked)
                 {
-                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(vv);
+                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(format);
                 }
                 else if (rbMoney.Checked)
                 {
-                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(vv);
+                    lblSample.Text = Convert.ToDouble(txtOldValue.Text).ToString(format);
                 }
                 else if (rbDate.Checked)
                 {
-                    lblSample.Text = DateTime.Now.ToString(vv);
+                    lblSample.Text = DateTime.Now.ToString(format);
                 }
                 else if (rbTime.Checked)
                 {
-                    lblSample.Text = DateTime.Now.ToString(vv);
+                    lblSample.Text = DateTime.Now.ToString(format);
                 }
             }
             catch (Exception)
@@ -960,35 +946,30 @@ namespace QuataRen.Designer.Document
 
             }
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbMoney_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("4");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbPrecent_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("3");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbDate_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("5");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbTime_CheckedChanged(object sender, EventArgs e)
         {
             lbSelect.Items.Clear();
             txtValue.Enabled = true;
             FillToList("6");
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void txtValue_TextChanged(object sender, EventArgs e)
         {
             ToSample();
@@ -996,7 +977,6 @@ namespace QuataRen.Designer.Document
         #endregion
         #region Load Plugs
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void LoadPlugs()
         {
             for (int i = 0; i < Global.plugins.Count; i++)
@@ -1010,7 +990,6 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void cbUserPlug_CheckedChanged(object sender, EventArgs e)
         {
 
@@ -1020,7 +999,6 @@ namespace QuataRen.Designer.Document
         #endregion
 
         #region Item CheckEvent
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void lbBarCode_ItemCheck(object sender, ItemCheckEventArgs e)
         {
             for(int i=0;i<lbBarCode.Items.Count;i++)
@@ -1032,14 +1010,12 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void txtValue_TextChanged_1(object sender, EventArgs e)
         {
             ToSample();
 
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void IsUserBarCode_CheckedChanged(object sender, EventArgs e)
         {
             if (!IsUserBarCode.Checked)
@@ -1054,7 +1030,6 @@ namespace QuataRen.Designer.Document
         }
         #endregion
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbJavascript_CheckedChanged(object sender, EventArgs e)
         {
             if (rbJavascript.Checked)
@@ -1065,7 +1040,6 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void rbUserPlug_CheckedChanged(object sender, EventArgs e)
         {
             if (rbUserPlug.Checked)
@@ -1075,7 +1049,6 @@ namespace QuataRen.Designer.Document
             }
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnScriptHelp_Click(object sender, EventArgs e)
         {
 
@@ -1083,7 +1056,6 @@ namespace QuataRen.Designer.Document
             ofrm.Show();
         }
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnCancelP_Click(object sender, EventArgs e)
         {
             rbJavascript.Checked = false;

@@ -18,7 +18,7 @@ namespace QuataRen.Designer.Document
     {
         /// <summary>
         /// Inline editor placed over a lbGroup item on double-click to rename the group. It is
-        /// created in code, so its events are wired in frmFilters_Load.
+        /// created in code, so its events are wired in frmFilterGroups_Load.
         /// </summary>
         private TextBox txtEdit = new TextBox();
 
@@ -119,7 +119,7 @@ namespace QuataRen.Designer.Document
             InitializeComponent();
         }
 
-        private void frmFilters_Load(object sender, EventArgs e)
+        private void frmFilterGroups_Load(object sender, EventArgs e)
         {
             lblTips.Text = "双击编辑组名称";
             txtEdit.KeyDown += new KeyEventHandler(txtEdit_KeyDown);
@@ -408,7 +408,7 @@ namespace QuataRen.Designer.Document
                 case ComparisonObjectValueType.字符:
                     if (txtValue.Text.Trim() == "")
                     {
-                        MessageBox.Show("比较目标类型为" + ((ComparisonObjectValueType)type ).ToString()+ "，选项内容不能为空");
+                        MessageBox.Show("比较目标类型为" + type.ToString()+ "，选项内容不能为空");
                         return null;
                     }
                 break;
@@ -744,18 +744,18 @@ namespace QuataRen.Designer.Document
                 FilterGroup model = Global.curConfig.FilterGroups.FilterGroupS[txtGroupName.Text];
 
                 int iIndex = Convert.ToInt16(nodes[0].ToolTipText);
-                Filter f = model.FilterS[iIndex];
+                Filter firstFilter = model.FilterS[iIndex];
                 iIndex = Convert.ToInt16(nodes[iChecked - 1].ToolTipText);
-                Filter f2 = model.FilterS[iIndex];
+                Filter lastFilter = model.FilterS[iIndex];
                 // Removes one level only, and only when both ends still have a bracket. For
                 // example, a before-sign of "((" becomes "(" and an after-sign of "))" becomes
                 // ")".
-                if (f.BeforeSign.IndexOf("(") != -1 && f2.AfterSign.IndexOf(")") != -1)
+                if (firstFilter.BeforeSign.IndexOf("(") != -1 && lastFilter.AfterSign.IndexOf(")") != -1)
                 {
                     // The first character is dropped from the before-sign and the last from the
                     // after-sign, matching where btnAddbracket appends them.
-                    f.BeforeSign = f.BeforeSign.Substring(1, f.BeforeSign.Length - 1);
-                    f2.AfterSign = f2.AfterSign.Substring(0, f2.AfterSign.Length - 1);
+                    firstFilter.BeforeSign = firstFilter.BeforeSign.Substring(1, firstFilter.BeforeSign.Length - 1);
+                    lastFilter.AfterSign = lastFilter.AfterSign.Substring(0, lastFilter.AfterSign.Length - 1);
                     this.BindTree();
                 }
                 
@@ -1205,7 +1205,7 @@ namespace QuataRen.Designer.Document
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "过滤组设置";
-            this.Load += new System.EventHandler(this.frmFilters_Load);
+            this.Load += new System.EventHandler(this.frmFilterGroups_Load);
             this.splitContainer2.Panel1.ResumeLayout(false);
             this.splitContainer2.Panel1.PerformLayout();
             this.splitContainer2.Panel2.ResumeLayout(false);
