@@ -97,29 +97,29 @@ namespace QuataRen
           try
           {
             String value = "";
-            value = Common.GetNodeAttributes(node, A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9286));
+            value = Common.GetNodeAttributes(node, HiddenStrings.Get(9286));
             // The type is stored as its numeric enum value. An empty or non-numeric attribute
             // throws, and the catch then makes the whole mapping return null.
             cv.ValueType = (BookmarkValueType)Convert.ToInt16(value);
 
-            value = Common.GetNodeAttributes(node, A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9308));
+            value = Common.GetNodeAttributes(node, HiddenStrings.Get(9308));
 
             // The flag is true only when the lower-cased attribute equals the expected word. Any
             // other text, or an empty value, gives false.
-            cv.IsUserPlugin = ((value.ToLower() == A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9336)) ? true : false);
+            cv.IsUserPlugin = ((value.ToLower() == HiddenStrings.Get(9336)) ? true : false);
 
-            value = Common.GetNodeAttributes(node, A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9348));
+            value = Common.GetNodeAttributes(node, HiddenStrings.Get(9348));
 
-            cv.IsFillCurValue = ((value.ToLower() == A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9380)) ? true : false);
+            cv.IsFillCurValue = ((value.ToLower() == HiddenStrings.Get(9380)) ? true : false);
 
-            value = Common.GetNodeAttributes(node, A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9392));
+            value = Common.GetNodeAttributes(node, HiddenStrings.Get(9392));
             cv.PluginName = value;
 
-            value = Common.GetNodeAttributes(node, A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9416));
+            value = Common.GetNodeAttributes(node, HiddenStrings.Get(9416));
             cv.CurValueFormat = value;
 
             XmlNode tempNode;
-            tempNode = node.SelectSingleNode(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9448));
+            tempNode = node.SelectSingleNode(HiddenStrings.Get(9448));
             // A missing child node keeps the default object set in the constructor, so Text,
             // Parameter and Datasource are never null after mapping.
             if (tempNode != null)
@@ -129,7 +129,7 @@ namespace QuataRen
                 cv.Text = mt;
             }
 
-            tempNode = node.SelectSingleNode(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9474));
+            tempNode = node.SelectSingleNode(HiddenStrings.Get(9474));
             if (tempNode != null)
             {
               BookmarkParameter bp = BookmarkParameter.MappingFromNode(tempNode);
@@ -137,7 +137,7 @@ namespace QuataRen
                 cv.Parameter = bp;
             }
 
-            tempNode = node.SelectSingleNode(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9510));
+            tempNode = node.SelectSingleNode(HiddenStrings.Get(9510));
             if (tempNode != null)
             {
               BookmarkDatasource bds = BookmarkDatasource.MappingFromNode(tempNode);
@@ -162,15 +162,15 @@ namespace QuataRen
       {
         if (xmlDoc != null)
         {
-          XmlNode node = xmlDoc.CreateElement(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9548));
+          XmlNode node = xmlDoc.CreateElement(HiddenStrings.Get(9548));
           try
           {
             XmlAttribute att;
-            att = xmlDoc.CreateAttribute(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9568));
+            att = xmlDoc.CreateAttribute(HiddenStrings.Get(9568));
             // Written as a number so MappingFromNode can read it back with Convert.ToInt16.
             att.Value = Convert.ToInt16(this.ValueType).ToString();
             node.Attributes.Append(att);
-            att = xmlDoc.CreateAttribute(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9590));
+            att = xmlDoc.CreateAttribute(HiddenStrings.Get(9590));
             att.Value = this.IsUserPlugin.ToString();
             // The plugin flag and plugin name are written only when the flag is true. Reading a
             // node without them yields false and the default plugin name, so false need not be
@@ -179,11 +179,11 @@ namespace QuataRen
             {
               node.Attributes.Append(att);
 
-              att = xmlDoc.CreateAttribute(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9618));
+              att = xmlDoc.CreateAttribute(HiddenStrings.Get(9618));
               att.Value = this.PluginName == null ? "" : this.PluginName;
               node.Attributes.Append(att);
             }
-            att = xmlDoc.CreateAttribute(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9642));
+            att = xmlDoc.CreateAttribute(HiddenStrings.Get(9642));
             att.Value = this.IsFillCurValue.ToString();
             // The same rule applies to IsFillCurValue: CurValueFormat is stored only together with
             // a true flag.
@@ -191,7 +191,7 @@ namespace QuataRen
             {
               node.Attributes.Append(att);
 
-              att = xmlDoc.CreateAttribute(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9674));
+              att = xmlDoc.CreateAttribute(HiddenStrings.Get(9674));
               att.Value = this.CurValueFormat == null ? "" : this.CurValueFormat;
               node.Attributes.Append(att);
             }
@@ -202,17 +202,17 @@ namespace QuataRen
             switch (this.ValueType)
             {
               case BookmarkValueType.Text: // value from text
-                nodeChild = xmlDoc.CreateElement(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9706));
+                nodeChild = xmlDoc.CreateElement(HiddenStrings.Get(9706));
                 nodeChild = (XmlElement)this.Text.MappingToNode(xmlDoc);
                 node.AppendChild(nodeChild);
                 break;
               case BookmarkValueType.Parameter:
-                nodeChild = xmlDoc.CreateElement(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9718));
+                nodeChild = xmlDoc.CreateElement(HiddenStrings.Get(9718));
                 nodeChild = (XmlElement)this.Parameter.MappingToNode(xmlDoc);
                 node.AppendChild(nodeChild);
                 break;
               case BookmarkValueType.Datasource:  // value from datasource
-                nodeChild = xmlDoc.CreateElement(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9740));
+                nodeChild = xmlDoc.CreateElement(HiddenStrings.Get(9740));
                 nodeChild = (XmlElement)this.Datasource.MappingToNode(xmlDoc);
                 node.AppendChild(nodeChild);
                 break;

@@ -34,7 +34,7 @@ namespace QuataRen.Engine
             // the join below begins with no prefix.
             if (listType != ListType.Value)
             {
-                result = A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9094);
+                result = HiddenStrings.Get(9094);
             }
 
             string filterExpression = string.Empty;
@@ -83,20 +83,20 @@ namespace QuataRen.Engine
                 // A, B and C the expression reads "A and B and C" without a leading connector.
                 if (filterCount > 0)
                 {
-                    filterExpression = filterExpression + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9100) + filter.LogicSymbol;
+                    filterExpression = filterExpression + HiddenStrings.Get(9100) + filter.LogicSymbol;
                 }
                 filterCount++;
 
                 // One comparison operator is written in its own form, and all others are placed
                 // between the field name and the value. BeforeSign and AfterSign come from the
                 // filter, so any grouping brackets depend on the template.
-                if (filter.Comparison == A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9106))
+                if (filter.Comparison == HiddenStrings.Get(9106))
                 {
-                    filterExpression = filterExpression + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9116) + filter.BeforeSign + filter.FieldName + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9122) + compareValue + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9140) + filter.AfterSign;
+                    filterExpression = filterExpression + HiddenStrings.Get(9116) + filter.BeforeSign + filter.FieldName + HiddenStrings.Get(9122) + compareValue + HiddenStrings.Get(9140) + filter.AfterSign;
                 }
                 else
                 {
-                    filterExpression = filterExpression + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9148) + filter.BeforeSign + filter.FieldName + filter.Comparison + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9154) + compareValue + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9160) + filter.AfterSign;
+                    filterExpression = filterExpression + HiddenStrings.Get(9148) + filter.BeforeSign + filter.FieldName + filter.Comparison + HiddenStrings.Get(9154) + compareValue + HiddenStrings.Get(9160) + filter.AfterSign;
                 }
             }
 
@@ -129,9 +129,9 @@ namespace QuataRen.Engine
                     // value. The check below then drops a single trailing character if it matches.
                     foreach (DataRow row in rows)
                     {
-                        result = result + row[fieldName].ToString() + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9166);
+                        result = result + row[fieldName].ToString() + HiddenStrings.Get(9166);
                     }
-                    if (result.Length > 0 && result.Substring(result.Length - 1, 1) == A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9172))
+                    if (result.Length > 0 && result.Substring(result.Length - 1, 1) == HiddenStrings.Get(9172))
                     {
                         result = result.Substring(0, result.Length - 1);
                     }
@@ -158,7 +158,7 @@ namespace QuataRen.Engine
             string filterExpression = string.Empty;
             if (listType != ListType.Value)
             {
-                result = A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9178);
+                result = HiddenStrings.Get(9178);
             }
 
             // The group is looked up by name in the shared template, so groupName must exist in
@@ -195,17 +195,17 @@ namespace QuataRen.Engine
 
                 if (filterCount > 0)
                 {
-                    filterExpression = filterExpression + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9184) + filter.LogicSymbol;
+                    filterExpression = filterExpression + HiddenStrings.Get(9184) + filter.LogicSymbol;
                 }
                 filterCount++;
 
-                if (filter.Comparison == A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9190))
+                if (filter.Comparison == HiddenStrings.Get(9190))
                 {
-                    filterExpression = filterExpression + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9200) + filter.BeforeSign + filter.FieldName + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9206) + compareValue + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9224) + filter.AfterSign;
+                    filterExpression = filterExpression + HiddenStrings.Get(9200) + filter.BeforeSign + filter.FieldName + HiddenStrings.Get(9206) + compareValue + HiddenStrings.Get(9224) + filter.AfterSign;
                 }
                 else
                 {
-                    filterExpression = filterExpression + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9232) + filter.BeforeSign + filter.FieldName + filter.Comparison + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9238) + compareValue + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9244) + filter.AfterSign;
+                    filterExpression = filterExpression + HiddenStrings.Get(9232) + filter.BeforeSign + filter.FieldName + filter.Comparison + HiddenStrings.Get(9238) + compareValue + HiddenStrings.Get(9244) + filter.AfterSign;
                 }
             }
 
@@ -235,9 +235,9 @@ namespace QuataRen.Engine
                     default:
                         foreach (DataRow row in rows)
                         {
-                            result = result + row[fieldName].ToString() + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9250);
+                            result = result + row[fieldName].ToString() + HiddenStrings.Get(9250);
                         }
-                        if (result.Length > 0 && result.Substring(result.Length - 1, 1) == A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9256))
+                        if (result.Length > 0 && result.Substring(result.Length - 1, 1) == HiddenStrings.Get(9256))
                         {
                             result = result.Substring(0, result.Length - 1);
                         }
@@ -246,7 +246,7 @@ namespace QuataRen.Engine
             }
             catch (Exception ex)
             {
-                throw new Exception(A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9262) + table.TableName + A0NugDQtVbaZ4v4smZ.WHQp5SZl6yB9bmxY5m.SqbQpdPKDn(9274) + ex.Message);
+                throw new Exception(HiddenStrings.Get(9262) + table.TableName + HiddenStrings.Get(9274) + ex.Message);
             }
             return result;
         }
