@@ -365,8 +365,8 @@ namespace QuataRen.Engine
                     newElement = text;
                 }
             }
-            Body filterValue = (Body)FindParent(run);
-            RunProperties ggg = run.GetFirstChild<RunProperties>();
+            Body body = (Body)FindParent(run);
+            RunProperties runProperties = run.GetFirstChild<RunProperties>();
             // Every text child of the run is replaced with the new element. The run properties are
             // recoloured red when the fill failed, so errors stand out in the document.
             for (int i = 0; i < run.ChildElements.Count; i++)
@@ -381,7 +381,7 @@ namespace QuataRen.Engine
                         // of being swapped in directly.
                         if (text.Text.IndexOf("$user_placeholder$") != -1 && bookmark.IsUserPlugin)
                         {
-                            ReplaceText(newElement, text, run, i, ggg, filterValue);
+                            ReplaceText(newElement, text, run, i, runProperties, body);
                         }
                         else
                         {
@@ -570,10 +570,10 @@ namespace QuataRen.Engine
         {
             int index = 0;
             // Rows are counted with Descendants, so rows of nested tables are included too.
-            List<TableRow> tableCells = ((Table)currentRow.Parent).Descendants<TableRow>().ToList();
-            for (int i1 = 0; i1 < tableCells.Count; i1++)
+            List<TableRow> tableRows = ((Table)currentRow.Parent).Descendants<TableRow>().ToList();
+            for (int i1 = 0; i1 < tableRows.Count; i1++)
             {
-                if (tableCells[i1].Equals(currentRow))
+                if (tableRows[i1].Equals(currentRow))
                 {
                     index = i1;
                     break;
@@ -594,8 +594,8 @@ namespace QuataRen.Engine
             }
             if (element.LocalName == "r")
             {
-                Run deno = (Run)element;
-                if (deno.GetFirstChild<AlternateContent>() != null)
+                Run run = (Run)element;
+                if (run.GetFirstChild<AlternateContent>() != null)
                 {
                     element = element.NextSibling();
                     element = FindPrevExistR(element);
