@@ -67,11 +67,11 @@ namespace QuataRen.Engine
                         // Global values are substituted after parameters. Any $[[global]name]] that a
                         // parameter value brings into the text is expanded as well.
                         List<string> gvariableList = Data.GlobalValues.RegValues(strParameter);
-                        foreach (string striableName in gvariableList)
+                        foreach (string valueName in gvariableList)
                         {
-                            bool bHasVariable = Data.GlobalValues.List().TryGetValue(striableName, out strParasValue);
+                            bool bHasVariable = Data.GlobalValues.List().TryGetValue(valueName, out strParasValue);
                             if (!bHasVariable) strParasValue = "";
-                            strParameter = strParameter.Replace("$[[global]" + striableName + "]]", strParasValue);
+                            strParameter = strParameter.Replace("$[[global]" + valueName + "]]", strParasValue);
                         }
 
                         // The check runs on the configured text before substitution, so
@@ -83,10 +83,10 @@ namespace QuataRen.Engine
                             {
                                 text = Evaluator.Eval(strParameter).ToString();
                             }
-                            catch (Exception r2)
+                            catch (Exception ex)
                             {
                                 IsFillSuccess = false;
-                                text = r2.Message;
+                                text = ex.Message;
                             }
                         }
                         else
@@ -152,11 +152,11 @@ namespace QuataRen.Engine
                                         throw new Exception("数据源：" + xmlBookMarkNode.BookmarkDatasource.SourceName +
                                                             "不存在，请检查数据源名称中是否有空格，或数据源名称引用是否正确");
                                     }
-                                    Type typeDllC = objUserPlugin.GetType();
+                                    Type pluginType = objUserPlugin.GetType();
                                     // The plugin is called by reflection. Its GetValue must take
                                     // four arguments in this order: all data sources, the selected
                                     // source, the bookmark name and the parameters.
-                                    MethodInfo methodGetPluginValue = typeDllC.GetMethod("GetValue");
+                                    MethodInfo methodGetPluginValue = pluginType.GetMethod("GetValue");
 
                                     object[] Para = new object[4];
                                     Para[0] = Data.DataSource.List();
@@ -229,12 +229,12 @@ namespace QuataRen.Engine
             {
                 if (xmlBookMarkNode.ConditionGroup.Length > 0)
                 {
-                    TemplateXml.ConditionGroup Cga = TemplateConfig.ConditionGroups.ConditionGroupS[
+                    TemplateXml.ConditionGroup conditionGroup = TemplateConfig.ConditionGroups.ConditionGroupS[
                         xmlBookMarkNode.ConditionGroup];
-                    foreach (TemplateXml.ConditionAtt conditionAtt1 in Cga.ConditionAttS)
+                    foreach (TemplateXml.ConditionAtt conditionAtt in conditionGroup.ConditionAttS)
                     {
-                        bool Is2InputNumber = IsInputNumber(text);
-                        if (BookmarkConditionJudge.JudgeCondition(text, conditionAtt1, Is2InputNumber))
+                        bool isNumber = IsInputNumber(text);
+                        if (BookmarkConditionJudge.JudgeCondition(text, conditionAtt, isNumber))
                         {
                             text = BookmarkConditionJudge.ModifiedValue;
                             break;
@@ -243,10 +243,10 @@ namespace QuataRen.Engine
                 }
                 else
                 {
-                    foreach (TemplateXml.ConditionAtt conditionAtt2 in xmlBookMarkNode.ConditionAtts.ConditionAttS)
+                    foreach (TemplateXml.ConditionAtt conditionAtt in xmlBookMarkNode.ConditionAtts.ConditionAttS)
                     {
-                        bool Is2InputNumber = IsInputNumber(text);
-                        if (BookmarkConditionJudge.JudgeCondition(text, conditionAtt2, Is2InputNumber))
+                        bool isNumber = IsInputNumber(text);
+                        if (BookmarkConditionJudge.JudgeCondition(text, conditionAtt, isNumber))
                         {
                             text = BookmarkConditionJudge.ModifiedValue;
                             break;
@@ -269,24 +269,24 @@ namespace QuataRen.Engine
                         {
                             throw new Exception("书签:" + xmlBookMarkNode.Name + "，运算符不能为空");
                         }
-                        var substr = AnalyCalValue.GetOperandValue(xmlBookMarkNode.BookmarkComputing);
-                        if (string.IsNullOrEmpty(substr))
+                        var operand = AnalyCalValue.GetOperandValue(xmlBookMarkNode.BookmarkComputing);
+                        if (string.IsNullOrEmpty(operand))
                         {
-                            substr = "0";
+                            operand = "0";
                         }
                         if (string.IsNullOrEmpty(text))
                         {
                             text = "0";
                         }
 
-                        if (Convert.ToDouble(substr) == 0 &&
+                        if (Convert.ToDouble(operand) == 0 &&
                             xmlBookMarkNode.BookmarkComputing.Operator == "/")
                         {
                             text = "除零结果";
                         }
                         else
                         {
-                            var expString = text + xmlBookMarkNode.BookmarkComputing.Operator + substr;
+                            var expString = text + xmlBookMarkNode.BookmarkComputing.Operator + operand;
                             text = Evaluator.Eval(expString).ToString();
                         }
                     }
@@ -395,18 +395,18 @@ namespace QuataRen.Engine
                     {
                         // double.MinValue marks text that could not be parsed, and such text is
                         // left as it is. For example, "3.14159" with format "0.00" becomes "3.14".
-                        double decimals = double.MinValue;
+                        double number = double.MinValue;
                         try
                         {
-                            decimals = Convert.ToDouble(text);
+                            number = Convert.ToDouble(text);
                         }
                         catch (Exception)
                         {
                         }
 
-                        if (decimals != double.MinValue)
+                        if (number != double.MinValue)
                         {
-                            text = decimals.ToString(xmlNode.BookmarkDataformat.FormatString.Text);
+                            text = number.ToString(xmlNode.BookmarkDataformat.FormatString.Text);
                         }
                     }
                     catch
