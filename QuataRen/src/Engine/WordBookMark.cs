@@ -73,8 +73,8 @@ namespace QuataRen.Engine
             }
 
             //如果下一WORD 在 段下一个 新段中
-            if (((OpenXmlElement)targetWordBooksStart).Parent.NextSibling() != null
-                && ((OpenXmlElement)targetWordBooksStart).Parent.NextSibling().OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") != -1)
+            if (targetWordBooksStart.Parent.NextSibling() != null
+                && targetWordBooksStart.Parent.NextSibling().OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") != -1)
             {
                 // A run found in this paragraph is taken only if it holds the marker; else the next
                 // paragraph is searched.
@@ -87,7 +87,7 @@ namespace QuataRen.Engine
                     }
                     if (ht[Constgs.WORD_ELEMENT] == null || ((OpenXmlElement)ht[Constgs.WORD_ELEMENT]).OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") == -1)
                     {
-                        ht = FindBeyondContentLength(targetWordBooksStart, ((OpenXmlElement)targetWordBooksStart).Parent.NextSibling(), configKey);
+                        ht = FindBeyondContentLength(targetWordBooksStart, targetWordBooksStart.Parent.NextSibling(), configKey);
                     }
                 }
             }
