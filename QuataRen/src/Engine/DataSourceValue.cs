@@ -138,18 +138,18 @@ namespace QuataRen.Engine
             DataSource.List().TryGetValue(DataSourceName, out dt);
             if (dt == null)
             {
-                string strTmp = GlobalValueS.Config.ErrorInfo.ErrorValueSource + DataSourceName + "(" + GlobalValueS.Config.ErrorInfo.ErrorDS + "),";
+                string message = GlobalValueS.Config.ErrorInfo.ErrorValueSource + DataSourceName + "(" + GlobalValueS.Config.ErrorInfo.ErrorDS + "),";
                 // The XGN bookmark gets its own error suffix; every other bookmark reports its
                 // name.
                 if (xmlBookMarkNode.Name == GlobalValueS.Config.BookmarkIds.XGN)
                 {
-                    strTmp = strTmp + GlobalValueS.Config.ErrorInfo.ErrorXGNValueSource;
+                    message = message + GlobalValueS.Config.ErrorInfo.ErrorXGNValueSource;
                 }
                 else
                 {
-                    strTmp = strTmp + "bookmark:" + xmlBookMarkNode.Name + ",";
+                    message = message + "bookmark:" + xmlBookMarkNode.Name + ",";
                 }
-                throw new Exception(strTmp);
+                throw new Exception(message);
             }
             else if (dt.Rows.Count > 0)
             {
