@@ -126,10 +126,10 @@ namespace QuataRen.Engine
                         {
                             throw new Exception("书签[" + xmlBookMarkNode.Name + "]计算单元格不存在,请添加该书签的计算单元格！");
                         }
-                        string o_avalue = AnalyCalValue.GetOperandValue(xmlBookMarkNode.BookmarkComputing);
-                        if (string.IsNullOrEmpty(o_avalue))
+                        string operand = AnalyCalValue.GetOperandValue(xmlBookMarkNode.BookmarkComputing);
+                        if (string.IsNullOrEmpty(operand))
                         {
-                            o_avalue = "0";
+                            operand = "0";
                         }
                         // Empty operands become "0" so the built expression is still valid, e.g.
                         // "" * "2" becomes "0*2".
@@ -142,14 +142,14 @@ namespace QuataRen.Engine
                             // A zero divisor gives "--" instead of evaluating; other evaluation
                             // errors put the exception message into the cell so the rest of the
                             // table is still filled.
-                            if (Convert.ToDouble(o_avalue) == 0 && xmlBookMarkNode.BookmarkComputing.Operator == "/")
+                            if (Convert.ToDouble(operand) == 0 && xmlBookMarkNode.BookmarkComputing.Operator == "/")
                             {
                                 strValue = "--";
                             }
                             else
                             {
-                                string o_str = strValue + xmlBookMarkNode.BookmarkComputing.Operator + o_avalue;
-                                strValue = Evaluator.Eval(o_str).ToString();
+                                string expression = strValue + xmlBookMarkNode.BookmarkComputing.Operator + operand;
+                                strValue = Evaluator.Eval(expression).ToString();
                             }
 
                         }
@@ -218,13 +218,13 @@ namespace QuataRen.Engine
         private static TableRow GetXxmlNodeExitBMTableRow(Table tbl)
         {
             TableRow result = null;
-            System.Collections.Generic.IEnumerable<TableRow> r = tbl.Elements<TableRow>();
-            for (int i = 0; i < r.Count(); i++)
+            System.Collections.Generic.IEnumerable<TableRow> rows = tbl.Elements<TableRow>();
+            for (int i = 0; i < rows.Count(); i++)
             {
-                System.Collections.Generic.IEnumerable<TableCell> c = r.ElementAt(i).Elements<TableCell>();
-                for (int j = 0; j < c.Count(); j++)
+                System.Collections.Generic.IEnumerable<TableCell> cells = rows.ElementAt(i).Elements<TableCell>();
+                for (int j = 0; j < cells.Count(); j++)
                 {
-                    var ps = c.ElementAt(j).Elements<Paragraph>();
+                    var ps = cells.ElementAt(j).Elements<Paragraph>();
                     for (int k = 0; k < ps.Count(); k++)
                     {
                         var bms = ps.ElementAt(k).Elements<BookmarkStart>();
@@ -234,7 +234,7 @@ namespace QuataRen.Engine
                             Bookmark xmlBookMarkNode = xmlConfig.Bookmarks.BookmarkS[bookmarkName];
                             if (xmlBookMarkNode != null)//不等于空才进来
                             {
-                                result = r.ElementAt(i);
+                                result = rows.ElementAt(i);
                                 break;
                             }
                         }
@@ -248,10 +248,10 @@ namespace QuataRen.Engine
         /// </summary>
         private static void RemoveClearAllBookMark(ref TableRow target)
         {
-            var x = target.Elements<TableCell>();
-            for (int i = 0; i < x.Count(); i++)
+            var cells = target.Elements<TableCell>();
+            for (int i = 0; i < cells.Count(); i++)
             {
-                var ps = x.ElementAt(i).Elements<Paragraph>();
+                var ps = cells.ElementAt(i).Elements<Paragraph>();
                 for (int j = 0; j < ps.Count(); j++)
                 {
                     ps.ElementAt(j).RemoveAllChildren<BookmarkStart>();
