@@ -202,8 +202,7 @@ namespace QuataRen.Engine
             if (all.Count > 0)
             {
                 Run run = tc.Descendants<Run>().First();
-                Text txt = run.Descendants<Text>().FirstOrDefault() ?? run.AppendChild(new Text());
-                return txt;
+                return run.Descendants<Text>().FirstOrDefault() ?? run.AppendChild(new Text());
             }
             else
             {
