@@ -23,7 +23,7 @@ namespace QuataRen.Engine
         /// other index gives an empty string, because TryGetValue outputs null on a miss and string
         /// concatenation treats null as empty.
         /// </summary>
-        private static string GetExcelColumnName(int btNum)
+        private static string GetExcelColumnName(int columnIndex)
         {
             Dictionary<int, string> dic = new Dictionary<int, string>();
             dic.Add(0, "A");
@@ -53,9 +53,9 @@ namespace QuataRen.Engine
             dic.Add(24, "Y");
             dic.Add(25, "Z");
 
-            string keyName = string.Empty;
-            dic.TryGetValue(btNum, out keyName);
-            return keyName;
+            string columnName = string.Empty;
+            dic.TryGetValue(columnIndex, out columnName);
+            return columnName;
         }
 
         /// <summary>
@@ -65,8 +65,8 @@ namespace QuataRen.Engine
         /// </summary>
         public static void FillChart(WordprocessingDocument myDoc, DocumentFormat.OpenXml.Wordprocessing.Drawing draw, Bookmark xmlBookMarkNode)
         {
-            ChartReference cf = draw.Inline.Graphic.GraphicData.GetFirstChild<ChartReference>();
-            OpenXmlPart part = myDoc.MainDocumentPart.GetPartById(cf.Id); // 获取图表部件
+            ChartReference chartReference = draw.Inline.Graphic.GraphicData.GetFirstChild<ChartReference>();
+            OpenXmlPart part = myDoc.MainDocumentPart.GetPartById(chartReference.Id); // 获取图表部件
 
             if (part != null)
             {
@@ -112,105 +112,105 @@ namespace QuataRen.Engine
 
                         // 找到工作表中的第一个数据, 并获取
                         DocumentFormat.OpenXml.Spreadsheet.Worksheet worksheet = ((WorksheetPart)workbookPart.GetPartById(sheet.Id)).Worksheet;
-                        SheetData shellData = worksheet.GetFirstChild<SheetData>();
+                        SheetData sheetData = worksheet.GetFirstChild<SheetData>();
                         // The column count comes from the first sheet row, so the template header
                         // sets how many columns are filled: column A for the label and one column
                         // per series after it. Columns past Z get an empty name from
                         // GetExcelColumnName.
-                        int columnCle = shellData.Elements<Row>().First().Descendants<Cell>().Count();
-                        var tableRef = GetExcelColumnName(columnCle - 1) + 1;
+                        int columnCount = sheetData.Elements<Row>().First().Descendants<Cell>().Count();
+                        var tableRef = GetExcelColumnName(columnCount - 1) + 1;
 
 
                         for (int i = 0; i < dtLongitudinal.Rows.Count; i++)
                         {
-                            string tempValue = dtLongitudinal.Rows[i][xmlBookMarkNode.BookmarkChart.LongitudinalDs.FieldName].ToString();
+                            string categoryValue = dtLongitudinal.Rows[i][xmlBookMarkNode.BookmarkChart.LongitudinalDs.FieldName].ToString();
 
-                            string tempColumnValue = "小计";
-                            Row tempRow;
+                            string seriesValue = "小计";
+                            Row row;
                             // Data row i maps to worksheet row i + 2, because row 1 holds the
                             // header. For example, the third category (i = 2) goes to row 4.
-                            if (shellData.Elements<Row>().Where(r => r.RowIndex == i + 2).Count() != 0)
+                            if (sheetData.Elements<Row>().Where(r => r.RowIndex == i + 2).Count() != 0)
                             {
-                                tempRow = shellData.Elements<Row>().Where(r => r.RowIndex == i + 2).First();
+                                row = sheetData.Elements<Row>().Where(r => r.RowIndex == i + 2).First();
                             }
                             else
                             {
-                                tempRow = new Row() { RowIndex = (uint)(i + 2) };
+                                row = new Row() { RowIndex = (uint)(i + 2) };
                                 // The new row goes in at position i + 1 among the SheetData rows,
                                 // after the header and the i rows before it. This keeps rows in
                                 // ascending RowIndex order, which spreadsheet readers expect.
-                                shellData.InsertAt(tempRow, i + 1); //插入数据时,将新行插入指定位置
+                                sheetData.InsertAt(row, i + 1); //插入数据时,将新行插入指定位置
                             }
 
                             #region 进行图表数据填充
-                            for (int j = 0; j < columnCle; j++)
+                            for (int j = 0; j < columnCount; j++)
                             {
                                 string colName = GetExcelColumnName(j);
                                 DataTable dt = new DataTable();
-                                DataDs tempDataDs = new DataDs();
+                                DataDs dataDs = new DataDs();
 
-                                tempColumnValue = "0";
+                                seriesValue = "0";
                                 // Column j (for j > 0) reads from the (j - 1)-th data source.
                                 // Columns with no matching source keep the value "0".
                                 if (j > 0 && xmlBookMarkNode.BookmarkChart.DataList.DataDsS.Count > j - 1)
                                 {
                                     dt = listSource[j - 1];
-                                    tempDataDs = xmlBookMarkNode.BookmarkChart.DataList.DataDsS[j - 1];
+                                    dataDs = xmlBookMarkNode.BookmarkChart.DataList.DataDsS[j - 1];
                                     // IsColumnToRow 时，按列读取第一行的数据
-                                    if (tempDataDs.IsColumnToRow)
+                                    if (dataDs.IsColumnToRow)
                                     {
                                         // With IsColumnToRow, category i reads the i-th column of
                                         // the source's first row instead of the i-th row.
                                         if (dt.Columns.Count > i && dt.Rows.Count > 0)
                                         {
-                                            tempColumnValue = dt.Rows[0][i].ToString();
+                                            seriesValue = dt.Rows[0][i].ToString();
                                         }
                                     }
                                     else
                                     {
-                                        if (tempDataDs.FilterGroupName.Length > 0)
+                                        if (dataDs.FilterGroupName.Length > 0)
                                         {
-                                            tempColumnValue = ListCalculator.GetGroupListValue(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.FilterGroupName, i);
+                                            seriesValue = ListCalculator.GetGroupListValue(ListType.Value, dt, dataDs.FieldName, dataDs.FilterGroupName, i);
                                         }
-                                        else if (tempDataDs.Filters.FilterS.Count > 0)
+                                        else if (dataDs.Filters.FilterS.Count > 0)
                                         {
-                                            tempColumnValue = ListCalculator.GetListValue(ListType.Value, dt, tempDataDs.FieldName, tempDataDs.Filters.FilterS, i);
+                                            seriesValue = ListCalculator.GetListValue(ListType.Value, dt, dataDs.FieldName, dataDs.Filters.FilterS, i);
                                         }
                                         else
                                         {
                                             if (dt.Rows.Count > i)
                                             {
-                                                tempColumnValue = dt.Rows[i][tempDataDs.FieldName].ToString();
+                                                seriesValue = dt.Rows[i][dataDs.FieldName].ToString();
                                             }
                                         }
                                     }
                                 }
 
                                 // An empty result is written as "-", into a cell typed as text.
-                                if (String.IsNullOrEmpty(tempColumnValue))
+                                if (String.IsNullOrEmpty(seriesValue))
                                 {
-                                    tempColumnValue = "-";
+                                    seriesValue = "-";
                                 }
 
                                 #region 填充Excel数据源 -------------------------------------------------
                                 Cell cell = new Cell();
                                 if (j == 0)
                                 {
-                                    if (tempRow.Elements<Cell>().Count() == 0)
+                                    if (row.Elements<Cell>().Count() == 0)
                                     {
                                         cell = new Cell() { CellReference = "A" + (i + 2), StyleIndex = 1 };
-                                        tempRow.Append(cell);
+                                        row.Append(cell);
                                     }
                                     else
                                     {
                                         // An existing first cell is reused as column A, and its
                                         // reference is rewritten because the row position may have
                                         // shifted.
-                                        cell = tempRow.Elements<Cell>().First();
+                                        cell = row.Elements<Cell>().First();
                                         cell.StyleIndex = 1;
                                         cell.CellReference = "A" + (i + 2);   // InsertAt 时，要同步修改CellReference属性值。
                                     }
-                                    cell.CellValue = new CellValue(tempValue);
+                                    cell.CellValue = new CellValue(categoryValue);
                                     cell.DataType = new EnumValue<CellValues>(CellValues.String);
                                 }
                                 else
@@ -219,19 +219,19 @@ namespace QuataRen.Engine
                                     // exactly j cells, so that cells stay in column order.
                                     // Otherwise the j-th existing cell is overwritten by position,
                                     // not by its reference.
-                                    if (tempRow.Elements<Cell>().Count() == j)
+                                    if (row.Elements<Cell>().Count() == j)
                                     {
                                         cell = new Cell() { CellReference = colName + (i + 2), StyleIndex = 1 };
-                                        tempRow.Append(cell);
+                                        row.Append(cell);
 
-                                        cell.CellValue = new CellValue(tempColumnValue);
-                                        cell.DataType = new EnumValue<CellValues>(tempColumnValue == "-" ? CellValues.String : CellValues.Number);
+                                        cell.CellValue = new CellValue(seriesValue);
+                                        cell.DataType = new EnumValue<CellValues>(seriesValue == "-" ? CellValues.String : CellValues.Number);
                                     }
                                     else
                                     {
-                                        cell = tempRow.Elements<Cell>().ToList()[j];
-                                        cell.CellValue = new CellValue(tempColumnValue);
-                                        cell.DataType = new EnumValue<CellValues>(tempColumnValue == "-" ? CellValues.String : CellValues.Number);
+                                        cell = row.Elements<Cell>().ToList()[j];
+                                        cell.CellValue = new CellValue(seriesValue);
+                                        cell.DataType = new EnumValue<CellValues>(seriesValue == "-" ? CellValues.String : CellValues.Number);
                                     }
                                     tableRef = colName + (i + 2);
                                 }
@@ -247,7 +247,7 @@ namespace QuataRen.Engine
                                 {
                                     if (j == 0)
                                     {
-                                        listCacheValue[i].Text = tempValue;
+                                        listCacheValue[i].Text = categoryValue;
                                     }
                                     else
                                     {
@@ -260,7 +260,7 @@ namespace QuataRen.Engine
                                             // This assumes every series cache holds at least as
                                             // many points as the category cache, because index i
                                             // is checked only against listCacheValue.
-                                            listSeriesCacheValue[i].Text = tempColumnValue;
+                                            listSeriesCacheValue[i].Text = seriesValue;
                                         }
                                     }
                                 }
@@ -277,7 +277,7 @@ namespace QuataRen.Engine
                                         singleSeriesData.StringReference.StringCache.Append(new StringPoint()
                                         {
                                             Index = (uint)i,
-                                            NumericValue = new NumericValue() { Text = tempValue }
+                                            NumericValue = new NumericValue() { Text = categoryValue }
                                         });
                                     }
                                     else
@@ -293,7 +293,7 @@ namespace QuataRen.Engine
                                             listSeriesVal[j - 1].NumberReference.NumberingCache.Append(new NumericPoint()
                                             {
                                                 Index = (uint)i,
-                                                NumericValue = new NumericValue() { Text = tempColumnValue }
+                                                NumericValue = new NumericValue() { Text = seriesValue }
                                             });
                                         }
                                     }
