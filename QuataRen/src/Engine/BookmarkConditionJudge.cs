@@ -20,69 +20,69 @@ namespace QuataRen.Engine
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool JudgeCondition(string oldValue, ConditionAtt ConditionS, bool IsRun)
+        public static bool JudgeCondition(string oldValue, ConditionAtt conditionAtt, bool isNumber)
         {
-            bool[] isComparisonResults = new bool[ConditionS.ConditionS.Count];//存放各个条件的比较结果
-            string[] strComparisonResults = new string[ConditionS.ConditionS.Count];//存放各个条件之间的逻辑运算符
+            bool[] isComparisonResults = new bool[conditionAtt.ConditionS.Count];//存放各个条件的比较结果
+            string[] strComparisonResults = new string[conditionAtt.ConditionS.Count];//存放各个条件之间的逻辑运算符
 
-            string[] objValues = new string[ConditionS.ConditionS.Count];//临时对象数组
+            string[] compareValues = new string[conditionAtt.ConditionS.Count];//临时对象数组
             int j = 0;
-            foreach (Condition condition in ConditionS.ConditionS)
+            foreach (Condition condition in conditionAtt.ConditionS)
             {
                 bool isResult = false;
-                string tempObjValue = string.Empty;
+                string compareValue = string.Empty;
                 switch (condition.ComparisonObjectType)
                 {
                     case ComparisonObjectValueType.Text:
-                        tempObjValue = condition.ConditionText.Text;
+                        compareValue = condition.ConditionText.Text;
                         break;
                     case ComparisonObjectValueType.Parameter:
-                        tempObjValue = Utils.ToolCommon.AnalysisValue(condition.ConditionParameter.Text);
+                        compareValue = Utils.ToolCommon.AnalysisValue(condition.ConditionParameter.Text);
                         break;
                     case ComparisonObjectValueType.Datasource:
-                        tempObjValue = DataSourceValue.GetFieldValue(condition.ConditionDatasource);
+                        compareValue = DataSourceValue.GetFieldValue(condition.ConditionDatasource);
                         break;
                     case ComparisonObjectValueType.Bookmark:
                         if (string.IsNullOrEmpty(condition.ConditionBookmark.Text))
                         {
                             throw new Exception(I18n.GetText("YeRRi"));
                         }
-                        tempObjValue = FillTexts.GetBookmarkValue(condition.ConditionBookmark.Text);
+                        compareValue = FillTexts.GetBookmarkValue(condition.ConditionBookmark.Text);
                         break;
                     case ComparisonObjectValueType.Computing:
-                        tempObjValue = ComputingCalculator.FillComputingResult(condition.ConditionComputings);
+                        compareValue = ComputingCalculator.FillComputingResult(condition.ConditionComputings);
                         break;
                 }
                 string expression = string.Empty;
-                if (string.IsNullOrEmpty(tempObjValue))
+                if (string.IsNullOrEmpty(compareValue))
                 {
                     // An empty comparison value is swapped for a fixed text so the built
                     // expression still has a right-hand operand.
-                    tempObjValue = I18n.GetText("dmi0JQ65");
+                    compareValue = I18n.GetText("dmi0JQ65");
                 }
-                objValues[j] = tempObjValue;
-                // When IsRun is false the operands are wrapped in extra text from I18n before
+                compareValues[j] = compareValue;
+                // When isNumber is false the operands are wrapped in extra text from I18n before
                 // evaluation instead of being joined directly.
-                if (IsRun)
+                if (isNumber)
                 {
-                    expression = oldValue + condition.Comparison + tempObjValue;
+                    expression = oldValue + condition.Comparison + compareValue;
                 }
                 else
                 {
-                    expression = I18n.GetText("2POTmr0UKghW") + oldValue + I18n.GetText("a3Li5cnJvCjW") + condition.Comparison + I18n.GetText("53REQPPGKKtH") + tempObjValue + I18n.GetText("3W0eK8KEiO");
+                    expression = I18n.GetText("2POTmr0UKghW") + oldValue + I18n.GetText("a3Li5cnJvCjW") + condition.Comparison + I18n.GetText("53REQPPGKKtH") + compareValue + I18n.GetText("3W0eK8KEiO");
                 }
                 object result = Evaluator.Eval(expression);
-                // Without HaveResult and with IsRun false, isResult stays false. With IsRun, the
+                // Without HaveResult and with isNumber false, isResult stays false. With isNumber, the
                 // numeric result counts as true only inside ResultMin..ResultMax inclusive, for
                 // example 5 with range 1..10.
                 if (condition.HaveResult)
                 {
                     isResult = Convert.ToBoolean(result);
                 }
-                else if (IsRun)
+                else if (isNumber)
                 {
-                    double tResult = Convert.ToDouble(result);
-                    if (tResult >= condition.ResultMin && tResult <= condition.ResultMax)
+                    double number = Convert.ToDouble(result);
+                    if (number >= condition.ResultMin && number <= condition.ResultMax)
                     {
                         isResult = true;
                     }
@@ -96,17 +96,17 @@ namespace QuataRen.Engine
                 strComparisonResults[j] = condition.LogicSymbol;
                 j++;
             }
-            bool expr2 = false;
+            bool isMatch = false;
             int i, loopTo;
-            string val;
+            string logicExpression;
             // With one condition its result is used directly and its LogicSymbol is ignored.
             if (isComparisonResults.Length == 1)
             {
-                expr2 = isComparisonResults[0];
+                isMatch = isComparisonResults[0];
             }
             else
             {
-                val = string.Empty;
+                logicExpression = string.Empty;
                 loopTo = isComparisonResults.Length - 1;
                 // The first condition's LogicSymbol is never read; symbol i joins result i to the
                 // results before it, left to right.
@@ -116,33 +116,33 @@ namespace QuataRen.Engine
                     {
                         if (strComparisonResults[i].ToLower() == I18n.GetText("2lUKwee2WVtyPHGwP"))
                         {
-                            val += I18n.GetText("C2Zu796JTg");
+                            logicExpression += I18n.GetText("C2Zu796JTg");
                         }
                         else
                         {
-                            val += I18n.GetText("1a7Q8LddKV");
+                            logicExpression += I18n.GetText("1a7Q8LddKV");
                         }
                     }
-                    val += isComparisonResults[i].ToString().ToLower();
+                    logicExpression += isComparisonResults[i].ToString().ToLower();
                 }
-                if (!string.IsNullOrEmpty(val))
+                if (!string.IsNullOrEmpty(logicExpression))
                 {
                     try
                     {
                         // If the combined expression fails to evaluate, the overall result stays
                         // false.
-                        expr2 = Convert.ToBoolean(Evaluator.Eval(val));
+                        isMatch = Convert.ToBoolean(Evaluator.Eval(logicExpression));
                     }
                     catch
                     {
                     }
                 }
             }
-            ModifiedValue = GelModifyValueS(ConditionS, oldValue);
+            ModifiedValue = GelModifyValueS(conditionAtt, oldValue);
             // The placeholder is always filled from the first condition's comparison value,
             // whatever the number of conditions.
-            ModifiedValue = ModifiedValue.Replace(I18n.GetText("Gs60m801Q6"), objValues[0]);
-            if (ConditionS.NewValue.ValueType == BookmarkValueType.Parameter)
+            ModifiedValue = ModifiedValue.Replace(I18n.GetText("Gs60m801Q6"), compareValues[0]);
+            if (conditionAtt.NewValue.ValueType == BookmarkValueType.Parameter)
             {
                 if (ModifiedValue.IndexOf(I18n.GetText("50ING5yQtGTt")) != -1)//判断是否包含参数值
                 {
@@ -151,34 +151,34 @@ namespace QuataRen.Engine
                 ModifiedValue = Utils.ToolCommon.AnalysisValue(ModifiedValue);
                 // The second call passes IsFillCurValue true, so for Parameter values it returns
                 // the already filled ModifiedValue unchanged.
-                ModifiedValue = GelModifyValueS(ConditionS, ModifiedValue, true);
+                ModifiedValue = GelModifyValueS(conditionAtt, ModifiedValue, true);
             }
-            else if (ConditionS.NewValue.ValueType == BookmarkValueType.Text)
+            else if (conditionAtt.NewValue.ValueType == BookmarkValueType.Text)
             {
                 if (ModifiedValue.IndexOf(I18n.GetText("KEx10X7p9L4ZiX")) != -1)
                 {
-                    if (ConditionS.NewValue.IsFillCurValue && ConditionS.NewValue.CurValueFormat.Length > 0)//如果被更新书签值中填充当前值
+                    if (conditionAtt.NewValue.IsFillCurValue && conditionAtt.NewValue.CurValueFormat.Length > 0)//如果被更新书签值中填充当前值
                     {
-                        oldValue = Utils.ToolCommon.AnalysisValue(ConditionS.NewValue.CurValueFormat.Replace(I18n.GetText("66ipmh8SIM8AAB"), oldValue));
+                        oldValue = Utils.ToolCommon.AnalysisValue(conditionAtt.NewValue.CurValueFormat.Replace(I18n.GetText("66ipmh8SIM8AAB"), oldValue));
                     }
                     ModifiedValue = ModifiedValue.Replace(I18n.GetText("fof63251NkKy"), oldValue);
                 }
             }
-            return expr2;
+            return isMatch;
         }
 
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static string GelModifyValueS(ConditionAtt tempConditions, string tempOldValue, bool IsFillCurValue = false)
+        private static string GelModifyValueS(ConditionAtt conditionAtt, string oldValue, bool IsFillCurValue = false)
         {
-            string str = string.Empty;
-            if (tempConditions.NewValue != null)
+            string newValue = string.Empty;
+            if (conditionAtt.NewValue != null)
             {
-                switch (tempConditions.NewValue.ValueType)
+                switch (conditionAtt.NewValue.ValueType)
                 {
                     case BookmarkValueType.Text:
                         {
-                            str = tempConditions.NewValue.Text.Text;
+                            newValue = conditionAtt.NewValue.Text.Text;
                             break;
                         }
 
@@ -186,23 +186,23 @@ namespace QuataRen.Engine
                         {
                             if (IsFillCurValue)
                             {
-                                str = tempOldValue;
+                                newValue = oldValue;
                             }
                             else
                             {
-                                str = tempConditions.NewValue.Parameter.Text;
+                                newValue = conditionAtt.NewValue.Parameter.Text;
                             }
                             break;
                         }
 
                     case BookmarkValueType.Datasource:
                         {
-                            str = GetDSValue(tempConditions.NewValue.Datasource);
+                            newValue = GetDSValue(conditionAtt.NewValue.Datasource);
                             break;
                         }
                 }
             }
-            return str;
+            return newValue;
         }
         #endregion
 
@@ -215,7 +215,7 @@ namespace QuataRen.Engine
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetDSValue(BookmarkDatasource DatasourceValue)
         {
-            string tValue = string.Empty;
+            string value = string.Empty;
             DataTable DSTable = new DataTable();
             // If the name is not found TryGetValue sets DSTable to null, which the next line
             // reports as a missing data source.
@@ -226,11 +226,11 @@ namespace QuataRen.Engine
             {
                 if (DatasourceValue.FilterGroupName.Length > 0)
                 {//使用过滤组
-                    tValue = ListCalculator.GetGroupListValue(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.FilterGroupName);
+                    value = ListCalculator.GetGroupListValue(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.FilterGroupName);
                 }
                 else if (DatasourceValue.Filters.FilterS.Count > 0)
                 {//使用过滤器
-                    tValue = ListCalculator.GetListValue(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.Filters.FilterS);
+                    value = ListCalculator.GetListValue(ListType.Value, DSTable, DatasourceValue.FieldName, DatasourceValue.Filters.FilterS);
                 }
                 else
                 {
@@ -239,23 +239,23 @@ namespace QuataRen.Engine
                     if (DSTable.Rows.Count > 1) { throw new Exception(I18n.GetText("3gNJ6rR8k3bErlk1Bk")); }
                     foreach (DataRow drItem in DSTable.Rows)
                     {
-                        tValue += drItem[DatasourceValue.FieldName].ToString() + I18n.GetText("2mh2Zt7n4oNo");
+                        value += drItem[DatasourceValue.FieldName].ToString() + I18n.GetText("2mh2Zt7n4oNo");
                     }
                     // Drops one trailing character when it matches the I18n text, trimming the
                     // separator appended after the row value.
-                    if (tValue.Length > 0 && tValue.Substring(tValue.Length - 1, 1) == I18n.GetText("RiNp7858ndVu"))
+                    if (value.Length > 0 && value.Substring(value.Length - 1, 1) == I18n.GetText("RiNp7858ndVu"))
                     {
-                        tValue = tValue.Substring(0, tValue.Length - 1);
+                        value = value.Substring(0, value.Length - 1);
                     }
                 }
             }
             // An empty or missing value is replaced by a fixed I18n text, so this method never
             // returns an empty string.
-            if (string.IsNullOrEmpty(tValue))
+            if (string.IsNullOrEmpty(value))
             {
-                tValue = I18n.GetText("PiOnNE34");
+                value = I18n.GetText("PiOnNE34");
             }
-            return tValue;
+            return value;
         }
 
         #endregion
