@@ -8,7 +8,7 @@ namespace QuataRen.Engine
 {
     public static class Evaluator
     {
-        private static object _lky = null;
+        private static object _evaluator = null;
 
         private static Type _evaluatorType = null;
 
@@ -29,7 +29,7 @@ namespace QuataRen.Engine
 
 
             _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
-            _lky = Activator.CreateInstance(_evaluatorType);
+            _evaluator = Activator.CreateInstance(_evaluatorType);
         }
 
         
@@ -38,7 +38,7 @@ namespace QuataRen.Engine
             try
             {
                 BindingFlags bf = BindingFlags.InvokeMethod;
-                object dt = _evaluatorType.InvokeMember("Eval", bf, null, _lky, new object[] { statement });
+                object dt = _evaluatorType.InvokeMember("Eval", bf, null, _evaluator, new object[] { statement });
                 return dt;
             }
             catch (Exception)

@@ -8,7 +8,7 @@ namespace QuataRen.Engine
 {
     public class EvaluatorResult
     {
-        private object _lky = null;
+        private object _evaluator = null;
         private Type _evaluatorType = null;
 
         public EvaluatorResult(string strJavascript)
@@ -23,7 +23,7 @@ namespace QuataRen.Engine
 
 
             _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
-            _lky = Activator.CreateInstance(_evaluatorType);
+            _evaluator = Activator.CreateInstance(_evaluatorType);
         }
 
         
@@ -32,7 +32,7 @@ namespace QuataRen.Engine
             try
             {
                 BindingFlags bf = BindingFlags.InvokeMethod;
-                object dt = _evaluatorType.InvokeMember("RuningScript", bf, null, _lky, new object[] { statement });
+                object dt = _evaluatorType.InvokeMember("RuningScript", bf, null, _evaluator, new object[] { statement });
                 return dt;
             }
             catch (Exception)

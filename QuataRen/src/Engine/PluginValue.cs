@@ -7,14 +7,14 @@ namespace QuataRen.Engine {
         /// Calls a public method named GetResult on the plugin by reflection, passing it the
         /// bookmark's text.
         /// </summary>
-        public static string GetResult(object selObj, string configText) {
-            Type objType = selObj.GetType();
+        public static string GetResult(object plugin, string configText) {
+            Type objType = plugin.GetType();
             // Throws if GetResult is missing or overloaded ambiguously, and also when the plugin
             // returns null, because ToString is then called on null.
             MethodInfo method = objType.GetMethod("GetResult");
             object[] methodArgs = new object[1];
             methodArgs[0] = configText;
-            configText = method.Invoke(selObj, methodArgs).ToString();
+            configText = method.Invoke(plugin, methodArgs).ToString();
             return configText;
         }
     }
