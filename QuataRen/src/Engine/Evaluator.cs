@@ -38,8 +38,7 @@ namespace QuataRen.Engine
             try
             {
                 BindingFlags bf = BindingFlags.InvokeMethod;
-                object dt = _evaluatorType.InvokeMember("Eval", bf, null, _evaluator, new object[] { statement });
-                return dt;
+                return _evaluatorType.InvokeMember("Eval", bf, null, _evaluator, new object[] { statement });
             }
             catch (Exception)
             {

@@ -32,8 +32,7 @@ namespace QuataRen.Engine
             try
             {
                 BindingFlags bf = BindingFlags.InvokeMethod;
-                object dt = _evaluatorType.InvokeMember("RuningScript", bf, null, _evaluator, new object[] { statement });
-                return dt;
+                return _evaluatorType.InvokeMember("RuningScript", bf, null, _evaluator, new object[] { statement });
             }
             catch (Exception)
             {

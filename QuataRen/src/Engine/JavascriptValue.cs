@@ -12,8 +12,7 @@ namespace QuataRen.Engine
         public static string GetJscript(string scriptText)
         {
             string strTemplate = "class vZ0SFONAvrAaEja08D{public static object RuningScript(statement){label=3;return " + ScriptPlaceholder + ";}}";
-            string strJscript = strTemplate.Replace(ScriptPlaceholder, scriptText);
-            return strJscript;
+            return strTemplate.Replace(ScriptPlaceholder, scriptText);
         }
     }
 }

@@ -14,8 +14,7 @@ namespace QuataRen.Engine {
             MethodInfo method = objType.GetMethod("GetResult");
             object[] methodArgs = new object[1];
             methodArgs[0] = configText;
-            configText = method.Invoke(plugin, methodArgs).ToString();
-            return configText;
+            return method.Invoke(plugin, methodArgs).ToString();
         }
     }
 }
