@@ -459,7 +459,7 @@ namespace QuataRen.Engine
             // Invalid Base64 throws FormatException; input here only comes from
             // Convert.ToBase64String.
             byte[] bytes = Convert.FromBase64String(imgBase64Data);
-            return (Stream)new MemoryStream((byte[])bytes);
+            return new MemoryStream(bytes);
         }
 
         #endregion
