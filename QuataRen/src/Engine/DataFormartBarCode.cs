@@ -27,12 +27,12 @@ namespace QuataRen.Engine
         /// Picture width in EMU, set by SetBarCodeBase64 and read by ImgGetImage for both the
         /// inline extent and the shape transform.
         /// </summary>
-        private static double imw1;
+        private static double pictureWidth;
 
         /// <summary>
         /// Picture height in EMU, paired with the width field and set at the same time.
         /// </summary>
-        private static double imh1;
+        private static double pictureHeight;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string GetImagesToBase64(string imgUrlValue)
         {
@@ -70,7 +70,7 @@ namespace QuataRen.Engine
 
             // Empty text gives an empty string, which FeedData reads as failure. A null text is
             // not equal to the empty string, so it is passed on to the encoder.
-            string str64 = "";
+            string base64 = "";
             if (textValue != "")
             {
                 Image img;
@@ -80,18 +80,18 @@ namespace QuataRen.Engine
                     // Any type name other than "QRCode" goes through the barcode control; the name
                     // is matched case-sensitively here, while ParseBarcodeType matches without
                     // case.
-                    BarcodeControl bc = new BarcodeControl();
+                    BarcodeControl barcode = new BarcodeControl();
                     MemoryStream ms = new MemoryStream();
-                    bc.CopyRight = "";
+                    barcode.CopyRight = "";
                     //设置生成类型
-                    bc.BarcodeType = ParseBarcodeType(BarCodeType);
+                    barcode.BarcodeType = ParseBarcodeType(BarCodeType);
                     //设置其他属性 
-                    bc.ShowCode39StartStop = false;
+                    barcode.ShowCode39StartStop = false;
 
                     //编码内容
-                    bc.Data = textValue;
+                    barcode.Data = textValue;
                     //获取二维码图片
-                    bc.MakeImage(ImageFormat.Png, Convert.ToInt32(w), Convert.ToInt32(h), IsShowBarCodeText, false, null, ms);
+                    barcode.MakeImage(ImageFormat.Png, Convert.ToInt32(w), Convert.ToInt32(h), IsShowBarCodeText, false, null, ms);
 
                     // The stream must stay open while the image built from it is in use, so it
                     // is not closed here.
@@ -110,8 +110,8 @@ namespace QuataRen.Engine
                     // image gives about 952632 EMU. The result is kept in static fields that
                     // ImgGetImage reads, so this call must run before the drawing is built, and
                     // the fields are shared by all callers.
-                    imw1 = img.Width * 9526.3225806452;
-                    imh1 = img.Height * 9526.325;
+                    pictureWidth = img.Width * 9526.3225806452;
+                    pictureHeight = img.Height * 9526.325;
                     //文件转成二进制汇集
                     using (MemoryStream ms = new MemoryStream())
                     {
@@ -119,12 +119,12 @@ namespace QuataRen.Engine
                         // Re-encoded as PNG to match the PNG image part the data is fed into.
                         img.Save(ms, ImageFormat.Png);
                         Byte[] arr = ms.ToArray();
-                        str64 = Convert.ToBase64String(arr);
+                        base64 = Convert.ToBase64String(arr);
                     }
                     img.Dispose();
                 }
             }
-            return str64;
+            return base64;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static OpenXmlElement SetBarCode(string BarCodeType, bool IsShowBarCodeText, string textValue, WordprocessingDocument myDoc, float w, float h)
@@ -147,9 +147,9 @@ namespace QuataRen.Engine
                 ImagePart imagePart = mainPart.AddImagePart(ImagePartType.Png);
                 string relationshipId = mainPart.GetIdOfPart(imagePart);
 
-                // Only a true result here means imw1 and imh1 hold this image's size.
-                bool istrue = FeedData(imagePart, BarCodeType, IsShowBarCodeText, textValue, w, h);
-                if (istrue)
+                // Only a true result here means pictureWidth and pictureHeight hold this image's size.
+                bool isFed = FeedData(imagePart, BarCodeType, IsShowBarCodeText, textValue, w, h);
+                if (isFed)
                 {
                     // The relationship id ties the Blip embed to the image part added above; the
                     // drawing id follows the highest one in the document.
@@ -195,7 +195,7 @@ namespace QuataRen.Engine
                     new PIC.ShapeProperties(
                                 new A.Transform2D(
                                     new A.Offset() { X = 0L, Y = 0L },
-                                    new A.Extents() { Cx = (long)(imw1), Cy = (long)(imh1) }),
+                                    new A.Extents() { Cx = (long)(pictureWidth), Cy = (long)(pictureHeight) }),
                                 new A.PresetGeometry(
                                     new A.AdjustValueList())
                                 { Preset = A.ShapeTypeValues.Rectangle }));
@@ -209,7 +209,7 @@ namespace QuataRen.Engine
 
             DW.Inline element =
                     new DW.Inline(
-                        new DW.Extent() { Cx = (long)(imw1), Cy = (long)(imh1) },
+                        new DW.Extent() { Cx = (long)(pictureWidth), Cy = (long)(pictureHeight) },
                         new DW.EffectExtent()
                         {
                             LeftEdge = 0L,
@@ -241,7 +241,7 @@ namespace QuataRen.Engine
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool FeedData(ImagePart imagePart, string BarCodeType, bool IsShowBarCodeText, string textValue, float w, float h)
         {
-            bool istrue = false;
+            bool isFed = false;
             //生成二维码文件
             string imgBase64Data = SetBarCodeBase64(BarCodeType, IsShowBarCodeText, textValue, w, h);
             // An empty string means no image was produced; the part is left unfed and false is
@@ -254,9 +254,9 @@ namespace QuataRen.Engine
                 imagePart.FeedData(data);
 
                 data.Close();
-                istrue = true;
+                isFed = true;
             }
-            return istrue;
+            return isFed;
         }
         #region 获取二维码
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
