@@ -19,7 +19,7 @@ namespace QuataRen.Data
         }
         public static void InsertDictionary(Config xmlConfig, bool IsUserDataSourceGlobalValue)
         {
-            List<string> rows = new List<string>();
+            List<string> sourceNames = new List<string>();
             int bmCount = xmlConfig.Bookmarks.BookmarkS.Count;
             for (int i = 0; i < bmCount; i++)
             {
@@ -27,23 +27,23 @@ namespace QuataRen.Data
                 if (bk.ValueType == BookmarkValueType.Datasource)
                 {
                     string DatasourceName = bk.BookmarkDatasource.SourceName;
-                    if (!rows.Contains(DatasourceName))
+                    if (!sourceNames.Contains(DatasourceName))
                     {
-                        rows.Add(DatasourceName);
+                        sourceNames.Add(DatasourceName);
                     }
                 }
-                AddFilterDatasources(rows, bk.BookmarkDatasource.Filters.FilterS);
-                ConditionAtts attss = bk.ConditionAtts;
-                for (int j = 0; j < attss.ConditionAttS.Count; j++)
+                AddFilterDatasources(sourceNames, bk.BookmarkDatasource.Filters.FilterS);
+                ConditionAtts conditionAtts = bk.ConditionAtts;
+                for (int j = 0; j < conditionAtts.ConditionAttS.Count; j++)
                 {
-                    for (int k = 0; k < attss.ConditionAttS[j].ConditionS.Count; k++)
+                    for (int k = 0; k < conditionAtts.ConditionAttS[j].ConditionS.Count; k++)
                     {
-                        if (attss.ConditionAttS[j].ConditionS[k].ComparisonObjectType == ComparisonObjectValueType.Datasource)
+                        if (conditionAtts.ConditionAttS[j].ConditionS[k].ComparisonObjectType == ComparisonObjectValueType.Datasource)
                         {
-                            string DatasourceName = attss.ConditionAttS[j].ConditionS[k].ConditionDatasource.SourceName;
-                            if (!rows.Contains(DatasourceName))
+                            string DatasourceName = conditionAtts.ConditionAttS[j].ConditionS[k].ConditionDatasource.SourceName;
+                            if (!sourceNames.Contains(DatasourceName))
                             {
-                                rows.Add(DatasourceName);
+                                sourceNames.Add(DatasourceName);
                             }
                         }
                     }
@@ -52,38 +52,38 @@ namespace QuataRen.Data
                 BookmarkChart chart = bk.BookmarkChart;
                 if (chart.LongitudinalDs != null
                     && !string.IsNullOrEmpty(chart.LongitudinalDs.SourceName)
-                    && !rows.Contains(chart.LongitudinalDs.SourceName))
+                    && !sourceNames.Contains(chart.LongitudinalDs.SourceName))
                 {
-                    rows.Add(chart.LongitudinalDs.SourceName);
+                    sourceNames.Add(chart.LongitudinalDs.SourceName);
                 }
                 if (chart.IsHaveCrossDs
                     && chart.CrossDs != null
                     && !string.IsNullOrEmpty(chart.CrossDs.SourceName)
-                    && !rows.Contains(chart.CrossDs.SourceName))
+                    && !sourceNames.Contains(chart.CrossDs.SourceName))
                 {
-                    rows.Add(chart.CrossDs.SourceName);
+                    sourceNames.Add(chart.CrossDs.SourceName);
                 }
                 if (chart.DataList != null && chart.DataList.DataDsS.Count > 0)
                 {
                     foreach (DataDs ds in chart.DataList.DataDsS)
                     {
-                        if (!rows.Contains(ds.SourceName))
+                        if (!sourceNames.Contains(ds.SourceName))
                         {
-                            rows.Add(ds.SourceName);
+                            sourceNames.Add(ds.SourceName);
                         }
                     }
                 }
 
-                BookmarkComputings computinss = bk.BookmarkComputings;
-                if (computinss != null && computinss.BookmarkComputingS.Count > 0)
+                BookmarkComputings computings = bk.BookmarkComputings;
+                if (computings != null && computings.BookmarkComputingS.Count > 0)
                 {
-                    foreach (BookmarkComputing computing in computinss.BookmarkComputingS)
+                    foreach (BookmarkComputing computing in computings.BookmarkComputingS)
                     {
                         if (computing.ComputingValueType == ComputingValueType.Datasource)
                         {
-                            if (!rows.Contains(computing.ComputingDataSource.SourceName))
+                            if (!sourceNames.Contains(computing.ComputingDataSource.SourceName))
                             {
-                                rows.Add(computing.ComputingDataSource.SourceName);
+                                sourceNames.Add(computing.ComputingDataSource.SourceName);
                             }
                         }
                     }
@@ -98,9 +98,9 @@ namespace QuataRen.Data
                     {
                         if (condAtt.NewValue != null && condAtt.NewValue.ValueType == BookmarkValueType.Datasource)
                         {
-                            if (!rows.Contains(condAtt.NewValue.Datasource.SourceName))
+                            if (!sourceNames.Contains(condAtt.NewValue.Datasource.SourceName))
                             {
-                                rows.Add(condAtt.NewValue.Datasource.SourceName);
+                                sourceNames.Add(condAtt.NewValue.Datasource.SourceName);
                             }
                         }
                         ConditionCollection coll_conds = condAtt.ConditionS;
@@ -108,9 +108,9 @@ namespace QuataRen.Data
                         {
                             if (cond.ComparisonObjectType == ComparisonObjectValueType.Datasource)
                             {
-                                if (!rows.Contains(cond.ConditionDatasource.SourceName))
+                                if (!sourceNames.Contains(cond.ConditionDatasource.SourceName))
                                 {
-                                    rows.Add(cond.ConditionDatasource.SourceName);
+                                    sourceNames.Add(cond.ConditionDatasource.SourceName);
                                 }
                             }
                             ConditionComputingCollection coll_cond_comp =
@@ -119,9 +119,9 @@ namespace QuataRen.Data
                             {
                                 if (cond_comp.ComputingValueType == ComputingValueType.Datasource)
                                 {
-                                    if (!rows.Contains(cond_comp.ComputingDataSource.SourceName))
+                                    if (!sourceNames.Contains(cond_comp.ComputingDataSource.SourceName))
                                     {
-                                        rows.Add(cond_comp.ComputingDataSource.SourceName);
+                                        sourceNames.Add(cond_comp.ComputingDataSource.SourceName);
                                     }
                                 }
                             }
@@ -131,18 +131,18 @@ namespace QuataRen.Data
             }
             foreach (FilterGroup group in xmlConfig.FilterGroups.FilterGroupS)
             {
-                AddFilterDatasources(rows, group.FilterS);
+                AddFilterDatasources(sourceNames, group.FilterS);
             }
             GlobalValueCollection gvc = xmlConfig.GlobalValues.GlobalValueS;
             foreach (GlobalValue gv in gvc)
             {
-                AddFilterDatasources(rows, gv.BookmarkDatasource.Filters.FilterS);
+                AddFilterDatasources(sourceNames, gv.BookmarkDatasource.Filters.FilterS);
                 if (gv.ValueType == GlobalValueType.Datasource)
                 {
                     string DatasourceName = gv.BookmarkDatasource.SourceName;
-                    if (!rows.Contains(DatasourceName))
+                    if (!sourceNames.Contains(DatasourceName))
                     {
-                        rows.Add(DatasourceName);
+                        sourceNames.Add(DatasourceName);
                     }
                 }
                 if (gv.ValueType == GlobalValueType.Computing)
@@ -152,16 +152,16 @@ namespace QuataRen.Data
                         if (bc.ComputingValueType == ComputingValueType.Datasource)
                         {
                             string DatasourceName = bc.ComputingDataSource.SourceName;
-                            if (!rows.Contains(DatasourceName))
+                            if (!sourceNames.Contains(DatasourceName))
                             {
-                                rows.Add(DatasourceName);
+                                sourceNames.Add(DatasourceName);
                             }
                         }
                     }
                 }
             }
 
-            if (rows.Count > 0)
+            if (sourceNames.Count > 0)
             {
                 ReadDataSource.Read();
             }
@@ -171,9 +171,9 @@ namespace QuataRen.Data
 
             Logger.WriteLog("获取数据源", "1.QuataRen数据源");
 
-            for (int i = 0; i < rows.Count; i++)
+            for (int i = 0; i < sourceNames.Count; i++)
             {
-                TemplateXml.DataSource dataSource = xmlConfig.DataSources.DataSourceS[rows[i]];
+                TemplateXml.DataSource dataSource = xmlConfig.DataSources.DataSourceS[sourceNames[i]];
                 if (dataSource != null)
                 {
                     string dsName = dataSource.SourceName;
@@ -192,7 +192,7 @@ namespace QuataRen.Data
                     {
                         Logger.WriteLog(dsName + " ds===> " + dataSource.Name + " ===>" + sql, "2.QuataRen数据源", false);
                         DataSet ds_set = new DataSet();
-                        string[] tableNames = new string[] { rows[i] };
+                        string[] tableNames = new string[] { sourceNames[i] };
                         PelmevelDataSource pelmevelDs = DataSourceFactory.CreateInstance(ds.ConnectionString.Text, ds.DataSourceType);
                         try
                         {
@@ -200,20 +200,20 @@ namespace QuataRen.Data
 
                             if (ds_set.Tables.Count > 0)
                             {
-                                if (!DataTableList.ContainsKey(rows[i]))
+                                if (!DataTableList.ContainsKey(sourceNames[i]))
                                 {
-                                    Add(rows[i], ds_set.Tables[0]);
+                                    Add(sourceNames[i], ds_set.Tables[0]);
                                 }
                             }
                             else
                             {
-                                throw new Exception("数据源:" + rows[i] + " 没有查询出数据 该数据源sql: \r\n【" + sql + "】");
+                                throw new Exception("数据源:" + sourceNames[i] + " 没有查询出数据 该数据源sql: \r\n【" + sql + "】");
                             }
                         }
                         catch (Exception e)
                         {
                             Logger.WriteLog(e.Message, "3.QuataRen数据源异常");
-                            throw new Exception("数据源:" + rows[i] + " sql错误: \r\n" + sql + " \r\n 信息:" + e.Message);
+                            throw new Exception("数据源:" + sourceNames[i] + " sql错误: \r\n" + sql + " \r\n 信息:" + e.Message);
                         }
                         finally
                         {
@@ -225,14 +225,14 @@ namespace QuataRen.Data
                 }
             }
         }
-        static void AddFilterDatasources(List<string> rows, FilterCollection filters)
+        static void AddFilterDatasources(List<string> sourceNames, FilterCollection filters)
         {
             foreach (Filter filter in filters)
             {
                 if (filter.ComparisonObjectType == ComparisonObjectValueType.Datasource
-                    && !rows.Contains(filter.FilterDatasource.SourceName))
+                    && !sourceNames.Contains(filter.FilterDatasource.SourceName))
                 {
-                    rows.Add(filter.FilterDatasource.SourceName);
+                    sourceNames.Add(filter.FilterDatasource.SourceName);
                 }
             }
         }

@@ -59,7 +59,7 @@ namespace QuataRen.Data
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SaveInital(Config xmlConfig, GlobalValueType vt)
         {
-            string point;
+            string value;
             // Only globals of the requested value type are evaluated, so calling this once per
             // type lets earlier batches be computed before later ones.
             foreach (GlobalValue item in xmlConfig.GlobalValues.GlobalValueS)
@@ -84,13 +84,13 @@ namespace QuataRen.Data
                         IsUserPlugin = item.IsUserPlugin,
                         PluginName = item.PluginName
                     };
-                    point = FillTexts.newValue(bm, true);
+                    value = FillTexts.newValue(bm, true);
                     // The first stored value wins: a name that is already present is silently
                     // skipped, unlike Add, which throws.
                     if (!GlobalValues.gDic.ContainsKey(item.Name))
                     {
-                        GlobalValues.gDic.Add(item.Name, point);
-                        Logger.WriteLog("保存全局变量:" + item.Name + "为" + point, "GlobalValues.SaveInital");
+                        GlobalValues.gDic.Add(item.Name, value);
+                        Logger.WriteLog("保存全局变量:" + item.Name + "为" + value, "GlobalValues.SaveInital");
                     }
                 }
             }
