@@ -14,7 +14,7 @@ namespace QuataRen.Data
         /// Shared static store for the whole process; keys are upper-cased, values are never
         /// replaced once added, and nothing here clears them.
         /// </summary>
-        private static Dictionary<string, string> filePath = new Dictionary<string, string>();
+        private static Dictionary<string, string> parameters = new Dictionary<string, string>();
         /// <summary>
         /// 添加参数
         /// </summary>
@@ -28,15 +28,15 @@ namespace QuataRen.Data
                 // First value wins: a later Add with the same key in any case is ignored. A null
                 // Key throws inside the try and is rethrown with only the message, losing the
                 // original exception type.
-                if (!filePath.ContainsKey(Key.ToUpper()))
-                    filePath.Add(Key.ToUpper(), Value);
+                if (!parameters.ContainsKey(Key.ToUpper()))
+                    parameters.Add(Key.ToUpper(), Value);
             }
             catch (Exception err)
             {
                 throw new Exception(err.Message + "   " + Key);
             }
 
-            return filePath;
+            return parameters;
         }
         /// <summary>
         /// 参数列表
@@ -45,7 +45,7 @@ namespace QuataRen.Data
         public static Dictionary<string, string> List()
         {
             // Returns the live dictionary, so callers' changes affect every later lookup.
-            return filePath;
+            return parameters;
         }
         /// <summary>
         /// 参数抽取
