@@ -86,26 +86,26 @@ namespace QuataRen.TemplateXml
                 Bookmark bookmark = new Bookmark();
                 try
                 {
-                    string st = "";
-                    st = Common.GetNodeAttributes(node, "Name");
-                    bookmark.Name = st;
-                    st = Common.GetNodeAttributes(node, "ValueType");
+                    string value = "";
+                    value = Common.GetNodeAttributes(node, "Name");
+                    bookmark.Name = value;
+                    value = Common.GetNodeAttributes(node, "ValueType");
                     // Convert.ToInt16 turns an empty string into 0 only when it is null; an empty
                     // or non-numeric attribute throws, and the catch below turns that into a null
                     // bookmark.
-                    bookmark.ValueType = (BookmarkValueType)Convert.ToInt16(st);
-                    st = Common.GetNodeAttributes(node, "ShowType");
-                    bookmark.ShowType = (BookmarkShowType)Convert.ToInt16(st);
-                    st = Common.GetNodeAttributes(node, "IsComputing");
+                    bookmark.ValueType = (BookmarkValueType)Convert.ToInt16(value);
+                    value = Common.GetNodeAttributes(node, "ShowType");
+                    bookmark.ShowType = (BookmarkShowType)Convert.ToInt16(value);
+                    value = Common.GetNodeAttributes(node, "IsComputing");
                     // Only the text "true" in any letter case gives true; a missing or other value
                     // gives false, which matches the writer leaving the attribute out when false.
-                    bookmark.IsComputing = st.ToLower() == "true" ? true : false;
-                    st = Common.GetNodeAttributes(node, "IsUserPlugin");
-                    bookmark.IsUserPlugin = st.ToLower() == "true" ? true : false;
-                    st = Common.GetNodeAttributes(node, "PluginName");
-                    bookmark.PluginName = st;
-                    st = Common.GetNodeAttributes(node, "ConditionGroup");
-                    bookmark.ConditionGroup = st;
+                    bookmark.IsComputing = value.ToLower() == "true" ? true : false;
+                    value = Common.GetNodeAttributes(node, "IsUserPlugin");
+                    bookmark.IsUserPlugin = value.ToLower() == "true" ? true : false;
+                    value = Common.GetNodeAttributes(node, "PluginName");
+                    bookmark.PluginName = value;
+                    value = Common.GetNodeAttributes(node, "ConditionGroup");
+                    bookmark.ConditionGroup = value;
                     // Back reference to the owning collection, taken from the caller; nothing here
                     // checks that the caller adds the bookmark to that collection.
                     bookmark.Bookmarks = _book;
@@ -123,51 +123,51 @@ namespace QuataRen.TemplateXml
                             bookmark.BookmarkText = bText;
                         }
                     }
-                    XmlNode queryItem = node.SelectSingleNode("./BookmarkParameter");
+                    XmlNode parameterNode = node.SelectSingleNode("./BookmarkParameter");
                     BookmarkParameter bParameter;
-                    if (queryItem != null)
+                    if (parameterNode != null)
                     {
-                        bParameter = BookmarkParameter.MappingFromNode(queryItem);
+                        bParameter = BookmarkParameter.MappingFromNode(parameterNode);
                         if (bParameter != null)
                         {
                             bookmark.BookmarkParameter = bParameter;
                         }
                     }
-                    XmlNode queryItem2 = node.SelectSingleNode("./BookmarkDatasource");
+                    XmlNode datasourceNode = node.SelectSingleNode("./BookmarkDatasource");
                     BookmarkDatasource bDatasource;
-                    if (queryItem2 != null)
+                    if (datasourceNode != null)
                     {
-                        bDatasource = BookmarkDatasource.MappingFromNode(queryItem2);
+                        bDatasource = BookmarkDatasource.MappingFromNode(datasourceNode);
                         if (bDatasource != null)
                         {
                             bookmark.BookmarkDatasource = bDatasource;
                         }
                     }
-                    XmlNode queryItem3 = node.SelectSingleNode("./BookmarkBookmark");
+                    XmlNode bookmarkBookmarkNode = node.SelectSingleNode("./BookmarkBookmark");
                     BookmarkBookmark bBookmark;
-                    if (queryItem3 != null)
+                    if (bookmarkBookmarkNode != null)
                     {
-                        bBookmark = BookmarkBookmark.MappingFromNode(queryItem3);
+                        bBookmark = BookmarkBookmark.MappingFromNode(bookmarkBookmarkNode);
                         if (bBookmark != null)
                         {
                             bookmark.BookmarkBookmark = bBookmark;
                         }
                     }
-                    XmlNode queryItem1 = node.SelectSingleNode("./BookmarkComputing");
+                    XmlNode computingNode = node.SelectSingleNode("./BookmarkComputing");
                     BookmarkComputing bComputing;
-                    if (queryItem1 != null)
+                    if (computingNode != null)
                     {
-                        bComputing = BookmarkComputing.MappingFromNode(queryItem1);
+                        bComputing = BookmarkComputing.MappingFromNode(computingNode);
                         if (bComputing != null)
                         {
                             bookmark.BookmarkComputing = bComputing;
                         }
                     }
-                    XmlNode queryItem20 = node.SelectSingleNode("./BookmarkComputings");
+                    XmlNode computingsNode = node.SelectSingleNode("./BookmarkComputings");
                     BookmarkComputings bComputings;
-                    if (queryItem20 != null)
+                    if (computingsNode != null)
                     {
-                        bComputings = BookmarkComputings.MappingFromNode(queryItem20);
+                        bComputings = BookmarkComputings.MappingFromNode(computingsNode);
                         if (bComputings != null)
                         {
                             bookmark.BookmarkComputings = bComputings;
@@ -175,25 +175,25 @@ namespace QuataRen.TemplateXml
                     }
 
                     //Condition Attribute
-                    XmlNode queryItem4 = node.SelectSingleNode("./ConditionAtts");
-                    ConditionAtts conS;
-                    if (queryItem4 != null)
+                    XmlNode conditionAttsNode = node.SelectSingleNode("./ConditionAtts");
+                    ConditionAtts conditionAtts;
+                    if (conditionAttsNode != null)
                     {
                         // The condition mapper gets the bookmark that is still being built. Its
                         // fields read before this point (name, types, flags, and the sections
                         // above) are already set, and the data format, chart, table, global value
                         // and script sections below are not.
-                        conS = ConditionAtts.MappingFromNode(queryItem4, bookmark);
-                        if (conS != null)
+                        conditionAtts = ConditionAtts.MappingFromNode(conditionAttsNode, bookmark);
+                        if (conditionAtts != null)
                         {
-                            bookmark.ConditionAtts = conS;
+                            bookmark.ConditionAtts = conditionAtts;
                         }
                     }
-                    XmlNode queryItem5 = node.SelectSingleNode("./BookmarkDataformat");
+                    XmlNode dataformatNode = node.SelectSingleNode("./BookmarkDataformat");
                     BookmarkDataformat bDataformat;
-                    if (queryItem5 != null)
+                    if (dataformatNode != null)
                     {
-                        bDataformat = BookmarkDataformat.MappingFromNode(queryItem5);
+                        bDataformat = BookmarkDataformat.MappingFromNode(dataformatNode);
                         if (bDataformat != null)
                         {
                             bookmark.BookmarkDataformat = bDataformat;
@@ -201,7 +201,7 @@ namespace QuataRen.TemplateXml
                     }
 
                     //Chart
-                    XmlNode queryItem6;
+                    XmlNode chartNode;
                     BookmarkChart bChart;
                     // Chart and table sections are read only for the matching ShowType, and then
                     // without a null check on the node, so the result depends on how those mappers
@@ -209,44 +209,44 @@ namespace QuataRen.TemplateXml
                     // ignored.
                     if (bookmark.ShowType == BookmarkShowType.Chart)
                     {
-                        queryItem6 = node.SelectSingleNode("./BookmarkChart");
-                        bChart = BookmarkChart.MappingFromNode(queryItem6);
+                        chartNode = node.SelectSingleNode("./BookmarkChart");
+                        bChart = BookmarkChart.MappingFromNode(chartNode);
                         if (bChart != null)
                         {
                             bookmark.BookmarkChart = bChart;
                         }
                     }
                     //WordTable
-                    XmlNode queryItem8;
+                    XmlNode wordTableNode;
                     BookmarkWordTable bWordTable;
                     if (bookmark.ShowType == BookmarkShowType.WordTable)
                     {
-                        queryItem8 = node.SelectSingleNode("./BookmarkWordTable");
-                        bWordTable = BookmarkWordTable.MappingFromNode(queryItem8);
+                        wordTableNode = node.SelectSingleNode("./BookmarkWordTable");
+                        bWordTable = BookmarkWordTable.MappingFromNode(wordTableNode);
                         if (bWordTable != null)
                         {
                             bookmark.BookmarkWordTable = bWordTable;
                         }
                     }
                     //GlobalValue
-                    XmlNode queryItem9 = node.SelectSingleNode("./BookmarkGlobalValue");
+                    XmlNode globalValueNode = node.SelectSingleNode("./BookmarkGlobalValue");
                     BookmarkGlobalValue bGlobalValue;
-                    if (queryItem9 != null)
+                    if (globalValueNode != null)
                     {
-                        bGlobalValue = BookmarkGlobalValue.MappingFromNode(queryItem9);
+                        bGlobalValue = BookmarkGlobalValue.MappingFromNode(globalValueNode);
                         if (bGlobalValue != null)
                         {
                             bookmark.BookmarkGlobalValue = bGlobalValue;
                         }
                     }
 
-                    XmlNode queryItem7 = node.SelectSingleNode("./ScriptCode");
-                    if (queryItem7 != null)
+                    XmlNode scriptCodeNode = node.SelectSingleNode("./ScriptCode");
+                    if (scriptCodeNode != null)
                     {
-                        ScriptCode queryString = ScriptCode.MappingFromNode(queryItem7);
-                        if (queryString != null)
+                        ScriptCode scriptCode = ScriptCode.MappingFromNode(scriptCodeNode);
+                        if (scriptCode != null)
                         {
-                            bookmark.ScriptCode = queryString;
+                            bookmark.ScriptCode = scriptCode;
                         }
                     }
                     #endregion
