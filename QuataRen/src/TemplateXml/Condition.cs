@@ -131,48 +131,48 @@ namespace QuataRen.TemplateXml
                     // Back-reference to the owning attribute, set before parsing so it is kept
                     // even when child elements are missing.
                     condition.ConditionAtt = att;
-                    XmlNode xmlNode01 = node.SelectSingleNode("Text");
-                    if (xmlNode01 != null)
+                    XmlNode textNode = node.SelectSingleNode("Text");
+                    if (textNode != null)
                     {
-                        ConditionText text = ConditionText.MappingFromNode(xmlNode01);
+                        ConditionText text = ConditionText.MappingFromNode(textNode);
                         if (text != null)
                         {
                             condition.ConditionText = text;
                         }
                     }
-                    XmlNode xmlNode03 = node.SelectSingleNode("Parameter");
-                    if (xmlNode03 != null)
+                    XmlNode parameterNode = node.SelectSingleNode("Parameter");
+                    if (parameterNode != null)
                     {
-                        ConditionParameter parameter = ConditionParameter.MappingFromNode(xmlNode03);
+                        ConditionParameter parameter = ConditionParameter.MappingFromNode(parameterNode);
                         if (parameter != null)
                         {
                             condition.ConditionParameter = parameter;
                         }
                     }
-                    XmlNode xmlNode04 = node.SelectSingleNode("Datasource");
-                    if (xmlNode04 != null)
+                    XmlNode datasourceNode = node.SelectSingleNode("Datasource");
+                    if (datasourceNode != null)
                     {
-                        ConditionDatasource datasource = ConditionDatasource.MappingFromNode(xmlNode04);
+                        ConditionDatasource datasource = ConditionDatasource.MappingFromNode(datasourceNode);
                         if (datasource != null)
                         {
                             condition.ConditionDatasource = datasource;
                         }
                     }
-                    XmlNode xmlNode05 = node.SelectSingleNode("Condition");
-                    if (xmlNode05 != null)
+                    XmlNode bookmarkNode = node.SelectSingleNode("Condition");
+                    if (bookmarkNode != null)
                     {
-                        ConditionBookmark book = ConditionBookmark.MappingFromNode(xmlNode05);
-                        if (book != null)
+                        ConditionBookmark bookmark = ConditionBookmark.MappingFromNode(bookmarkNode);
+                        if (bookmark != null)
                         {
                             // Only a comparison element that parses to non-null replaces the
                             // default empty object created in the field initialiser.
-                            condition.m_Comparison_Bookmark = book;
+                            condition.m_Comparison_Bookmark = bookmark;
                         }
                     }
-                    XmlNode xmlNode06 = node.SelectSingleNode("ConditionComputings");
-                    if (xmlNode06 != null)
+                    XmlNode computingsNode = node.SelectSingleNode("ConditionComputings");
+                    if (computingsNode != null)
                     {
-                        ConditionComputings computing = ConditionComputings.MappingFromNode(xmlNode06);
+                        ConditionComputings computing = ConditionComputings.MappingFromNode(computingsNode);
                         if (computing != null)
                         {
                             condition.m_Comparison_Computing = computing;
@@ -180,31 +180,31 @@ namespace QuataRen.TemplateXml
                     }
 
 
-                    string att1 = "";
+                    string value = "";
                     #region  Attribute  
-                    att1 = Common.GetNodeAttributes(node, "LogicSymbol");
-                    condition.LogicSymbol = att1;
-                    att1 = Common.GetNodeAttributes(node, "Comparison");
-                    condition.Comparison = att1;
-                    att1 = Common.GetNodeAttributes(node, "ComparisonObjectType");
+                    value = Common.GetNodeAttributes(node, "LogicSymbol");
+                    condition.LogicSymbol = value;
+                    value = Common.GetNodeAttributes(node, "Comparison");
+                    condition.Comparison = value;
+                    value = Common.GetNodeAttributes(node, "ComparisonObjectType");
                     // A missing or non-numeric attribute throws and the whole condition returns
                     // null. Conversion needs a value that fits Int16.
-                    condition.ComparisonObjectType = (ComparisonObjectValueType)Convert.ToInt16(att1);
-                    att1 = Common.GetNodeAttributes(node, "HaveResult");
+                    condition.ComparisonObjectType = (ComparisonObjectValueType)Convert.ToInt16(value);
+                    value = Common.GetNodeAttributes(node, "HaveResult");
                     // HaveResult is only written when true, so an absent attribute reads as false.
-                    condition.HaveResult = att1 != "" && Convert.ToBoolean(att1);
-                    att1 = Common.GetNodeAttributes(node, "ResultMin");
+                    condition.HaveResult = value != "" && Convert.ToBoolean(value);
+                    value = Common.GetNodeAttributes(node, "ResultMin");
                     // An empty ResultMin or ResultMax keeps the default of 0. Conversion uses the
                     // current culture, the same as the writer, so a file read under a different
                     // decimal separator can fail.
-                    if (att1 != "")
+                    if (value != "")
                     {
-                        condition.ResultMin = Convert.ToDouble(att1);
+                        condition.ResultMin = Convert.ToDouble(value);
                     }
-                    att1 = Common.GetNodeAttributes(node, "ResultMax");
-                    if (att1 != "")
+                    value = Common.GetNodeAttributes(node, "ResultMax");
+                    if (value != "")
                     {
-                        condition.ResultMax = Convert.ToDouble(att1);
+                        condition.ResultMax = Convert.ToDouble(value);
                     }
                     #endregion
                 }
@@ -273,33 +273,33 @@ namespace QuataRen.TemplateXml
                             break;
                     }
                     #region  Attribute  
-                    XmlAttribute xmlAtt = xmlDoc.CreateAttribute("LogicSymbol");
-                    xmlAtt.Value = (this.LogicSymbol == null) ? "" : Convert.ToString(this.LogicSymbol);
-                    condition.Attributes.Append(xmlAtt);
+                    XmlAttribute logicSymbolAttr = xmlDoc.CreateAttribute("LogicSymbol");
+                    logicSymbolAttr.Value = (this.LogicSymbol == null) ? "" : Convert.ToString(this.LogicSymbol);
+                    condition.Attributes.Append(logicSymbolAttr);
 
-                    XmlAttribute xmlAtt01 = xmlDoc.CreateAttribute("Comparison");
-                    xmlAtt01.Value = (this.Comparison == null) ? "" : Convert.ToString(this.Comparison);
-                    condition.Attributes.Append(xmlAtt01);
-                    XmlAttribute xmlAtt02 = xmlDoc.CreateAttribute("ComparisonObjectType");
-                    xmlAtt02.Value = Convert.ToInt16(this.ComparisonObjectType).ToString();
-                    condition.Attributes.Append(xmlAtt02);
+                    XmlAttribute comparisonAttr = xmlDoc.CreateAttribute("Comparison");
+                    comparisonAttr.Value = (this.Comparison == null) ? "" : Convert.ToString(this.Comparison);
+                    condition.Attributes.Append(comparisonAttr);
+                    XmlAttribute comparisonObjectTypeAttr = xmlDoc.CreateAttribute("ComparisonObjectType");
+                    comparisonObjectTypeAttr.Value = Convert.ToInt16(this.ComparisonObjectType).ToString();
+                    condition.Attributes.Append(comparisonObjectTypeAttr);
 
-                    XmlAttribute xmlAtt05 = xmlDoc.CreateAttribute("HaveResult");
-                    xmlAtt05.Value = Convert.ToString(this.HaveResult);
+                    XmlAttribute haveResultAttr = xmlDoc.CreateAttribute("HaveResult");
+                    haveResultAttr.Value = Convert.ToString(this.HaveResult);
                     // False is written by leaving the attribute out.
                     if (this.HaveResult)
                     {
-                        condition.Attributes.Append(xmlAtt05);
+                        condition.Attributes.Append(haveResultAttr);
                     }
 
-                    XmlAttribute xmlAtt08 = xmlDoc.CreateAttribute("ResultMin");
+                    XmlAttribute resultMinAttr = xmlDoc.CreateAttribute("ResultMin");
                     // ResultMin and ResultMax are always written, including the default 0,
                     // formatted with the current culture.
-                    xmlAtt08.Value = Convert.ToString(this.ResultMin);
-                    condition.Attributes.Append(xmlAtt08);
-                    XmlAttribute xmlAtt09 = xmlDoc.CreateAttribute("ResultMax");
-                    xmlAtt09.Value = Convert.ToString(this.ResultMax);
-                    condition.Attributes.Append(xmlAtt09);
+                    resultMinAttr.Value = Convert.ToString(this.ResultMin);
+                    condition.Attributes.Append(resultMinAttr);
+                    XmlAttribute resultMaxAttr = xmlDoc.CreateAttribute("ResultMax");
+                    resultMaxAttr.Value = Convert.ToString(this.ResultMax);
+                    condition.Attributes.Append(resultMaxAttr);
                     #endregion
 
 
