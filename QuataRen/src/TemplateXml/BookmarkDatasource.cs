@@ -56,7 +56,7 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				BookmarkDatasource rptT = new BookmarkDatasource();
+				BookmarkDatasource result = new BookmarkDatasource();
 				try
 				{
 					//datasource 节点
@@ -67,26 +67,26 @@ namespace QuataRen.TemplateXml
 						Filters v = Filters.MappingFromNode(filterNode);
 						if (v != null)
 						{
-							rptT.Filters = v;
+							result.Filters = v;
 						}
 					}
 
 					string val = "";
 
 					val = Common.GetNodeAttributes(node, "datasourceName");
-					rptT.SourceName = val;
+					result.SourceName = val;
 					val = Common.GetNodeAttributes(node, "fieldName");
-					rptT.FieldName = val;
+					result.FieldName = val;
 					val = Common.GetNodeAttributes(node, "filterGroupName");
-					rptT.FilterGroupName = val;
+					result.FilterGroupName = val;
 					val = Common.GetNodeAttributes(node, "listtype");
-					rptT.ListType = !(string.IsNullOrEmpty(val) || val == "") ? (ListType)Convert.ToInt16(val) : ListType.Complete;
+					result.ListType = !(string.IsNullOrEmpty(val) || val == "") ? (ListType)Convert.ToInt16(val) : ListType.Complete;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{

@@ -24,19 +24,19 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				BookmarkWordTable rptT = new BookmarkWordTable();
+				BookmarkWordTable result = new BookmarkWordTable();
 				try
 				{
 					string val = "";
 					//扩展方向
 					val = Common.GetNodeAttributes(node, "extension");
-					rptT.Extension = !string.IsNullOrEmpty(val) && val != "" ? (ExtensionDirection)Convert.ToInt16(val) : ExtensionDirection.Default;
+					result.Extension = !string.IsNullOrEmpty(val) && val != "" ? (ExtensionDirection)Convert.ToInt16(val) : ExtensionDirection.Default;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{

@@ -25,7 +25,7 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				ConditionAtts rptT = new ConditionAtts();
+				ConditionAtts result = new ConditionAtts();
 				try
 				{
 					XmlNodeList attNodeL = node.SelectNodes("Att");
@@ -33,10 +33,10 @@ namespace QuataRen.TemplateXml
 					{
 						for (int i = 0; i < attNodeL.Count; i++)
 						{
-							ConditionAtt cAtt = ConditionAtt.MappingFromNode(attNodeL[i], rptT);
+							ConditionAtt cAtt = ConditionAtt.MappingFromNode(attNodeL[i], result);
 							if (cAtt != null)
 							{
-								rptT.ConditionAttS.Add(cAtt);
+								result.ConditionAttS.Add(cAtt);
 							}
 						}
 					}
@@ -45,7 +45,7 @@ namespace QuataRen.TemplateXml
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{

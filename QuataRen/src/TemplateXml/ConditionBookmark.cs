@@ -13,16 +13,16 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				ConditionBookmark rptT = new ConditionBookmark();
+				ConditionBookmark result = new ConditionBookmark();
 				try
 				{
-					rptT.Text = node.InnerText;
+					result.Text = node.InnerText;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{

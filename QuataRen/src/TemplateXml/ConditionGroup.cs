@@ -31,7 +31,7 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				ConditionGroup rptT = new ConditionGroup();
+				ConditionGroup result = new ConditionGroup();
 				try
 				{
 					//conditionAtt 节点
@@ -43,7 +43,7 @@ namespace QuataRen.TemplateXml
 							ConditionAtt cAtt = ConditionAtt.MappingFromNode(conditionAttNodeL[i], null);
 							if (cAtt != null)
 							{
-								rptT.ConditionAttS.Add(cAtt);
+								result.ConditionAttS.Add(cAtt);
 							}
 						}
 					}
@@ -51,13 +51,13 @@ namespace QuataRen.TemplateXml
 					string val = "";
 
 					val = Common.GetNodeAttributes(node, "name");
-					rptT.Name = val;
+					result.Name = val;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{
@@ -164,7 +164,7 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				ConditionComputings rptT = new ConditionComputings();
+				ConditionComputings result = new ConditionComputings();
 				try
 				{
 					XmlNodeList _node = node.SelectNodes("ConditionComputing");
@@ -173,22 +173,22 @@ namespace QuataRen.TemplateXml
 						ConditionComputing cc = ConditionComputing.MappingFromNode(_node[i]);
 						if (cc != null)
 						{
-							rptT.ConditionComputingS.Add(cc);
+							result.ConditionComputingS.Add(cc);
 						}
 					}
 
 					string val = "";
 
 					val = Common.GetNodeAttributes(node, "operator");
-					rptT.OperatorString = val;
+					result.OperatorString = val;
 					val = Common.GetNodeAttributes(node, "onlyShowComputing");
-					rptT.OnlyShowComputing = !string.IsNullOrEmpty(val) && Convert.ToBoolean(val);
+					result.OnlyShowComputing = !string.IsNullOrEmpty(val) && Convert.ToBoolean(val);
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{

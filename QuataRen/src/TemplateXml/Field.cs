@@ -14,16 +14,16 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				Field rptT = new Field();
+				Field result = new Field();
 				try
 				{
-					rptT.Text = node.InnerText;
+					result.Text = node.InnerText;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{

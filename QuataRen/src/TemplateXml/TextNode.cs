@@ -13,16 +13,16 @@ namespace QuataRen.TemplateXml
         {
             if (node != null)
             {
-                T rptT = new T();
+                T result = new T();
                 try
                 {
-                    rptT.Text = node.InnerText;
+                    result.Text = node.InnerText;
                 }
                 catch
                 {
                     return null;
                 }
-                return rptT;
+                return result;
             }
             else
             {
