@@ -64,10 +64,10 @@ namespace QuataRen.TemplateXml
 					XmlNode filterNode = node.SelectSingleNode("Filters");
 					if (filterNode != null)
 					{
-						Filters v = Filters.MappingFromNode(filterNode);
-						if (v != null)
+						Filters filters = Filters.MappingFromNode(filterNode);
+						if (filters != null)
 						{
-							result.Filters = v;
+							result.Filters = filters;
 						}
 					}
 
@@ -111,25 +111,25 @@ namespace QuataRen.TemplateXml
 						bookmarkNode.AppendChild(filterNode);
 					}
 
-					XmlAttribute attr1 = xmlDoc.CreateAttribute("datasourceName");
-					attr1.Value = SourceName == null ? "" : Convert.ToString(SourceName);
-					bookmarkNode.Attributes.Append(attr1);
+					XmlAttribute sourceNameAttr = xmlDoc.CreateAttribute("datasourceName");
+					sourceNameAttr.Value = SourceName == null ? "" : Convert.ToString(SourceName);
+					bookmarkNode.Attributes.Append(sourceNameAttr);
 
-					XmlAttribute attr2 = xmlDoc.CreateAttribute("fieldName");
-					attr2.Value = FieldName == null ? "" : Convert.ToString(FieldName);
-					bookmarkNode.Attributes.Append(attr2);
+					XmlAttribute fieldNameAttr = xmlDoc.CreateAttribute("fieldName");
+					fieldNameAttr.Value = FieldName == null ? "" : Convert.ToString(FieldName);
+					bookmarkNode.Attributes.Append(fieldNameAttr);
 
-					XmlAttribute attr3 = xmlDoc.CreateAttribute("filterGroupName");
-					attr3.Value = FilterGroupName == null ? "" : Convert.ToString(FilterGroupName);
+					XmlAttribute filterGroupNameAttr = xmlDoc.CreateAttribute("filterGroupName");
+					filterGroupNameAttr.Value = FilterGroupName == null ? "" : Convert.ToString(FilterGroupName);
 					//空节点不需要
-					if (attr3.Value.Length > 0)
+					if (filterGroupNameAttr.Value.Length > 0)
 					{
-						bookmarkNode.Attributes.Append(attr3);
+						bookmarkNode.Attributes.Append(filterGroupNameAttr);
 					}
 
-					XmlAttribute attr4 = xmlDoc.CreateAttribute("listtype");
-					attr4.Value = Convert.ToInt16(ListType).ToString();
-					bookmarkNode.Attributes.Append(attr4);
+					XmlAttribute listTypeAttr = xmlDoc.CreateAttribute("listtype");
+					listTypeAttr.Value = Convert.ToInt16(ListType).ToString();
+					bookmarkNode.Attributes.Append(listTypeAttr);
 				}
 				catch
 				{

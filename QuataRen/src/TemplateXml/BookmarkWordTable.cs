@@ -52,9 +52,9 @@ namespace QuataRen.TemplateXml
 				XmlNode bookmarkNode = xmlDoc.CreateElement("BookmarkWordTable");
 				try
 				{
-					XmlAttribute attr1 = xmlDoc.CreateAttribute("extension");
-					attr1.Value = Extension != ExtensionDirection.Up && Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
-					bookmarkNode.Attributes.Append(attr1);
+					XmlAttribute extensionAttr = xmlDoc.CreateAttribute("extension");
+					extensionAttr.Value = Extension != ExtensionDirection.Up && Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
+					bookmarkNode.Attributes.Append(extensionAttr);
 				}
 				catch
 				{

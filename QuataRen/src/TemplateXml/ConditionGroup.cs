@@ -40,10 +40,10 @@ namespace QuataRen.TemplateXml
 					{
 						for (int i = 0; i < conditionAttNodeL.Count; i++)
 						{
-							ConditionAtt cAtt = ConditionAtt.MappingFromNode(conditionAttNodeL[i], null);
-							if (cAtt != null)
+							ConditionAtt conditionAtt = ConditionAtt.MappingFromNode(conditionAttNodeL[i], null);
+							if (conditionAtt != null)
 							{
-								result.ConditionAttS.Add(cAtt);
+								result.ConditionAttS.Add(conditionAtt);
 							}
 						}
 					}
@@ -69,24 +69,24 @@ namespace QuataRen.TemplateXml
 		{
 			if (xmlDoc != null)
 			{
-				XmlNode bookmarkNode = xmlDoc.CreateElement("ConditionGroup");
+				XmlNode conditionGroupNode = xmlDoc.CreateElement("ConditionGroup");
 				try
 				{
 					//conditionAtt 节点
 					for (int i = 0; i < ConditionAttS.Count; i++)
 					{
-						bookmarkNode.AppendChild(ConditionAttS[i].MappingToNode(xmlDoc));
+						conditionGroupNode.AppendChild(ConditionAttS[i].MappingToNode(xmlDoc));
 					}
 
-					XmlAttribute attr1 = xmlDoc.CreateAttribute("name");
-					attr1.Value = Name == null ? "" : Convert.ToString(Name);
-					bookmarkNode.Attributes.Append(attr1);
+					XmlAttribute nameAttr = xmlDoc.CreateAttribute("name");
+					nameAttr.Value = Name == null ? "" : Convert.ToString(Name);
+					conditionGroupNode.Attributes.Append(nameAttr);
 				}
 				catch
 				{
 					return null;
 				}
-				return bookmarkNode;
+				return conditionGroupNode;
 			}
 			else
 			{
@@ -167,13 +167,13 @@ namespace QuataRen.TemplateXml
 				ConditionComputings result = new ConditionComputings();
 				try
 				{
-					XmlNodeList _node = node.SelectNodes("ConditionComputing");
-					for (int i = 0; i < _node.Count; i++)
+					XmlNodeList computingNodes = node.SelectNodes("ConditionComputing");
+					for (int i = 0; i < computingNodes.Count; i++)
 					{
-						ConditionComputing cc = ConditionComputing.MappingFromNode(_node[i]);
-						if (cc != null)
+						ConditionComputing conditionComputing = ConditionComputing.MappingFromNode(computingNodes[i]);
+						if (conditionComputing != null)
 						{
-							result.ConditionComputingS.Add(cc);
+							result.ConditionComputingS.Add(conditionComputing);
 						}
 					}
 
@@ -200,30 +200,30 @@ namespace QuataRen.TemplateXml
 		{
 			if (xmlDoc != null)
 			{
-				XmlNode bookmarkNode = xmlDoc.CreateElement("ConditionComputings");
+				XmlNode computingsNode = xmlDoc.CreateElement("ConditionComputings");
 				try
 				{
-					XmlAttribute attr1 = xmlDoc.CreateAttribute("operator");
-					attr1.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
-					bookmarkNode.Attributes.Append(attr1);
+					XmlAttribute operatorAttr = xmlDoc.CreateAttribute("operator");
+					operatorAttr.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
+					computingsNode.Attributes.Append(operatorAttr);
 
-					XmlAttribute attr2 = xmlDoc.CreateAttribute("onlyShowComputing");
-					attr2.Value = Convert.ToString(OnlyShowComputing);
+					XmlAttribute onlyShowComputingAttr = xmlDoc.CreateAttribute("onlyShowComputing");
+					onlyShowComputingAttr.Value = Convert.ToString(OnlyShowComputing);
 					if (OnlyShowComputing)
 					{
-						bookmarkNode.Attributes.Append(attr2);
+						computingsNode.Attributes.Append(onlyShowComputingAttr);
 					}
 
 					for (int i = 0; i < ConditionComputingS.Count; i++)
 					{
-						bookmarkNode.AppendChild(ConditionComputingS[i].MappingToNode(xmlDoc));
+						computingsNode.AppendChild(ConditionComputingS[i].MappingToNode(xmlDoc));
 					}
 				}
 				catch
 				{
 					return null;
 				}
-				return bookmarkNode;
+				return computingsNode;
 			}
 			else
 			{

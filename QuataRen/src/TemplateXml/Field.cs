@@ -36,16 +36,16 @@ namespace QuataRen.TemplateXml
 		{
 			if (xmlDoc != null)
 			{
-				XmlNode bookmarkNode = xmlDoc.CreateElement("Field");
+				XmlNode fieldNode = xmlDoc.CreateElement("Field");
 				try
 				{
-					bookmarkNode.InnerText = Text;
+					fieldNode.InnerText = Text;
 				}
 				catch
 				{
 					return null;
 				}
-				return bookmarkNode;
+				return fieldNode;
 			}
 			else
 			{
