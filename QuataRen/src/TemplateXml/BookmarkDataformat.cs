@@ -120,7 +120,7 @@ namespace QuataRen.TemplateXml
             // Returns null for a null document or when any step throws.
             if (xmlDoc != null)
             {
-                XmlNode tmData = xmlDoc.CreateElement("BookmarkDataformat");
+                XmlNode dataformatNode = xmlDoc.CreateElement("BookmarkDataformat");
                 try
                 {
                     #region 格式对象
@@ -130,7 +130,7 @@ namespace QuataRen.TemplateXml
                     {
                         XmlElement tmFormatString = xmlDoc.CreateElement("FormatString");
                         tmFormatString = (XmlElement)this.FormatString.MappingToNode(xmlDoc);
-                        tmData.AppendChild(tmFormatString);
+                        dataformatNode.AppendChild(tmFormatString);
                     }
                     #endregion
 
@@ -138,14 +138,14 @@ namespace QuataRen.TemplateXml
                     {
                         XmlElement tmPlugName = xmlDoc.CreateElement("PlugName");
                         tmPlugName = (XmlElement)this.PlugName.MappingToNode(xmlDoc);
-                        tmData.AppendChild(tmPlugName);
+                        dataformatNode.AppendChild(tmPlugName);
                     }
 
-                    XmlAttribute tmXa = xmlDoc.CreateAttribute("DataFormatType");
+                    XmlAttribute DataFormatTypeAttribute = xmlDoc.CreateAttribute("DataFormatType");
                     // The enum is stored as its Int16 number; the reader casts that number back,
                     // so reordering enum values changes what saved templates mean.
-                    tmXa.Value = Convert.ToInt16(this.DataFormatType).ToString();
-                    tmData.Attributes.Append(tmXa);
+                    DataFormatTypeAttribute.Value = Convert.ToInt16(this.DataFormatType).ToString();
+                    dataformatNode.Attributes.Append(DataFormatTypeAttribute);
 
                     XmlAttribute IsUserPlugAttribute = xmlDoc.CreateAttribute("IsUserPlug");
                     IsUserPlugAttribute.Value = this.IsUserPlug.ToString();
@@ -166,26 +166,26 @@ namespace QuataRen.TemplateXml
 
                     // False flags are left out; the reader turns a missing flag into false.
                     if (this.IsUserPlug)
-                        tmData.Attributes.Append(IsUserPlugAttribute);
+                        dataformatNode.Attributes.Append(IsUserPlugAttribute);
 
                     // Width, height, type and text flag are written only for barcodes; for other
                     // formats they are not saved and read back as 0, empty or false.
                     if (this.IsBarCode)
                     {
-                        tmData.Attributes.Append(IsBarCodeAttribute);
-                        tmData.Attributes.Append(BarCodeWidthAttribute);
-                        tmData.Attributes.Append(BarCodeHeightAttribute);
+                        dataformatNode.Attributes.Append(IsBarCodeAttribute);
+                        dataformatNode.Attributes.Append(BarCodeWidthAttribute);
+                        dataformatNode.Attributes.Append(BarCodeHeightAttribute);
 
                         XmlAttribute BarCodeTypeAttribute = xmlDoc.CreateAttribute("BarCodeType");
                         // A null BarCodeType is allowed here; the reader turns a missing or empty
                         // type into "".
                         BarCodeTypeAttribute.Value = this.BarCodeType;
-                        tmData.Attributes.Append(BarCodeTypeAttribute);
+                        dataformatNode.Attributes.Append(BarCodeTypeAttribute);
 
                         XmlAttribute IsShowBarCodeTextAttribute = xmlDoc.CreateAttribute("IsShowBarCodeText");
                         IsShowBarCodeTextAttribute.Value = this.IsShowBarCodeText.ToString();
                         if (this.IsShowBarCodeText)
-                            tmData.Attributes.Append(IsShowBarCodeTextAttribute);
+                            dataformatNode.Attributes.Append(IsShowBarCodeTextAttribute);
                     }
 
                     #region 计算脚本
@@ -195,7 +195,7 @@ namespace QuataRen.TemplateXml
                     {
                         XmlElement tmScriptCode = xmlDoc.CreateElement("ScriptCode");
                         tmScriptCode = (XmlElement)this.ScriptCode.MappingToNode(xmlDoc);
-                        tmData.AppendChild(tmScriptCode);
+                        dataformatNode.AppendChild(tmScriptCode);
                     }
                     #endregion
                 }
@@ -204,7 +204,7 @@ namespace QuataRen.TemplateXml
                     return null;
                 }
 
-                return tmData;
+                return dataformatNode;
             }
 
             return null;
@@ -221,7 +221,7 @@ namespace QuataRen.TemplateXml
             // object is returned.
             if (node != null)
             {
-                BookmarkDataformat tmBD = new BookmarkDataformat();
+                BookmarkDataformat result = new BookmarkDataformat();
                 try
                 {
                     #region 格式对象
@@ -232,7 +232,7 @@ namespace QuataRen.TemplateXml
                         // When a child maps to null, the default object from the constructor is
                         // kept.
                         if (tmFormatString != null)
-                            tmBD.FormatString = tmFormatString;
+                            result.FormatString = tmFormatString;
                     }
                     #endregion
 
@@ -242,7 +242,7 @@ namespace QuataRen.TemplateXml
                     {
                         PlugName tmPlugName = PlugName.MappingFromNode(tmPlugNameNode);
                         if (tmPlugName != null)
-                            tmBD.PlugName = tmPlugName;
+                            result.PlugName = tmPlugName;
                     }
                     #endregion
 
@@ -250,52 +250,52 @@ namespace QuataRen.TemplateXml
                     data = Common.GetNodeAttributes(node, "DataFormatType");
                     // DataFormatType has no fallback: empty or non-numeric text makes
                     // Convert.ToInt16 throw, so the whole format maps to null.
-                    tmBD.DataFormatType = (DataFormatType)Convert.ToInt16(data);
+                    result.DataFormatType = (DataFormatType)Convert.ToInt16(data);
 
                     #region 是否为用户自定义插件属性
                     data = Common.GetNodeAttributes(node, "IsUserPlug");
                     // Flags missing or empty default to false; text other than true or false (any
                     // case) throws and fails the whole read.
                     if (data != null && data.Length > 0)
-                        tmBD.IsUserPlug = Convert.ToBoolean(data);
+                        result.IsUserPlug = Convert.ToBoolean(data);
                     else
-                        tmBD.IsUserPlug = false;
+                        result.IsUserPlug = false;
 
                     #endregion
 
                     #region 条码属性
                     data = Common.GetNodeAttributes(node, "IsBarCode");
                     if (data != null && data.Length > 0)
-                        tmBD.IsBarCode = Convert.ToBoolean(data);
+                        result.IsBarCode = Convert.ToBoolean(data);
                     else
-                        tmBD.IsBarCode = false;
+                        result.IsBarCode = false;
 
                     data = Common.GetNodeAttributes(node, "BarCodeType");
                     if (data != null && data.Length > 0)
-                        tmBD.BarCodeType = data;
+                        result.BarCodeType = data;
                     else
-                        tmBD.BarCodeType = "";
+                        result.BarCodeType = "";
 
                     data = Common.GetNodeAttributes(node, "IsShowBarCodeText");
                     if (data != null && data.Length > 0)
-                        tmBD.IsShowBarCodeText = Convert.ToBoolean(data);
+                        result.IsShowBarCodeText = Convert.ToBoolean(data);
                     else
-                        tmBD.IsShowBarCodeText = false;
+                        result.IsShowBarCodeText = false;
 
                     data = Common.GetNodeAttributes(node, "BarCodeWidth");
                     // float.Parse and the writer's ToString both use the current culture, so a
                     // file written where the decimal mark is a comma, as in 12,5, may fail to read
                     // or misread elsewhere.
                     if (data != null && data.Length > 0)
-                        tmBD.BarCodeWidth = float.Parse(data);
+                        result.BarCodeWidth = float.Parse(data);
                     else
-                        tmBD.BarCodeWidth = 0;
+                        result.BarCodeWidth = 0;
 
                     data = Common.GetNodeAttributes(node, "BarCodeHeight");
                     if (data != null && data.Length > 0)
-                        tmBD.BarCodeHeight = float.Parse(data);
+                        result.BarCodeHeight = float.Parse(data);
                     else
-                        tmBD.BarCodeHeight = 0;
+                        result.BarCodeHeight = 0;
                     #endregion
 
 
@@ -307,7 +307,7 @@ namespace QuataRen.TemplateXml
                         // before it.
                         ScriptCode tmScriptCode = ScriptCode.MappingFromNode(tmScriptCodeNode);
                         if (tmScriptCode != null)
-                            tmBD.ScriptCode = tmScriptCode;
+                            result.ScriptCode = tmScriptCode;
                     }
                     #endregion
 
@@ -317,7 +317,7 @@ namespace QuataRen.TemplateXml
                     return null;
                 }
 
-                return tmBD;
+                return result;
             }
 
             return null;
