@@ -99,10 +99,10 @@ namespace QuataRen.TemplateXml
                     {
                         // Reads the "DataList" element; the result is only replaced when mapping
                         // succeeds, so DataList stays non-null after a successful read.
-                        DataList dataplay = TemplateXml.DataList.MappingFromNode(dataListNode);
-                        if (dataplay != null)
+                        DataList dataList = TemplateXml.DataList.MappingFromNode(dataListNode);
+                        if (dataList != null)
                         {
-                            chart.DataList = dataplay;
+                            chart.DataList = dataList;
                         }
                     }
                 }
@@ -132,13 +132,13 @@ namespace QuataRen.TemplateXml
                 XmlNode result = xmlDoc.CreateElement("BookmarkChart");
                 try
                 {
-                    XmlAttribute attHaveReport = xmlDoc.CreateAttribute("cross");
-                    attHaveReport.Value = Convert.ToString(this.IsHaveCrossDs);
+                    XmlAttribute crossAttr = xmlDoc.CreateAttribute("cross");
+                    crossAttr.Value = Convert.ToString(this.IsHaveCrossDs);
                     // The "cross" attribute is written only when true, matching the reader, which
                     // treats a missing attribute as false.
                     if (this.IsHaveCrossDs)
                     {
-                        result.Attributes.Append(attHaveReport);
+                        result.Attributes.Append(crossAttr);
                     }
 
                     XmlElement longitudinalDsNode = xmlDoc.CreateElement("LongitudinalDs");
