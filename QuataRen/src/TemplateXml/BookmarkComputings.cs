@@ -86,18 +86,18 @@ namespace QuataRen.TemplateXml
                 XmlNode tmNode = xmlDoc.CreateElement("BookmarkComputings");
                 try
                 {
-                    XmlAttribute tmXa = xmlDoc.CreateAttribute("OperatorString");
+                    XmlAttribute attribute = xmlDoc.CreateAttribute("OperatorString");
                     // A null operator is written as an empty attribute, so the attribute is always
                     // present.
-                    tmXa.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
-                    tmNode.Attributes.Append(tmXa);
+                    attribute.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
+                    tmNode.Attributes.Append(attribute);
 
-                    tmXa = xmlDoc.CreateAttribute("OnlyShowComputing");
-                    tmXa.Value = Convert.ToString(OnlyShowComputing);
+                    attribute = xmlDoc.CreateAttribute("OnlyShowComputing");
+                    attribute.Value = Convert.ToString(OnlyShowComputing);
                     // The attribute is written only when true; the reader treats a missing
                     // attribute as false, so the value survives a round trip.
                     if (this.OnlyShowComputing)
-                        tmNode.Attributes.Append(tmXa);
+                        tmNode.Attributes.Append(attribute);
 
                     // Child order follows collection order, and the reader adds items back in
                     // document order.

@@ -25,16 +25,16 @@ namespace QuataRen.TemplateXml
             // inner text.
             if (node != null)
             {
-                BookmarkParameter BookmarkCtr = new BookmarkParameter();
+                BookmarkParameter result = new BookmarkParameter();
                 try
                 {
-                    BookmarkCtr.Text = node.InnerText;
+                    result.Text = node.InnerText;
                 }
                 catch (Exception)
                 {
                     return null;
                 }
-                return BookmarkCtr;
+                return result;
             }
             else
             {

@@ -34,22 +34,22 @@ namespace QuataRen.TemplateXml
         {
             if (node != null)
             {
-                Bookmarks Bookmarkss = new Bookmarks();
+                Bookmarks bookmarks = new Bookmarks();
                 try
                 {
-                    Bookmarkss.Config = con;
+                    bookmarks.Config = con;
 
                     XmlNodeList nodelist = node.SelectNodes("Bookmark");
                     if (nodelist != null)
                     {
                         for (int i = 0; i < nodelist.Count; i++)
                         {
-                            Bookmark Bookmarks = Bookmark.MappingFromNode(nodelist[i],Bookmarkss);
-                            if (Bookmarks != null)
+                            Bookmark bookmark = Bookmark.MappingFromNode(nodelist[i],bookmarks);
+                            if (bookmark != null)
                             {
                                 // Only bookmarks that read without error are added. Document order
                                 // is kept.
-                                Bookmarkss.BookmarkS.Add(Bookmarks);
+                                bookmarks.BookmarkS.Add(bookmark);
                             }
                         }
                     }
@@ -59,7 +59,7 @@ namespace QuataRen.TemplateXml
 
                     return null;
                 }
-                return Bookmarkss;
+                return bookmarks;
             }
             return null;
 

@@ -33,10 +33,10 @@ namespace QuataRen.TemplateXml
 					{
 						for (int i = 0; i < attNodeL.Count; i++)
 						{
-							ConditionAtt cAtt = ConditionAtt.MappingFromNode(attNodeL[i], result);
-							if (cAtt != null)
+							ConditionAtt conditionAtt = ConditionAtt.MappingFromNode(attNodeL[i], result);
+							if (conditionAtt != null)
 							{
-								result.ConditionAttS.Add(cAtt);
+								result.ConditionAttS.Add(conditionAtt);
 							}
 						}
 					}
