@@ -63,10 +63,10 @@ namespace QuataRen.TemplateXml
                   XmlNode nodeFilters = node.SelectSingleNode("Filters");
                   if (nodeFilters != null)
                   {
-                      Filters f = Filters.MappingFromNode(nodeFilters);
-                      if (f != null)
+                      Filters filters = Filters.MappingFromNode(nodeFilters);
+                      if (filters != null)
                       {
-                          objectInfo.Filters = f;
+                          objectInfo.Filters = filters;
                       }
                   }
                   string value = "";
@@ -117,12 +117,12 @@ namespace QuataRen.TemplateXml
                   //  添加元素节点
                   if (this.Filters.FilterS.Count > 0)
                   {
-                      XmlElement xmlE;
+                      XmlElement filtersElement;
                       // This element is replaced on the next line by the one Filters builds
                       // itself; only that one is appended.
-                      xmlE = xmlDoc.CreateElement("Filters");
-                      xmlE = (XmlElement)this.Filters.MappingToNode(xmlDoc);
-                      xmlNode.AppendChild(xmlE);
+                      filtersElement = xmlDoc.CreateElement("Filters");
+                      filtersElement = (XmlElement)this.Filters.MappingToNode(xmlDoc);
+                      xmlNode.AppendChild(filtersElement);
                   }
 
                   //  添加属性节点

@@ -93,30 +93,30 @@ namespace QuataRen
       {
         if (node != null)
         {
-          ConditionAttNewValue cv = new ConditionAttNewValue();
+          ConditionAttNewValue result = new ConditionAttNewValue();
           try
           {
             String value = "";
             value = Common.GetNodeAttributes(node, HiddenStrings.Get(9286));
             // The type is stored as its numeric enum value. An empty or non-numeric attribute
             // throws, and the catch then makes the whole mapping return null.
-            cv.ValueType = (BookmarkValueType)Convert.ToInt16(value);
+            result.ValueType = (BookmarkValueType)Convert.ToInt16(value);
 
             value = Common.GetNodeAttributes(node, HiddenStrings.Get(9308));
 
             // The flag is true only when the lower-cased attribute equals the expected word. Any
             // other text, or an empty value, gives false.
-            cv.IsUserPlugin = ((value.ToLower() == HiddenStrings.Get(9336)) ? true : false);
+            result.IsUserPlugin = ((value.ToLower() == HiddenStrings.Get(9336)) ? true : false);
 
             value = Common.GetNodeAttributes(node, HiddenStrings.Get(9348));
 
-            cv.IsFillCurValue = ((value.ToLower() == HiddenStrings.Get(9380)) ? true : false);
+            result.IsFillCurValue = ((value.ToLower() == HiddenStrings.Get(9380)) ? true : false);
 
             value = Common.GetNodeAttributes(node, HiddenStrings.Get(9392));
-            cv.PluginName = value;
+            result.PluginName = value;
 
             value = Common.GetNodeAttributes(node, HiddenStrings.Get(9416));
-            cv.CurValueFormat = value;
+            result.CurValueFormat = value;
 
             XmlNode tempNode;
             tempNode = node.SelectSingleNode(HiddenStrings.Get(9448));
@@ -124,25 +124,25 @@ namespace QuataRen
             // Parameter and Datasource are never null after mapping.
             if (tempNode != null)
             {
-              BookmarkText mt = BookmarkText.MappingFromNode(tempNode);
-              if (mt != null)
-                cv.Text = mt;
+              BookmarkText text = BookmarkText.MappingFromNode(tempNode);
+              if (text != null)
+                result.Text = text;
             }
 
             tempNode = node.SelectSingleNode(HiddenStrings.Get(9474));
             if (tempNode != null)
             {
-              BookmarkParameter bp = BookmarkParameter.MappingFromNode(tempNode);
-              if (bp != null)
-                cv.Parameter = bp;
+              BookmarkParameter parameter = BookmarkParameter.MappingFromNode(tempNode);
+              if (parameter != null)
+                result.Parameter = parameter;
             }
 
             tempNode = node.SelectSingleNode(HiddenStrings.Get(9510));
             if (tempNode != null)
             {
-              BookmarkDatasource bds = BookmarkDatasource.MappingFromNode(tempNode);
-              if (bds != null)
-                cv.Datasource = bds;
+              BookmarkDatasource datasource = BookmarkDatasource.MappingFromNode(tempNode);
+              if (datasource != null)
+                result.Datasource = datasource;
             }
 
           }
@@ -152,7 +152,7 @@ namespace QuataRen
             // half-filled object.
             return null;
           }
-          return cv;
+          return result;
         }
         // A null node also gives null, so callers must check for null in both cases.
         return null;

@@ -67,34 +67,34 @@ namespace QuataRen.TemplateXml {
         /// </summary>
         public static ConditionDatasource MappingFromNode(XmlNode node) {
             if (node != null) {
-                ConditionDatasource obj = new ConditionDatasource();
+                ConditionDatasource result = new ConditionDatasource();
                 try {
-                    XmlNode node1 = node.SelectSingleNode("Filters");
-                    if (node1 != null) {
-                        Filters filters = Filters.MappingFromNode(node1);
+                    XmlNode filtersNode = node.SelectSingleNode("Filters");
+                    if (filtersNode != null) {
+                        Filters filters = Filters.MappingFromNode(filtersNode);
                         if (filters != null) {
-                            obj.Filters = filters;
+                            result.Filters = filters;
                         }
                     }
                     string data = "";
                     data = Common.GetNodeAttributes(node, "SourceName");
-                    obj.SourceName = data;
+                    result.SourceName = data;
                     data = Common.GetNodeAttributes(node, "FieldName");
-                    obj.FieldName = data;
+                    result.FieldName = data;
                     data = Common.GetNodeAttributes(node, "FilterGroupName");
-                    obj.FilterGroupName = data;
+                    result.FilterGroupName = data;
                     data = Common.GetNodeAttributes(node, "ListType");
                     // Accepts only "1" through "6" as list types; any other value, or none,
                     // becomes Label.
                     if (!(string.IsNullOrEmpty(data) || ((!string.Equals(data, "2", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "3", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "4", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "5", StringComparison.OrdinalIgnoreCase)) && (!string.Equals(data, "6", StringComparison.OrdinalIgnoreCase) && !string.Equals(data, "1", StringComparison.OrdinalIgnoreCase))))) {
-                        obj.ListType = ((ListType)Convert.ToInt16(data));
+                        result.ListType = ((ListType)Convert.ToInt16(data));
                     } else {
-                        obj.ListType = ListType.Label;
+                        result.ListType = ListType.Label;
                     }
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }
