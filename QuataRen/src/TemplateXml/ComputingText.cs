@@ -23,14 +23,14 @@ namespace QuataRen.TemplateXml {
         
         public static ComputingText MappingFromNode(XmlNode node) {
             if (node != null) {
-                ComputingText obj = new ComputingText();
+                ComputingText result = new ComputingText();
                 try {
                     // Child markup is flattened into its text content.
-                    obj.Text = node.InnerText;
+                    result.Text = node.InnerText;
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }

@@ -14,15 +14,15 @@ namespace QuataRen.TemplateXml {
         
         public static ConditionText MappingFromNode(XmlNode node) {
             if (node != null) {
-                ConditionText obj = new ConditionText();
+                ConditionText result = new ConditionText();
                 try {
                     // InnerText flattens any child markup into plain text, so only text content
                     // round-trips.
-                    obj.Text = node.InnerText;
+                    result.Text = node.InnerText;
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }

@@ -70,28 +70,28 @@ namespace QuataRen.TemplateXml {
         /// </summary>
         public static DataDs MappingFromNode(XmlNode node) {
             if (node != null) {
-                DataDs obj = new DataDs();
+                DataDs result = new DataDs();
                 try {
                     XmlNode node1 = node.SelectSingleNode("Filters");
                     if (node1 != null) {
                         Filters filters = Filters.MappingFromNode(node1);
                         if (filters != null) {
-                            obj.Filters = filters;
+                            result.Filters = filters;
                         }
                     }
                     string data = "";
                     data = Common.GetNodeAttributes(node, "SourceName");
-                    obj.SourceName = data;
+                    result.SourceName = data;
                     data = Common.GetNodeAttributes(node, "FieldName");
-                    obj.FieldName = data;
+                    result.FieldName = data;
                     data = Common.GetNodeAttributes(node, "FilterGroupName");
-                    obj.FilterGroupName = data;
+                    result.FilterGroupName = data;
                     data = Common.GetNodeAttributes(node, "IsColumnToRow");
-                    obj.IsColumnToRow = data.ToLower() == "true";
+                    result.IsColumnToRow = data.ToLower() == "true";
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }

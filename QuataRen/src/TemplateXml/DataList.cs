@@ -23,7 +23,7 @@ namespace QuataRen.TemplateXml {
         
         public static DataList MappingFromNode(XmlNode node) {
             if (node != null) {
-                DataList obj = new DataList();
+                DataList result = new DataList();
                 try {
                     XmlNodeList list = node.SelectNodes("Ds");
                     if (list != null) {
@@ -32,14 +32,14 @@ namespace QuataRen.TemplateXml {
                             // Entries that fail to map are skipped, so the list read back may be
                             // shorter than the XML.
                             if (ds != null) {
-                                obj.DataDsS.Add(ds);
+                                result.DataDsS.Add(ds);
                             }
                         }
                     }
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }

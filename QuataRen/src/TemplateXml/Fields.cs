@@ -23,7 +23,7 @@ namespace QuataRen.TemplateXml {
         
         public static Fields MappingFromNode(XmlNode node) {
             if (node != null) {
-                Fields obj = new Fields();
+                Fields result = new Fields();
                 try {
                     XmlNodeList list = node.SelectNodes("Field");
                     if (list != null) {
@@ -32,14 +32,14 @@ namespace QuataRen.TemplateXml {
                             // Entries that fail to map are skipped rather than failing the whole
                             // list.
                             if (field != null) {
-                                obj.FieldS.Add(field);
+                                result.FieldS.Add(field);
                             }
                         }
                     }
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }

@@ -183,7 +183,7 @@ namespace QuataRen.TemplateXml
         {
             if (node != null)
             {
-                GlobalValue obj = new GlobalValue();
+                GlobalValue result = new GlobalValue();
 
                 // Any exception while reading attributes or child sections turns into a null
                 // return. The partly filled object is thrown away, so callers must handle null for
@@ -194,22 +194,22 @@ namespace QuataRen.TemplateXml
 
                     // Nombre del Global.
                     strNodeAttr = Common.GetNodeAttributes(node, "name");
-                    obj.Name = strNodeAttr;
+                    result.Name = strNodeAttr;
                     // Tipo de objeto del Global.
                     strNodeAttr = Common.GetNodeAttributes(node, "type");
                     // A missing or non-numeric type attribute makes Convert.ToInt16 throw. The
                     // catch below then discards the whole global and returns null, so the type
                     // attribute is effectively required on read.
-                    obj.ValueType = (GlobalValueType)Convert.ToInt16(strNodeAttr);
+                    result.ValueType = (GlobalValueType)Convert.ToInt16(strNodeAttr);
                     strNodeAttr = Common.GetNodeAttributes(node, "isUserPlugin");
                     // Only the text "true" in any letter case sets the flag, so any other value,
                     // such as "1" or "yes", reads as false. ToLower is called on the attribute
                     // value, so the attribute reader must hand back a string rather than null.
-                    obj.IsUserPlugin = strNodeAttr.ToLower() == "true" ? true : false;
+                    result.IsUserPlugin = strNodeAttr.ToLower() == "true" ? true : false;
                     strNodeAttr = Common.GetNodeAttributes(node, "pluginName");
-                    obj.PluginName = strNodeAttr;
+                    result.PluginName = strNodeAttr;
                     strNodeAttr = Common.GetNodeAttributes(node, "conditionGroup");
-                    obj.ConditionGroup = strNodeAttr;
+                    result.ConditionGroup = strNodeAttr;
                     XmlNode node_BookmarkText = node.SelectSingleNode("BookmarkText");
                     // The reader takes every section that is present, whatever the type says. A
                     // missing or unreadable section keeps the empty instance created in the field
@@ -219,7 +219,7 @@ namespace QuataRen.TemplateXml
                         BookmarkText bookmarkText = BookmarkText.MappingFromNode(node_BookmarkText);
                         if (bookmarkText != null)
                         {
-                            obj.BookmarkText = bookmarkText;
+                            result.BookmarkText = bookmarkText;
                         }
                     }
 
@@ -229,7 +229,7 @@ namespace QuataRen.TemplateXml
                         BookmarkParameter bookmarkParameter = BookmarkParameter.MappingFromNode(node_BookmarkParameter);
                         if (bookmarkParameter != null)
                         {
-                            obj.BookmarkParameter = bookmarkParameter;
+                            result.BookmarkParameter = bookmarkParameter;
                         }
                     }
 
@@ -239,7 +239,7 @@ namespace QuataRen.TemplateXml
                         BookmarkDatasource bookmarkDatasource = BookmarkDatasource.MappingFromNode(node_BookmarkDatasource);
                         if (bookmarkDatasource != null)
                         {
-                            obj.BookmarkDatasource = bookmarkDatasource;
+                            result.BookmarkDatasource = bookmarkDatasource;
                         }
                     }
 
@@ -249,7 +249,7 @@ namespace QuataRen.TemplateXml
                         BookmarkComputings bookmarkComputings = BookmarkComputings.MappingFromNode(node_BookmarkComputings);
                         if (bookmarkComputings != null)
                         {
-                            obj.BookmarkComputings = bookmarkComputings;
+                            result.BookmarkComputings = bookmarkComputings;
                         }
                     }
 
@@ -259,7 +259,7 @@ namespace QuataRen.TemplateXml
                         ConditionAtts conditionAtts = ConditionAtts.MappingFromNode(node_ConditionAtts);
                         if (conditionAtts != null)
                         {
-                            obj.ConditionAtts = conditionAtts;
+                            result.ConditionAtts = conditionAtts;
                         }
                     }
 
@@ -269,7 +269,7 @@ namespace QuataRen.TemplateXml
                         BookmarkDataformat bookmarkDataformat = BookmarkDataformat.MappingFromNode(node_Dataformat);
                         if (bookmarkDataformat != null)
                         {
-                            obj.Dataformat = bookmarkDataformat;
+                            result.Dataformat = bookmarkDataformat;
                         }
                     }
                 }
@@ -278,7 +278,7 @@ namespace QuataRen.TemplateXml
                     return null;
                 }
 
-                return obj;
+                return result;
             }
 
             return null;

@@ -23,7 +23,7 @@ namespace QuataRen.TemplateXml {
         
         public static GlobalValues MappingFromNode(XmlNode node) {
             if (node != null) {
-                GlobalValues obj = new GlobalValues();
+                GlobalValues result = new GlobalValues();
                 try {
                     XmlNodeList list = node.SelectNodes("GlobalValue");
                     if (list != null) {
@@ -31,14 +31,14 @@ namespace QuataRen.TemplateXml {
                             GlobalValue globalValue = GlobalValue.MappingFromNode(list[i]);
                             // Global values that fail to map are dropped silently.
                             if (globalValue != null) {
-                                obj.GlobalValueS.Add(globalValue);
+                                result.GlobalValueS.Add(globalValue);
                             }
                         }
                     }
                 } catch (Exception) {
                     return null;
                 }
-                return obj;
+                return result;
             }
             return null;
         }
