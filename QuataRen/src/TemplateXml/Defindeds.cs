@@ -31,7 +31,7 @@ namespace QuataRen.TemplateXml
         {
             if (node != null)
             {
-                Defindeds Definded = new Defindeds();
+                Defindeds defindeds = new Defindeds();
                 try
                 {
                     XmlNodeList DefindedListS = node.SelectNodes("Defindeds/Definded");
@@ -41,7 +41,7 @@ namespace QuataRen.TemplateXml
                         {
                             TemplateXml.Definded DefindedItem = TemplateXml.Definded.MappingFromNode(DefindedListS[i]);
                             if (DefindedItem != null)
-                            { Definded.DefindedS.Add(DefindedItem); }
+                            { defindeds.DefindedS.Add(DefindedItem); }
                         }
 
                     }
@@ -50,9 +50,9 @@ namespace QuataRen.TemplateXml
                 {
                     // Unlike the sibling readers, a failure here returns the items read so far
                     // instead of null.
-                    return Definded;
+                    return defindeds;
                 }
-                return Definded;
+                return defindeds;
             }
 
             return null;
