@@ -17,7 +17,7 @@ namespace QuataRen.TemplateXml
                 {
                     if (ds.Name == indexName)
                     {
-                        return (DataSource)ds;
+                        return ds;
                     }
                 }
                 return null;
