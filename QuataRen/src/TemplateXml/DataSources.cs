@@ -72,20 +72,20 @@ namespace QuataRen.TemplateXml
             if (xmlDoc != null)
             {
                 // Child nodes are appended in collection order.
-                XmlNode DataSource = xmlDoc.CreateElement("DataSources");
+                XmlNode dataSourcesNode = xmlDoc.CreateElement("DataSources");
 
                 try
                 {
                     for (int i = 0; i < this.DataSourceS.Count; i++)
                     {
-                        DataSource.AppendChild(this.DataSourceS[i].MappingToNode(xmlDoc));
+                        dataSourcesNode.AppendChild(this.DataSourceS[i].MappingToNode(xmlDoc));
                     }
                 }
                 catch (Exception)
                 {
                     return null;
                 }
-                return DataSource;
+                return dataSourcesNode;
             }
             else
             {

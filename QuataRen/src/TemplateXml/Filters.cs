@@ -65,13 +65,13 @@ namespace QuataRen.TemplateXml
         {
             if (xmlDoc != null)
             {
-                XmlNode Filter = xmlDoc.CreateElement("Filters");
+                XmlNode filtersNode = xmlDoc.CreateElement("Filters");
 
                 try
                 {
                     for (int i = 0; i < this.FilterS.Count; i++)
                     {
-                        Filter.AppendChild(this.FilterS[i].MappingToNode(xmlDoc));
+                        filtersNode.AppendChild(this.FilterS[i].MappingToNode(xmlDoc));
                     }
                 }
 
@@ -80,7 +80,7 @@ namespace QuataRen.TemplateXml
                 {
                     return null;
                 }
-                return Filter;
+                return filtersNode;
             }
             else
             {
