@@ -488,8 +488,7 @@ namespace QuataRen.Engine
             }
             else
             {
-                Text newTxt = new Text(txt);
-                newElement = newTxt;
+                newElement = new Text(txt);
             }
             return newElement;
         }

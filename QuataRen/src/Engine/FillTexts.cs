@@ -38,8 +38,7 @@ namespace QuataRen.Engine
             // formatting and script conversion below.
             bool IsApplyComputing = true;
             string text = string.Empty;
-            TemplateXml.BookmarkValueType enumValueTypeName = xmlBookMarkNode.ValueType;
-            switch (enumValueTypeName)
+            switch (xmlBookMarkNode.ValueType)
             {
                 case TemplateXml.BookmarkValueType.Text:
                     text = xmlBookMarkNode.BookmarkText.Text;
