@@ -172,23 +172,23 @@ namespace QuataRen.TemplateXml
               {
 
                   //  添加元素节点
-                  XmlElement xmlE;
+                  XmlElement element;
 
                   // Each element created here is replaced by the one the child object builds; only
                   // the child's node is appended.
-                  xmlE = xmlDoc.CreateElement("Sql");
-                  xmlE = (XmlElement)this.Sql.MappingToNode(xmlDoc);
+                  element = xmlDoc.CreateElement("Sql");
+                  element = (XmlElement)this.Sql.MappingToNode(xmlDoc);
                   // If a child's MappingToNode returns null, AppendChild throws and the whole
                   // method returns null.
-                  xmlNode.AppendChild(xmlE);
+                  xmlNode.AppendChild(element);
 
-                  xmlE = xmlDoc.CreateElement("Fields");
-                  xmlE = (XmlElement)this.Fields.MappingToNode(xmlDoc);
-                  xmlNode.AppendChild(xmlE);
+                  element = xmlDoc.CreateElement("Fields");
+                  element = (XmlElement)this.Fields.MappingToNode(xmlDoc);
+                  xmlNode.AppendChild(element);
 
-                  xmlE = xmlDoc.CreateElement("Parameters");
-                  xmlE = (XmlElement)this.Parameters.MappingToNode(xmlDoc);
-                  xmlNode.AppendChild(xmlE);
+                  element = xmlDoc.CreateElement("Parameters");
+                  element = (XmlElement)this.Parameters.MappingToNode(xmlDoc);
+                  xmlNode.AppendChild(element);
 
 
                   //  添加属性节点
