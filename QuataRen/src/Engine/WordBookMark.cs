@@ -138,9 +138,9 @@ namespace QuataRen.Engine
             {
                 // For other elements the first nested run containing "<w:t>#" is located, along
                 // with its depth and position, and content after it is removed.
-                Hashtable temp = recursivelyGetbeyondElementBeforeElement(beyondElement, 0);
-                beyondElementBeforeElement = (OpenXmlElement)temp[0];
-                currentLength += removeBeyondContent(beyondElementBeforeElement, beyondElement, (string)targetWordBooksStart.Id, (int)temp[1], (int)temp[2], 0);
+                Hashtable found = recursivelyGetbeyondElementBeforeElement(beyondElement, 0);
+                beyondElementBeforeElement = (OpenXmlElement)found[0];
+                currentLength += removeBeyondContent(beyondElementBeforeElement, beyondElement, (string)targetWordBooksStart.Id, (int)found[1], (int)found[2], 0);
             }
             newHt[Constgs.WORD_LENGTH] = currentLength;
             newHt[Constgs.WORD_ELEMENT] = beyondElementBeforeElement;
