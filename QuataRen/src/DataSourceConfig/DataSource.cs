@@ -52,19 +52,19 @@ namespace QuataRen.DataSourceConfig
                             dataSource.ConnectionString = connectionString;
                         }
                     }
-                    string TempAttr = "";
+                    string value = "";
                     // Missing attributes are read through Common.GetNodeAttributes; the value is
                     // assigned even when empty, so DataSourceName may be an empty string.
-                    TempAttr = Common.GetNodeAttributes(node, "DataSourceName");
-                    dataSource.DataSourceName = TempAttr;
-                    TempAttr = Common.GetNodeAttributes(node, "DataSourceType");
+                    value = Common.GetNodeAttributes(node, "DataSourceName");
+                    dataSource.DataSourceName = value;
+                    value = Common.GetNodeAttributes(node, "DataSourceType");
                     // An empty DataSourceType attribute leaves the property at its default of
                     // null.
-                    if (TempAttr != "")
+                    if (value != "")
                     {
                         try
                         {
-                            dataSource.DataSourceType = TempAttr;
+                            dataSource.DataSourceType = value;
                         }
                         catch
                         { }
@@ -98,14 +98,14 @@ namespace QuataRen.DataSourceConfig
                     // ConnectionString builds, so only the latter is appended.
                     connectionStringNode = (XmlElement)ConnectionString.MappingToNode(xmlDoc);
                     node.AppendChild(connectionStringNode);
-                    XmlAttribute tempAttr;
+                    XmlAttribute dataSourceNameAttr;
                     // DataSourceName is written only when non-empty, so reading the node back
                     // gives whatever GetNodeAttributes returns for a missing attribute.
                     if (DataSourceName != null && DataSourceName != "")
                     {
-                        tempAttr = xmlDoc.CreateAttribute("DataSourceName");
-                        tempAttr.Value = DataSourceName == null ? "" : Convert.ToString(DataSourceName);
-                        node.Attributes.Append(tempAttr);
+                        dataSourceNameAttr = xmlDoc.CreateAttribute("DataSourceName");
+                        dataSourceNameAttr.Value = DataSourceName == null ? "" : Convert.ToString(DataSourceName);
+                        node.Attributes.Append(dataSourceNameAttr);
                     }
                     // DataSourceType is always written; a null type becomes an empty attribute
                     // value.
