@@ -243,14 +243,14 @@ namespace QuataRen.Data
         public static string ReplaceRef(string str)
         {
             Dictionary<string, string> Vars = Paras.List();
-            foreach (KeyValuePair<string, string> var in Vars)
+            foreach (KeyValuePair<string, string> pair in Vars)
             {
-                str = Regex.Replace(str, Regex.Escape("[" + var.Key + "]"), var.Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                str = Regex.Replace(str, Regex.Escape("[" + pair.Key + "]"), pair.Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             Vars = GlobalValues.List();
-            foreach (KeyValuePair<string, string> var in Vars)
+            foreach (KeyValuePair<string, string> pair in Vars)
             {
-                str = Regex.Replace(str, "%" + Regex.Escape(var.Key) + "(?!\\w)", var.Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                str = Regex.Replace(str, "%" + Regex.Escape(pair.Key) + "(?!\\w)", pair.Value.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             return str;
         }

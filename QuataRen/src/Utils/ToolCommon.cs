@@ -18,23 +18,23 @@ namespace QuataRen.Utils
             string old = strValue;
             string strResult = string.Empty;
             List<string> parasList = Paras.RegParas(strValue);
-            foreach (string var in parasList)
+            foreach (string name in parasList)
             {
-                if (!Paras.List().TryGetValue(var, out strResult))
+                if (!Paras.List().TryGetValue(name, out strResult))
                 {
                     strResult = "";
                 }
-                strValue = Regex.Replace(strValue, Regex.Escape("[" + var + "]"), strResult.Replace("$", "$$"), RegexOptions.IgnoreCase);
+                strValue = Regex.Replace(strValue, Regex.Escape("[" + name + "]"), strResult.Replace("$", "$$"), RegexOptions.IgnoreCase);
             }
             //再对全局变量解析
             List<string> varList = GlobalValues.RegValues(strValue);
-            foreach (string var in varList)
+            foreach (string name in varList)
             {
-                if (!GlobalValues.List().TryGetValue(var, out strResult))
+                if (!GlobalValues.List().TryGetValue(name, out strResult))
                 {
                     strResult = "";
                 }
-                strValue = strValue.Replace("$[[global]" + var + "]]", strResult);
+                strValue = strValue.Replace("$[[global]" + name + "]]", strResult);
             }
             // The formula check runs on the text as it was before replacement, while evaluation
             // runs on the replaced text. If evaluation fails, the exception message is returned as
