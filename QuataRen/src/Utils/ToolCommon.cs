@@ -43,7 +43,7 @@ namespace QuataRen.Utils
             {
                 try
                 {
-                    strResult = Evaluator.Eval(strValue).ToString(); ;
+                    strResult = Evaluator.Eval(strValue).ToString();
                 }
                 catch (Exception ex)
                 {
