@@ -315,7 +315,7 @@ namespace QuataRen.Engine
         {
             _fillSucc = true;
             Run run = new Run();
-            // BookMarkRun locates the run inside the bookmark and the character count it
+            // FindBeyondContentLength locates the run inside the bookmark and the character count it
             // originally spanned ("fill range"), which is later used for padding.
             Hashtable runAttr = WordBookMark.FindBeyondContentLength(start, start, start.Id);
             int origialCellTextCount = Convert.ToInt32(runAttr["fill range"]);
