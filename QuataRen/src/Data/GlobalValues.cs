@@ -4,7 +4,6 @@ using TaltaNix;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Runtime.CompilerServices;
 
 namespace QuataRen.Data
 {
@@ -25,7 +24,6 @@ namespace QuataRen.Data
         /// <param name="Value"></param>
         /// <returns></returns>
         /// <exception cref="System.Exception">键已存在,检查名称是否唯一</exception>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Dictionary<string, string> Add(string Key, string Value)
         {
             // Dictionary.Add throws on a duplicate key; the rethrow appends the template's
@@ -45,7 +43,6 @@ namespace QuataRen.Data
         /// 返回内容集合
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Dictionary<string, string> List()
         {
             return gDic;
@@ -56,7 +53,6 @@ namespace QuataRen.Data
         /// </summary>
         /// <param name="xmlConfig"></param>
         /// <param name="vt"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SaveInital(Config xmlConfig, GlobalValueType vt)
         {
             string value;
@@ -100,7 +96,6 @@ namespace QuataRen.Data
         /// </summary>
         /// <param name="text"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> RegValues(string text)
         {
             List<string> lst = new List<string>();

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using QuataRen.Data;
 using QuataRen.TemplateXml;
-using System.Runtime.CompilerServices;
 using DataSource = QuataRen.Data.DataSource;
 
 namespace QuataRen.Engine
@@ -19,7 +18,6 @@ namespace QuataRen.Engine
         public static string ModifiedValue = string.Empty;
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool JudgeCondition(string oldValue, ConditionAtt conditionAtt, bool isNumber)
         {
             bool[] isComparisonResults = new bool[conditionAtt.ConditionS.Count];//存放各个条件的比较结果
@@ -168,7 +166,6 @@ namespace QuataRen.Engine
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GelModifyValueS(ConditionAtt conditionAtt, string oldValue, bool IsFillCurValue = false)
         {
             string newValue = string.Empty;
@@ -212,7 +209,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="DatasourceValue">数据源</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private static string GetDSValue(BookmarkDatasource DatasourceValue)
         {
             string value = string.Empty;

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
@@ -68,7 +67,6 @@ namespace QuataRen.Engine
         /// <param name="configPath">Template file path</param>
         /// <param name="Refs">Specific parameter values</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Create(string docName, string configPath, Dictionary<string, string> Refs)
         {
             GetComputerCode get = new GetComputerCode();
@@ -248,7 +246,6 @@ namespace QuataRen.Engine
         /// <param name="textFillCount">Filled text count</param>
         /// <param name="chartFillCount">Filled chart count</param>
         /// <returns>int = 1: Filled text, = 2: Filled chart</returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int FillBookmarkType(WordprocessingDocument doc, BookmarkStart start, Bookmark bookmark, int textFillCount, int chartFillCount)
         {
             // Table bookmarks also report 1, so in trial mode they share the text limit.
@@ -286,7 +283,6 @@ namespace QuataRen.Engine
             return fillType;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void AppendInfoTxt(WordprocessingDocument doc)
         {
             // This builds one red run holding the trial notice as the body's last paragraph.
@@ -310,7 +306,6 @@ namespace QuataRen.Engine
         /// <param name="start">书签段落对象</param>
         /// <param name="bookmark">书签对象</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private Run CreatBookMarkText(WordprocessingDocument doc, BookmarkStart start, Bookmark bookmark)
         {
             _fillSucc = true;
@@ -412,7 +407,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="element">具体元素</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private OpenXmlElement FindParent(OpenXmlElement element)
         {
             // The walk goes up through parents until it reaches the body. An element with no body
@@ -429,7 +423,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="element">具体元素</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private OpenXmlElement FindParentTable(OpenXmlElement element)
         {
             // This has the same rule as FindParent, but stops at a table. It fails the same way if
@@ -447,7 +440,6 @@ namespace QuataRen.Engine
         /// <param name="bookmark">书签对象</param>
         /// <param name="doc">word文档对象</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private OpenXmlElement NewElementValue(Bookmark bookmark, WordprocessingDocument doc)
         {
             OpenXmlElement newElement = new Text("");
@@ -498,7 +490,6 @@ namespace QuataRen.Engine
         /// <param name="start">书签段落对象</param>
         /// <param name="bookmark">书签对象</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private Run CreatBookMarkTable(BookmarkStart start, Bookmark bookmark)
         {
             Run run = new Run();
@@ -529,7 +520,6 @@ namespace QuataRen.Engine
             return run;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private TableCell FindParentCell(OpenXmlElement element)
         {
             TableCell parent = null;
@@ -546,7 +536,6 @@ namespace QuataRen.Engine
             return parent;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int GetCellIndex(TableCell currentCell)
         {
             int index = 0;
@@ -564,7 +553,6 @@ namespace QuataRen.Engine
             return index;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private int GetRowIndex(TableRow currentRow)
         {
             int index = 0;
@@ -582,7 +570,6 @@ namespace QuataRen.Engine
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private OpenXmlElement FindPrevExistR(OpenXmlElement element)
         {
             // Starting at the element after the bookmark start, runs wrapping AlternateContent are
@@ -614,7 +601,6 @@ namespace QuataRen.Engine
         /// <param name="start">书签段落对象</param>
         /// <param name="bookmark">书签</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private Run CreatBookMarkChart(WordprocessingDocument doc, BookmarkStart start, Bookmark bookmark)
         {
             _fillSucc = true;

@@ -33,7 +33,6 @@ namespace QuataRen.Engine
         /// Picture height in EMU, paired with the width field and set at the same time.
         /// </summary>
         private static double pictureHeight;
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string GetImagesToBase64(string imgUrlValue)
         {
             string strBase64 = null;
@@ -64,7 +63,6 @@ namespace QuataRen.Engine
         /// <param name="IsShowBarCodeText">是否显示文字</param>
         /// <param name="textValue">生成显示文字</param>
         /// <returns></returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string SetBarCodeBase64(string BarCodeType, bool IsShowBarCodeText, string textValue, float w, float h)
         {
 
@@ -126,7 +124,6 @@ namespace QuataRen.Engine
             }
             return base64;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static OpenXmlElement SetBarCode(string BarCodeType, bool IsShowBarCodeText, string textValue, WordprocessingDocument myDoc, float w, float h)
         {
             // Default result is a text run with a failure message, so the caller always gets an
@@ -158,7 +155,6 @@ namespace QuataRen.Engine
             }
             return barCodeElem;
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static OpenXmlElement ImgGetImage(string relationshipId, uint docPrId)
         {
             A.GraphicFrameLocks graphicFrameLocks = new A.GraphicFrameLocks() { NoChangeAspect = true };
@@ -238,7 +234,6 @@ namespace QuataRen.Engine
         }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool FeedData(ImagePart imagePart, string BarCodeType, bool IsShowBarCodeText, string textValue, float w, float h)
         {
             bool isFed = false;
@@ -259,7 +254,6 @@ namespace QuataRen.Engine
             return isFed;
         }
         #region 获取二维码
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static Cobainsoft.Windows.Forms.BarcodeType ParseBarcodeType(string str)
         {
             // Returns the enumerator corresponding to the provided string
@@ -381,7 +375,6 @@ namespace QuataRen.Engine
         /// <param name="strContent">编码内容</param>
         /// <param name="version">版本(注意：设置为0主要是防止编码的字符串太长时发生错误)</param>
         /// <param name="level">校错类型;L,M,Q,H</param>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Image CreateInstanceQRCode(string encoding, string strContent, Int32 version, string level)
         {
             ThoughtWorks.QRCode.Codec.QRCodeEncoder qrCodeEncoder = new ThoughtWorks.QRCode.Codec.QRCodeEncoder();
@@ -453,7 +446,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="imgBase64Data">传入，base64码</param>
         /// <returns>返回流</returns>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static Stream GetBinaryDataStream(string imgBase64Data)
         {
             // Invalid Base64 throws FormatException; input here only comes from

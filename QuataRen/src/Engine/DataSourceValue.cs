@@ -3,7 +3,6 @@ using QuataRen.TemplateXml;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Runtime.CompilerServices;
 using DataSource = QuataRen.Data.DataSource;
 
 namespace QuataRen.Engine
@@ -20,7 +19,6 @@ namespace QuataRen.Engine
         /// <param name="RsName"></param>
         /// <param name="FieldName"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFieldValue(string RsName, string FieldName)
         {
             string sReturn = string.Empty;
@@ -52,7 +50,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="cd"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFieldValue(ConditionDatasource cd)
         {
             string sReturn = string.Empty; //String.Empty 连接字符
@@ -121,7 +118,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="xmlBookMarkNode"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFieldValue(Bookmark xmlBookMarkNode)
         {
             // The logic mirrors the ConditionDatasource overload, with a bookmark-specific error
@@ -191,7 +187,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="com"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFieldValue(BookmarkComputing com)
         {
             string sReturn = string.Empty;
@@ -257,7 +252,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="com"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFieldValue(ConditionComputing com)
         {
             string sReturn = string.Empty;
@@ -322,7 +316,6 @@ namespace QuataRen.Engine
         /// </summary>
         /// <param name="filter"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetFieldValue(Filter filter)
         {
             string sReturn = string.Empty;

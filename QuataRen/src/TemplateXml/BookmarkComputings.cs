@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using System.Runtime.CompilerServices;
 
 namespace QuataRen.TemplateXml
 {
@@ -30,7 +29,6 @@ namespace QuataRen.TemplateXml
         /// Builds a condition set from an XML node; returns null for a null node or when any part
         /// fails to parse.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static BookmarkComputings MappingFromNode(XmlNode node)
         {
             if (node != null)
@@ -78,7 +76,6 @@ namespace QuataRen.TemplateXml
         /// Writes the set as a "BookmarkComputings" element; returns null for a null document or on
         /// any failure.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public XmlNode MappingToNode(XmlDocument xmlDoc)
         {
             if (xmlDoc != null)
@@ -120,9 +117,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public string OperatorString
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mOperatorString; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mOperatorString = value; }
         }
 
@@ -131,9 +126,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public bool OnlyShowComputing
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mOnlyShowComputing; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mOnlyShowComputing = value; }
         }
 
@@ -142,13 +135,10 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public BookmarkComputingCollection BookmarkComputingS
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mBookmarkComputingS; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mBookmarkComputingS = value; }
         }
         #endregion
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BookmarkComputings()
         {
             // The collection is created here so readers and writers can add to it without a null

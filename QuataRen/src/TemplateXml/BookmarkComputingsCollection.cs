@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Collections.ObjectModel;
 namespace QuataRen.TemplateXml
 {
@@ -8,7 +7,6 @@ namespace QuataRen.TemplateXml
     /// </summary>
     public class BookmarkComputingsCollection : Collection<BookmarkComputings>
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BookmarkComputingsCollection()
         {
         }

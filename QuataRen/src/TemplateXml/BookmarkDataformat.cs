@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using System.Runtime.CompilerServices;
 
 
 namespace QuataRen.TemplateXml
@@ -29,72 +28,52 @@ namespace QuataRen.TemplateXml
         #region 属性
         public DataFormatType DataFormatType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mDataFormatType; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mDataFormatType = value; }
         }
         public FormatString FormatString
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mFormatString; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mFormatString = value; }
         }
         public bool IsUserPlug
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mIsUserPlug; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mIsUserPlug = value; }
         }
         public bool IsBarCode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mIsBarCode; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mIsBarCode = value; }
         }
         public float BarCodeWidth
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mBarCodeWidth; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mBarCodeWidth = value; }
         }
         public float BarCodeHeight
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mBarCodeHeight; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mBarCodeHeight = value; }
         }
         public bool IsShowBarCodeText
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mIsShowBarCodeText; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mIsShowBarCodeText = value; }
         }
         public string BarCodeType
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mBarCodeType; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mBarCodeType = value; }
         }
         public PlugName PlugName
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mPlugName; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mPlugName = value; }
         }
         public ScriptCode ScriptCode
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mScriptCode; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mScriptCode = value; }
         }
         #endregion
@@ -102,7 +81,6 @@ namespace QuataRen.TemplateXml
         /// The format, plugin and script objects are created up front; MappingToNode reads
         /// ScriptCode.Text with no null check.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BookmarkDataformat()
         {
             this.mFormatString = new FormatString();
@@ -114,7 +92,6 @@ namespace QuataRen.TemplateXml
         /// </summary>
         /// <param name="xmlDoc">Xml文档对象</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public XmlNode MappingToNode(XmlDocument xmlDoc)
         {
             // Returns null for a null document or when any step throws.
@@ -214,7 +191,6 @@ namespace QuataRen.TemplateXml
         /// </summary>
         /// <param name="node">Xml节点对象</param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static BookmarkDataformat MappingFromNode(XmlNode node)
         {
             // Returns null for a null node or when any value fails to convert; no partly filled

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Collections.ObjectModel;
 namespace QuataRen.TemplateXml
 {
@@ -11,7 +10,6 @@ namespace QuataRen.TemplateXml
         /// Only the parameterless constructor; items are added through the
         /// Collection&lt;FilterBookmark&gt; members.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public FilterBookmarkCollection()
         {
         }
