@@ -13,7 +13,7 @@ namespace QuataRen.Engine
         private static Type _evaluatorType = null;
 
         private static readonly string jscriptEvaluatorText =
-            "class vZ0SFONAvrAaEja08D{" +
+            "class ScriptEvaluator{" +
             "public static object Eval(statement){label=3;return eval(statement);}" +
             "}";
 
@@ -28,7 +28,7 @@ namespace QuataRen.Engine
             var evaluatorAssembly = cr.CompiledAssembly;
 
 
-            _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
+            _evaluatorType = evaluatorAssembly.GetType("ScriptEvaluator");
             _evaluator = Activator.CreateInstance(_evaluatorType);
         }
 

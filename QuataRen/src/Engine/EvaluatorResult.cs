@@ -22,7 +22,7 @@ namespace QuataRen.Engine
             var evaluatorAssembly = cr.CompiledAssembly;
 
 
-            _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
+            _evaluatorType = evaluatorAssembly.GetType("ScriptEvaluator");
             _evaluator = Activator.CreateInstance(_evaluatorType);
         }
 

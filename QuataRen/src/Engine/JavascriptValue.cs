@@ -11,7 +11,7 @@ namespace QuataRen.Engine
 
         public static string GetJscript(string scriptText)
         {
-            string strTemplate = "class vZ0SFONAvrAaEja08D{public static object RuningScript(statement){label=3;return " + ScriptPlaceholder + ";}}";
+            string strTemplate = "class ScriptEvaluator{public static object RuningScript(statement){label=3;return " + ScriptPlaceholder + ";}}";
             return strTemplate.Replace(ScriptPlaceholder, scriptText);
         }
     }
