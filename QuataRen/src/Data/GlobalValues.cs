@@ -4,7 +4,6 @@ using TaltaNix;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Runtime.CompilerServices;
 
 namespace QuataRen.Data
 {
@@ -25,7 +24,6 @@ namespace QuataRen.Data
         /// <param name="Value"></param>
         /// <returns></returns>
         /// <exception cref="System.Exception">键已存在,检查名称是否唯一</exception>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Dictionary<string, string> Add(string Key, string Value)
         {
             // Dictionary.Add throws on a duplicate key; the rethrow appends the template's
@@ -45,7 +43,6 @@ namespace QuataRen.Data
         /// 返回内容集合
         /// </summary>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Dictionary<string, string> List()
         {
             return gDic;
@@ -56,10 +53,9 @@ namespace QuataRen.Data
         /// </summary>
         /// <param name="xmlConfig"></param>
         /// <param name="vt"></param>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SaveInital(Config xmlConfig, GlobalValueType vt)
         {
-            string point;
+            string value;
             // Only globals of the requested value type are evaluated, so calling this once per
             // type lets earlier batches be computed before later ones.
             foreach (GlobalValue item in xmlConfig.GlobalValues.GlobalValueS)
@@ -84,13 +80,13 @@ namespace QuataRen.Data
                         IsUserPlugin = item.IsUserPlugin,
                         PluginName = item.PluginName
                     };
-                    point = FillTexts.newValue(bm, true);
+                    value = FillTexts.newValue(bm, true);
                     // The first stored value wins: a name that is already present is silently
                     // skipped, unlike Add, which throws.
                     if (!GlobalValues.gDic.ContainsKey(item.Name))
                     {
-                        GlobalValues.gDic.Add(item.Name, point);
-                        Logger.WriteLog("保存全局变量:" + item.Name + "为" + point, "GlobalValues.SaveInital");
+                        GlobalValues.gDic.Add(item.Name, value);
+                        Logger.WriteLog("保存全局变量:" + item.Name + "为" + value, "GlobalValues.SaveInital");
                     }
                 }
             }
@@ -100,7 +96,6 @@ namespace QuataRen.Data
         /// </summary>
         /// <param name="text"></param>
         /// <returns></returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> RegValues(string text)
         {
             List<string> lst = new List<string>();

@@ -8,12 +8,12 @@ namespace QuataRen.Engine
 {
     public static class Evaluator
     {
-        private static object _lky = null;
+        private static object _evaluator = null;
 
         private static Type _evaluatorType = null;
 
         private static readonly string jscriptEvaluatorText =
-            "class vZ0SFONAvrAaEja08D{" +
+            "class ScriptEvaluator{" +
             "public static object Eval(statement){label=3;return eval(statement);}" +
             "}";
 
@@ -28,8 +28,8 @@ namespace QuataRen.Engine
             var evaluatorAssembly = cr.CompiledAssembly;
 
 
-            _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
-            _lky = Activator.CreateInstance(_evaluatorType);
+            _evaluatorType = evaluatorAssembly.GetType("ScriptEvaluator");
+            _evaluator = Activator.CreateInstance(_evaluatorType);
         }
 
         
@@ -38,8 +38,7 @@ namespace QuataRen.Engine
             try
             {
                 BindingFlags bf = BindingFlags.InvokeMethod;
-                object dt = _evaluatorType.InvokeMember("Eval", bf, null, _lky, new object[] { statement });
-                return dt;
+                return _evaluatorType.InvokeMember("Eval", bf, null, _evaluator, new object[] { statement });
             }
             catch (Exception)
             {

@@ -8,7 +8,7 @@ namespace QuataRen.Engine
 {
     public class EvaluatorResult
     {
-        private object _lky = null;
+        private object _evaluator = null;
         private Type _evaluatorType = null;
 
         public EvaluatorResult(string strJavascript)
@@ -22,8 +22,8 @@ namespace QuataRen.Engine
             var evaluatorAssembly = cr.CompiledAssembly;
 
 
-            _evaluatorType = evaluatorAssembly.GetType("vZ0SFONAvrAaEja08D");
-            _lky = Activator.CreateInstance(_evaluatorType);
+            _evaluatorType = evaluatorAssembly.GetType("ScriptEvaluator");
+            _evaluator = Activator.CreateInstance(_evaluatorType);
         }
 
         
@@ -32,8 +32,7 @@ namespace QuataRen.Engine
             try
             {
                 BindingFlags bf = BindingFlags.InvokeMethod;
-                object dt = _evaluatorType.InvokeMember("RuningScript", bf, null, _lky, new object[] { statement });
-                return dt;
+                return _evaluatorType.InvokeMember("RuningScript", bf, null, _evaluator, new object[] { statement });
             }
             catch (Exception)
             {

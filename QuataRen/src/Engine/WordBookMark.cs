@@ -73,8 +73,8 @@ namespace QuataRen.Engine
             }
 
             //如果下一WORD 在 段下一个 新段中
-            if (((OpenXmlElement)targetWordBooksStart).Parent.NextSibling() != null
-                && ((OpenXmlElement)targetWordBooksStart).Parent.NextSibling().OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") != -1)
+            if (targetWordBooksStart.Parent.NextSibling() != null
+                && targetWordBooksStart.Parent.NextSibling().OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") != -1)
             {
                 // A run found in this paragraph is taken only if it holds the marker; else the next
                 // paragraph is searched.
@@ -87,7 +87,7 @@ namespace QuataRen.Engine
                     }
                     if (ht[Constgs.WORD_ELEMENT] == null || ((OpenXmlElement)ht[Constgs.WORD_ELEMENT]).OuterXml.IndexOf(@"<w:t>#" + configKey + @"#</w:t>") == -1)
                     {
-                        ht = FindBeyondContentLength(targetWordBooksStart, ((OpenXmlElement)targetWordBooksStart).Parent.NextSibling(), configKey);
+                        ht = FindBeyondContentLength(targetWordBooksStart, targetWordBooksStart.Parent.NextSibling(), configKey);
                     }
                 }
             }
@@ -138,9 +138,9 @@ namespace QuataRen.Engine
             {
                 // For other elements the first nested run containing "<w:t>#" is located, along
                 // with its depth and position, and content after it is removed.
-                Hashtable temp = recursivelyGetbeyondElementBeforeElement(beyondElement, 0);
-                beyondElementBeforeElement = (OpenXmlElement)temp[0];
-                currentLength += removeBeyondContent(beyondElementBeforeElement, beyondElement, (string)targetWordBooksStart.Id, (int)temp[1], (int)temp[2], 0);
+                Hashtable found = recursivelyGetbeyondElementBeforeElement(beyondElement, 0);
+                beyondElementBeforeElement = (OpenXmlElement)found[0];
+                currentLength += removeBeyondContent(beyondElementBeforeElement, beyondElement, (string)targetWordBooksStart.Id, (int)found[1], (int)found[2], 0);
             }
             newHt[Constgs.WORD_LENGTH] = currentLength;
             newHt[Constgs.WORD_ELEMENT] = beyondElementBeforeElement;

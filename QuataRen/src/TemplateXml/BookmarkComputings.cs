@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using System.Runtime.CompilerServices;
 
 namespace QuataRen.TemplateXml
 {
@@ -30,7 +29,6 @@ namespace QuataRen.TemplateXml
         /// Builds a condition set from an XML node; returns null for a null node or when any part
         /// fails to parse.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static BookmarkComputings MappingFromNode(XmlNode node)
         {
             if (node != null)
@@ -78,7 +76,6 @@ namespace QuataRen.TemplateXml
         /// Writes the set as a "BookmarkComputings" element; returns null for a null document or on
         /// any failure.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public XmlNode MappingToNode(XmlDocument xmlDoc)
         {
             if (xmlDoc != null)
@@ -86,18 +83,18 @@ namespace QuataRen.TemplateXml
                 XmlNode tmNode = xmlDoc.CreateElement("BookmarkComputings");
                 try
                 {
-                    XmlAttribute tmXa = xmlDoc.CreateAttribute("OperatorString");
+                    XmlAttribute attribute = xmlDoc.CreateAttribute("OperatorString");
                     // A null operator is written as an empty attribute, so the attribute is always
                     // present.
-                    tmXa.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
-                    tmNode.Attributes.Append(tmXa);
+                    attribute.Value = OperatorString == null ? "" : Convert.ToString(OperatorString);
+                    tmNode.Attributes.Append(attribute);
 
-                    tmXa = xmlDoc.CreateAttribute("OnlyShowComputing");
-                    tmXa.Value = Convert.ToString(OnlyShowComputing);
+                    attribute = xmlDoc.CreateAttribute("OnlyShowComputing");
+                    attribute.Value = Convert.ToString(OnlyShowComputing);
                     // The attribute is written only when true; the reader treats a missing
                     // attribute as false, so the value survives a round trip.
                     if (this.OnlyShowComputing)
-                        tmNode.Attributes.Append(tmXa);
+                        tmNode.Attributes.Append(attribute);
 
                     // Child order follows collection order, and the reader adds items back in
                     // document order.
@@ -120,9 +117,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public string OperatorString
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mOperatorString; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mOperatorString = value; }
         }
 
@@ -131,9 +126,7 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public bool OnlyShowComputing
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mOnlyShowComputing; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mOnlyShowComputing = value; }
         }
 
@@ -142,13 +135,10 @@ namespace QuataRen.TemplateXml
         /// </summary>
         public BookmarkComputingCollection BookmarkComputingS
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get { return mBookmarkComputingS; }
-            [MethodImpl(MethodImplOptions.NoInlining)]
             set { mBookmarkComputingS = value; }
         }
         #endregion
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public BookmarkComputings()
         {
             // The collection is created here so readers and writers can add to it without a null

@@ -24,19 +24,19 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				BookmarkWordTable rptT = new BookmarkWordTable();
+				BookmarkWordTable result = new BookmarkWordTable();
 				try
 				{
 					string val = "";
 					//扩展方向
 					val = Common.GetNodeAttributes(node, "extension");
-					rptT.Extension = !string.IsNullOrEmpty(val) && val != "" ? (ExtensionDirection)Convert.ToInt16(val) : ExtensionDirection.Default;
+					result.Extension = !string.IsNullOrEmpty(val) && val != "" ? (ExtensionDirection)Convert.ToInt16(val) : ExtensionDirection.Default;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{
@@ -52,9 +52,9 @@ namespace QuataRen.TemplateXml
 				XmlNode bookmarkNode = xmlDoc.CreateElement("BookmarkWordTable");
 				try
 				{
-					XmlAttribute attr1 = xmlDoc.CreateAttribute("extension");
-					attr1.Value = Extension != ExtensionDirection.Up && Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
-					bookmarkNode.Attributes.Append(attr1);
+					XmlAttribute extensionAttr = xmlDoc.CreateAttribute("extension");
+					extensionAttr.Value = Extension != ExtensionDirection.Up && Extension != ExtensionDirection.Right ? "" : Convert.ToInt16(Extension).ToString();
+					bookmarkNode.Attributes.Append(extensionAttr);
 				}
 				catch
 				{

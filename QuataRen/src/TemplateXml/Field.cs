@@ -14,16 +14,16 @@ namespace QuataRen.TemplateXml
 		{
 			if (node != null)
 			{
-				Field rptT = new Field();
+				Field result = new Field();
 				try
 				{
-					rptT.Text = node.InnerText;
+					result.Text = node.InnerText;
 				}
 				catch
 				{
 					return null;
 				}
-				return rptT;
+				return result;
 			}
 			else
 			{
@@ -36,16 +36,16 @@ namespace QuataRen.TemplateXml
 		{
 			if (xmlDoc != null)
 			{
-				XmlNode bookmarkNode = xmlDoc.CreateElement("Field");
+				XmlNode fieldNode = xmlDoc.CreateElement("Field");
 				try
 				{
-					bookmarkNode.InnerText = Text;
+					fieldNode.InnerText = Text;
 				}
 				catch
 				{
 					return null;
 				}
-				return bookmarkNode;
+				return fieldNode;
 			}
 			else
 			{
